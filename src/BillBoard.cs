@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class Billboard : MonoBehaviour
+{
+    void Start()
+    {
+
+    }
+
+    void Update()
+    {
+        transform.forward = Camera.mainCamera.transform.forward;
+    }
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class ButtonPlay : MonoBehaviour {
+
+    public void ClickButton()
+    {
+        LogoMain object_logoMain = GameObject.Find("LogoMain").GetComponent("LogoMain") as LogoMain;
+        object_logoMain.SendMessage("PlayOn");
+    }
+}

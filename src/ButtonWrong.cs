@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class ButtonWrong : MonoBehaviour {
+    public void ClickButton()
+    {
+        LogoMain object_logoMain = GameObject.Find("LogoMain").GetComponent("LogoMain") as LogoMain;
+        object_logoMain.SendMessage("ClearWrongEMail");
+    }
+}

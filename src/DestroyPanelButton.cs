@@ -1,0 +1,18 @@
+/*
+ * Holds empty Start and Update methods and does nothing else.
+ */
+using UnityEngine;
+
+public class DestroyPanelButton : MonoBehaviour {
+
+    
+    // Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}

@@ -1,0 +1,6 @@
+internal class EmptyHelper
+{
+    public EmptyHelper()
+    {
+    }
+}

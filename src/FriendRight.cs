@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class FriendRight : MonoBehaviour {
+
+	private FriendManager friendManager;
+	
+	// Use this for initialization
+	void Start () {
+		GameObject obj = GameObject.Find("FriendManager");
+		friendManager = obj.GetComponent<FriendManager>();
+	}
+	
+	
+	private void ClickButton() {
+		friendManager.FriendRight();
+	}
+}

@@ -1,0 +1,10 @@
+public enum GameState
+{
+    Ready,
+    Playing,
+    Pause,
+    Restart,
+    Idle,
+    Finish,
+    Failed,
+}

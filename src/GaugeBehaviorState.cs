@@ -1,0 +1,5 @@
+public enum GaugeBehaviorState
+{
+    Increase,
+    Decrease,
+}

@@ -1,0 +1,5 @@
+public enum GaugeDirection
+{
+    Horizontal,
+    Vertical,
+}

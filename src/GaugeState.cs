@@ -1,0 +1,6 @@
+public enum GaugeState
+{
+    Running,
+    Pause,
+    Stop,
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class LinerExitButton : MonoBehaviour {
+	void ClickButton() {
+		MiniGameManager miniGameManager = GameObject.Find("MiniGame(Clone)").gameObject.GetComponent<MiniGameManager>();
+		
+		if(miniGameManager.GetGameState()==MiniGameManager.GameState.Normal)
+        {
+			GameObject objectWarning = Instantiate(Resources.Load("MiniGame/Warning_Liner_Question")) as GameObject;
+		}
+        else
+        {
+			miniGameManager.OnClickPause();
+			GameObject objectWarning = Instantiate(Resources.Load("MiniGame/Warning_Liner_Question")) as GameObject;
+        }
+	}
+}

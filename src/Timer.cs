@@ -1,0 +1,61 @@
+using UnityEngine;
+using System.Text;
+
+
+public class Timer : MonoBehaviour {
+
+	public float time;
+	public SpriteText textMesh;
+	public Color textColor;
+	private int hour, minute, second;
+	private float startTime;
+	private StringBuilder sb;
+
+	public float currentTime;
+
+	public string prefixString = string.Empty;
+
+	void Start()
+	{
+		startTime = Time.realtimeSinceStartup;
+	
+		if(textMesh)
+			textMesh.renderer.material.color = textColor;
+		
+		if(guiText)
+			guiText.material.color = textColor;
+		
+		sb = new StringBuilder();
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+		sb.Remove(0, sb.Length);
+		if(time <= 0) {
+			return;
+		}
+		
+		float diffTime = Time.realtimeSinceStartup - startTime;
+		currentTime = time - diffTime;
+	
+		hour = (int)(currentTime / 3600);
+		minute = (int) ((currentTime % 3600) / 60);
+		second = (int) ((currentTime % 60));
+
+		
+		sb.AppendFormat("{0:D2}:{1:D2}:{2:D2}", hour, minute, second);
+
+		textMesh.Text = sb.ToString();
+	}
+
+	public void SetTime(float _time) 
+	{
+		time = _time;
+	}
+
+	public void SetPrefix(string _prefix)
+	{
+		prefixString = _prefix;
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class Warning_FriendButton : MonoBehaviour
+{
+	public void ClickButton()
+	{
+		transform.parent.parent.gameObject.SetActiveRecursively(false);
+	}
+}
