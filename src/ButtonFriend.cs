@@ -29,7 +29,7 @@ public class ButtonFriend : MonoBehaviour
 	
 	public void ClickButton()
 	{
-		if (m_leftSidePanel.State == UIBistateInteractivePanel.STATE.IN)
+		if (m_leftSidePanel.State == UIBistateInteractivePanel.STATE.SHOWING)
 		{
 			m_leftSidePanel.Hide();
 			getFriendList();

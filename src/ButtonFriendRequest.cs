@@ -39,7 +39,7 @@ public class ButtonFriendRequest : MonoBehaviour
 
 	public void ClickButton()
 	{
-		if (m_leftSidePanel.State == UIBistateInteractivePanel.STATE.IN)
+		if (m_leftSidePanel.State == UIBistateInteractivePanel.STATE.SHOWING)
 		{
 			m_leftSidePanel.Hide();
 		}

@@ -30,7 +30,7 @@ public class ButtonGoFriend : MonoBehaviour
     public void ClickButton()
     {
 		// 현재 패널이 사라진 상태라면 친구 리스트 데이터 갱신후 쇼우
-		if(m_friendListPanel.State == UIBistateInteractivePanel.STATE.OUT)
+		if(m_friendListPanel.State == UIBistateInteractivePanel.STATE.HIDDEN)
 		{
 			getFriendList();
 		}

@@ -194,7 +194,7 @@ public class ButtonQuest : MonoBehaviour {
 	}
 	
 	public void ButtonClick() {
-		if (UILeftSide != null && m_leftSidePanel.State == UIBistateInteractivePanel.STATE.OPEN)
+		if (UILeftSide != null && m_leftSidePanel.State == UIBistateInteractivePanel.STATE.SHOWING)
 		{
 			m_leftSidePanel.Hide();
 		}

@@ -40,7 +40,7 @@ public class Button_Arrow : MonoBehaviour {
 		TutorialManager questManager = GameObject.FindGameObjectWithTag("QuestManager").GetComponent<TutorialManager>();
 		QuestManager Manager = GameObject.FindGameObjectWithTag("QuestManager").GetComponent<QuestManager>();
 		
-		if(m_UILeftSidePanel.State == UIBistateInteractivePanel.STATE.NORMAL) {
+		if(m_UILeftSidePanel.State == UIBistateInteractivePanel.STATE.SHOWING) {
 			m_UILeftSidePanel.Hide();
 		}
 		else {

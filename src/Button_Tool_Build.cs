@@ -21,8 +21,8 @@ public class Button_Tool_Build : MonoBehaviour {
 		}
 		// The state is assigned rather than toggled, so the click always leaves the build panel
 		// open, even if it was already open.
-		Panel_Build.State = UIBistateInteractivePanel.STATE.NORMAL;
-		if(UILeftSide.State == UIBistateInteractivePanel.STATE.NORMAL) {
+		Panel_Build.State = UIBistateInteractivePanel.STATE.SHOWING;
+		if(UILeftSide.State == UIBistateInteractivePanel.STATE.SHOWING) {
 			UILeftSide.Hide();
 		}
 		

@@ -102,7 +102,7 @@ public class FriendListItem : MonoBehaviour {
 		
 		private void tabButton() {
 			// Before this row's popup opens, the list is asked to close the popups of all rows.
-			if(PopupMenu.State == UIBistateInteractivePanel.STATE.NORMAL) {
+			if(PopupMenu.State == UIBistateInteractivePanel.STATE.SHOWING) {
 				PopupMenu.Hide();
 			}
 			else {
@@ -160,7 +160,7 @@ public class FriendListItem : MonoBehaviour {
 	}
 	
 	public void PopupDisable() {		
-		if(PopupMenu.State == UIBistateInteractivePanel.STATE.NORMAL) {
+		if(PopupMenu.State == UIBistateInteractivePanel.STATE.SHOWING) {
 			PopupMenu.Hide();
 		}
 	}

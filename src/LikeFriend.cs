@@ -21,7 +21,7 @@ public class LikeFriend : MonoBehaviour
 
     void LevelClickButton()
     {
-        if (m_leftSidePanel.State == UIBistateInteractivePanel.STATE.On)
+        if (m_leftSidePanel.State == UIBistateInteractivePanel.STATE.SHOWING)
         {
             m_leftSidePanel.Hide();
         }

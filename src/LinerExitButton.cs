@@ -4,7 +4,7 @@ public class LinerExitButton : MonoBehaviour {
 	void ClickButton() {
 		MiniGameManager miniGameManager = GameObject.Find("MiniGame(Clone)").gameObject.GetComponent<MiniGameManager>();
 		
-		if(miniGameManager.GetGameState()==MiniGameManager.GameState.Normal)
+		if(miniGameManager.GetGameState()==GameState.Ready)
         {
 			GameObject objectWarning = Instantiate(Resources.Load("MiniGame/Warning_Liner_Question")) as GameObject;
 		}

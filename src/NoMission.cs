@@ -43,7 +43,7 @@ public class NoMission : MonoBehaviour {
 
 	void hideSideUI()
 	{
-		if (UILeftSide != null && m_leftSidePanel.State == UIBistateInteractivePanel.STATE.ON) {
+		if (UILeftSide != null && m_leftSidePanel.State == UIBistateInteractivePanel.STATE.SHOWING) {
 			m_leftSidePanel.Hide();
 		}
 	}

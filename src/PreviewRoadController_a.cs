@@ -1,7 +1,5 @@
 using System.Collections;
-using Parse;
 using UnityEngine;
-using Tutorial;
 
 public class PreviewRoadController_a : MonoBehaviour
 {

@@ -251,7 +251,7 @@ public class Tap_Fish : MonoBehaviour
 	
 	private bool IsButtonRelease(POINTER_INFO.INPUT_EVENT evt)
 	{
-		return evt == POINTER_INFO.INPUT_EVENT.TAP || evt == POINTER_INFO.INPUT_EVENT.RELEASE || evt == POINTER_INFO.INPUT_EVENT.RELEASE_OUTSIDE;
+		return evt == POINTER_INFO.INPUT_EVENT.TAP || evt == POINTER_INFO.INPUT_EVENT.RELEASE || evt == POINTER_INFO.INPUT_EVENT.RELEASE_OFF;
 	}
 	
 	private void updateMinigamePositionY(float positionY)

@@ -48,7 +48,7 @@ public class UI_Down : MonoBehaviour {
 	}
 	
 	public bool IsActiveEdit() {
-		return (Panel_Tool.State == UIBistateInteractivePanel.STATE.NORMAL) ? true : false;
+		return (Panel_Tool.State == UIBistateInteractivePanel.STATE.SHOWING) ? true : false;
 	}
 	
 	public void HideAllUI() {
@@ -63,7 +63,7 @@ public class UI_Down : MonoBehaviour {
 	}
 	
 	public void ActiveEdit() {
-		Panel_Tool.State = UIBistateInteractivePanel.STATE.NORMAL;
+		Panel_Tool.State = UIBistateInteractivePanel.STATE.SHOWING;
 		Button_Build.active = false;
 	}
 	

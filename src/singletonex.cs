@@ -1,5 +1,4 @@
 using UnityEngine;
-using DarkTonic.MasterAudio;
 using LitJson;
 
 public class singletonex : MonoBehaviour {

@@ -1,33 +1,7 @@
 using UnityEngine;
 
-public class talk_window : MonoBehaviour
+public partial class talk_window : MonoBehaviour
 {
-	private bool IsHiddenC = false;
-    public GameObject CHA_DUFF;     //DUFF캐릭터 이미지
-    public GameObject CHA_LUCI;     //루시캐릭터 이미지
-    public GameObject CHA_PETER;    //피터캐릭터 이미지
-    public GameObject CHA_TRACY;    //트레이시이 캐릭터 이미지
-	
-	public GameObject CHA_REVERSE_DUFF;     //DUFF캐릭터 이미지
-    public GameObject CHA_REVERSE_LUCI;     //루시캐릭터 이미지
-    public GameObject CHA_REVERSE_PETER;    //피터캐릭터 이미지
-    public GameObject CHA_REVERSE_TRACY;    //트레이시이 캐릭터 이미지
-	
-	public SpriteText NAME_DUFF;    //DUFF 캐릭터 이름
-    public SpriteText NAME_LUCI;    //LUCI 캐릭터 이름
-    public SpriteText NAME_PETER;   //PETER 캐릭터 이름
-    public SpriteText NAME_TRACY;   //TRACY 캐릭터 이름
-	
-	public SpriteText NAME_REVERSE_DUFF;    //DUFF 캐릭터 이름
-    public SpriteText NAME_REVERSE_LUCI;    //LUCI 캐릭터 이름
-    public SpriteText NAME_REVERSE_PETER;   //PETER 캐릭터 이름
-    public SpriteText NAME_REVERSE_TRACY;   //TRACY 캐릭터 이름
-	
-    public SpriteText NAME_HIDDEN;  //미니게임 이름
-    public GameObject TALK_BAR;     //토크바 창
-    public GameObject TALK_BAR_REVERSE;
-    public SpriteText TALK_TEXT;    //토크 텍스트창
-	public SpriteText TALK_TEXT_REVERSE;    //토크 텍스트창
 
     void chaSetter(int questCharacter)      //캐릭터 호출 함수
     {
