@@ -52,7 +52,7 @@ public class CloseInput : MonoBehaviour {
 		
 		getUID = GO.GetComponent<UID_Info> ();
 		
-		url = "http://203.0.113.10/php/event.php?day_id=" + getUID.dayId;
+		url = getUID.url + "event.php?day_id=" + getUID.dayId;
 		
 		StartCoroutine (chk_Register());
 	}
@@ -61,7 +61,7 @@ public class CloseInput : MonoBehaviour {
 		WWW www = new WWW (url);
 		yield return www;
 		if( www.text == "N" ) {
-			url = "http://203.0.113.10/php/event.php?day_id=" + getUID.dayId + "&e_mail=" + WWW.EscapeURL(email.Text ?? "");
+			url = getUID.url + "event.php?day_id=" + getUID.dayId + "&e_mail=" + WWW.EscapeURL(email.Text ?? "");
 			StartCoroutine (Register_User());
 			
 		} else {

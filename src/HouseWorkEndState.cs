@@ -128,7 +128,7 @@ public class HouseWorkEndState : State
 							base.SendMessage("SetState", "HouseWorkingState");
 							controller.ProcessEnd(controller.completeCoin,exp,0);
 
-							if(controller.friendID != null)
+							if(!string.IsNullOrEmpty(controller.friendID))
 							{
 								GameObject questmanagerOB = GameObject.FindGameObjectWithTag("QuestManager");
 								Sub_QuestManager QM = questmanagerOB.GetComponent<Sub_QuestManager>();

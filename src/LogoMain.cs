@@ -523,7 +523,7 @@ public class LogoMain : MonoBehaviour {
 		if (email.Length < 1 ||
 			password.Length < 1 ||
 			email == GuideTextAtEMail ||
-			email == GuideExistEMail_ENG ||
+			email == GuideTextAtEMail_ENG ||
 			password == GuideTextAtPassword ||
 			password == GuideTextAtPassword_ENG)
 		{
@@ -577,7 +577,7 @@ public class LogoMain : MonoBehaviour {
 		if (email.Length < 1 ||
 			password.Length < 1 ||
 			email == GuideTextAtEMail ||
-			email == GuideExistEMail_ENG ||
+			email == GuideTextAtEMail_ENG ||
 			password == GuideTextAtPassword ||
 			password == GuideTextAtPassword_ENG)
 		{

@@ -74,6 +74,7 @@ public class MissionJustFinish : MonoBehaviour {
 				pm.AddExp(long.Parse(reward_exp));
 				pm.AddCoin(int.Parse(reward_gold));
 				pm.AddCash(int.Parse(reward_cash));
+				pm.AddFishBG(int.Parse(reward_fish));
 				pm.AddFish(int.Parse(reward_fish));
 				
 				// 在进度奖项获取后销毁Mission相关物体

@@ -131,7 +131,7 @@ public class SeaRefreshController : MonoBehaviour {
 		
 		// 도움 받았을때 도움준 사람에게 액션 추가.
 		if (Application.loadedLevelName == "Level") {
-			if (friendID != null) {
+			if (!string.IsNullOrEmpty(friendID)) {
 				GameObject questObject = GameObject.FindGameObjectWithTag("QuestManager");
 				Sub_QuestManager questManager = questObject.GetComponent<Sub_QuestManager>();
 				questManager.QuestCountUp ("help2", 1);

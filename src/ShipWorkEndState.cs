@@ -154,7 +154,7 @@ public class ShipWorkEndState : State
 								controller.AddAction(ht,0,0,0,controller.getFish,controller.completeExpValue);
 								
 								controller.DropFishIcon(controller.getFish);
-								if(controller.friendID != null)	// if this ship is a friend's ship
+								if(!string.IsNullOrEmpty(controller.friendID))	// if this ship is a friend's ship
 								{
 									GameObject go = GameObject.FindGameObjectWithTag("QuestManager");
 									Sub_QuestManager qm = go.GetComponent<Sub_QuestManager>();

@@ -97,7 +97,7 @@ public class ShipWorkReadyState : State
 					controller.ControllerRemove();
 					
 					
-					if(playerManager.raycastController.hit.collider.gameObject == this.gameObject.collider 
+					if(playerManager.raycastController.hit.collider == this.gameObject.collider 
 					   || playerManager.raycastController.hit.collider == controller.situationIcon.transform.FindChild("Sleep").collider)
 					{
 						if( productGUI == null && GameObject.FindWithTag("Preview") == null && GameObject.FindWithTag("ShipInfo") == null

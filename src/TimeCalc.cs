@@ -151,7 +151,7 @@ public class TimeCalc : MonoBehaviour {
             }
             else
             {
-                pm.AddFishBG(int.Parse(import_count));
+                pm.AddFishBG(int.Parse(import_count1));
                 pm.AddFish(int.Parse(import_count1));
             }
 
