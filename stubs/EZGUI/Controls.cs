@@ -26,9 +26,10 @@ public class AutoSpriteControlBase : SpriteRoot, IUIObject {
 	private EZInputDelegate m_inputDelegate;
 	private string m_text = "";
 
+	// A control with a label child shows its text there, as the kit's controls do.
 	public string Text {
-		get { return m_text; }
-		set { m_text = value; }
+		get { SpriteText label = gameObject.GetComponentInChildren<SpriteText>(); return label != null ? label.Text : m_text; }
+		set { SpriteText label = gameObject.GetComponentInChildren<SpriteText>(); if (label != null) label.Text = value; else m_text = value; }
 	}
 
 	public void AddInputDelegate(EZInputDelegate del) {

@@ -131,6 +131,9 @@ namespace UnityEngine
 			Input.Reset();
 			Physics.Reset();
 			Debug.Errors.Clear();
+			Screen.SetResolution(1280, 800, true);
+			AudioListener.volume = 1f;
+			AudioListener.pause = false;
 		}
 
 		internal static void RequestLoad(string name, AsyncOperation op)

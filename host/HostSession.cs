@@ -1,0 +1,347 @@
+// One run of the game on the stand-in engine: starts the title scene and carries out typed commands
+// (click, type, tap, wait, show, prefs, quit), returning what each prints.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using System.Text.Json;
+using UnityEngine;
+
+namespace Host
+{
+	public class HostSession
+	{
+		public const string DefaultServer = "http://127.0.0.1:5080/";
+		public const string DefaultVersion = "1.0.0";
+
+		// The settings the scene builders read (UID_Info.url and Country, LogoMain.ClientVersion).
+		public static string ServerUrl = DefaultServer;
+		public static string Country = "ENG";
+		public static string ClientVersion = DefaultVersion;
+
+		// What the start printed (errors of the first frames).
+		public string StartOutput { get; private set; }
+		// True once `quit` ran or the code called Application.Quit.
+		public bool Ended { get; private set; }
+
+		int errorsSeen;
+
+		public static HostSession Start(string serverUrl = DefaultServer, string country = "ENG",
+			string clientVersion = DefaultVersion, string prefsFile = "player.prefs")
+		{
+			Runtime.Reset();
+			PlayerPrefs.FilePath = prefsFile;
+			Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);	// EUC-KR, as Unity's runtime had it
+			ServerUrl = serverUrl.EndsWith("/") ? serverUrl : serverUrl + "/";
+			Country = country;
+			ClientVersion = clientVersion;
+			Runtime.SceneBuilder = Scenes.Build;
+			Prefabs.RegisterAll();
+
+			HostSession session = new HostSession();
+			StringBuilder output = new StringBuilder();
+			try
+			{
+				Runtime.LoadScene("Logo");
+				for (int i = 0; i < 3; i++) Runtime.Frame();
+			}
+			catch (Exception e)
+			{
+				Debug.LogError(e.ToString());
+			}
+			session.ReportErrors(output);
+			session.StartOutput = output.ToString();
+			return session;
+		}
+
+		// Runs one command line and returns what it prints: the line itself, its output and the errors it caused.
+		public string Do(string commandLine)
+		{
+			string line = (commandLine ?? "").Trim();
+			if (line.Length == 0) return "";
+			if (line.StartsWith("#")) return line + "\n";
+
+			StringBuilder output = new StringBuilder();
+			output.Append("> ").Append(line).Append('\n');
+			int space = line.IndexOf(' ');
+			string command = space < 0 ? line : line.Substring(0, space);
+			string rest = space < 0 ? "" : line.Substring(space + 1).Trim();
+			bool settle = true;
+			string openedUrl = Runtime.LastOpenedUrl;
+			try
+			{
+				switch (command)
+				{
+					case "click": Click(rest, output); break;
+					case "type": TypeText(rest, output); break;
+					case "tap": Tap(rest, output); break;
+					case "wait": Wait(rest, output); break;
+					case "show": settle = false; Show(output); break;
+					case "prefs": settle = false; Prefs(output); break;
+					case "quit": settle = false; Ended = true; break;
+					default: settle = false; output.Append("unknown command ").Append(command).Append('\n'); break;
+				}
+				// A couple of frames so that what the command started settles.
+				if (settle && !Runtime.HasQuit)
+				{
+					Runtime.Frame();
+					Runtime.Frame();
+				}
+			}
+			catch (Exception e)
+			{
+				Debug.LogError((e is TargetInvocationException && e.InnerException != null ? e.InnerException : e).ToString());
+			}
+			if (Runtime.LastOpenedUrl != openedUrl) output.Append("opened url: ").Append(Runtime.LastOpenedUrl).Append('\n');
+			ReportErrors(output);
+			if (Runtime.HasQuit && !Ended)
+			{
+				Ended = true;
+				output.Append("the game quit\n");
+			}
+			return output.ToString();
+		}
+
+		// An active or inactive live object by name (tests).
+		public GameObject Find(string name)
+		{
+			foreach (GameObject go in Runtime.Objects)
+				if (go.name == name) return go;
+			return null;
+		}
+
+		// ---- commands
+
+		// The active object named name, or null after printing "no object NAME".
+		static GameObject Active(string name, StringBuilder output)
+		{
+			foreach (GameObject go in Runtime.Objects)
+				if (go.name == name && go.activeInHierarchy) return go;
+			output.Append("no object ").Append(name).Append('\n');
+			return null;
+		}
+
+		// An EZ GUI control is pressed as the kit does on a tap; any other object is touched on screen.
+		static void Click(string name, StringBuilder output)
+		{
+			GameObject go = Active(name, output);
+			if (go == null) return;
+			AutoSpriteControlBase control = go.GetComponent<AutoSpriteControlBase>();
+			if (control == null)
+			{
+				TapOnScreen(go, output);
+				return;
+			}
+			if (control.IsHidden())
+			{
+				output.Append(name).Append(" is hidden\n");
+				return;
+			}
+			control.Tap();
+		}
+
+		static void TypeText(string rest, StringBuilder output)
+		{
+			int space = rest.IndexOf(' ');
+			string name = space < 0 ? rest : rest.Substring(0, space);
+			string text = space < 0 ? "" : rest.Substring(space + 1);
+			GameObject go = Active(name, output);
+			if (go == null) return;
+			UITextField field = go.GetComponent<UITextField>();
+			if (field == null)
+			{
+				output.Append(name).Append(" is no text field\n");
+				return;
+			}
+			field.Text = text;
+		}
+
+		static void Tap(string name, StringBuilder output)
+		{
+			GameObject go = Active(name, output);
+			if (go != null) TapOnScreen(go, output);
+		}
+
+		// Touches the object where a camera shows it: down for one frame, up the next, so the scripts' own raycasts
+		// find it.
+		static void TapOnScreen(GameObject go, StringBuilder output)
+		{
+			Vector3 point;
+			if (!ScreenPoint(go, out point, output)) return;
+			Input.SetPointer(point, true);
+			Runtime.Frame();
+			Input.SetPointer(point, false);
+			Runtime.Frame();
+			Runtime.Frame();
+		}
+
+		// The screen point of the object's collider centre under the first camera whose ray there hits the object first.
+		static bool ScreenPoint(GameObject go, out Vector3 point, StringBuilder output)
+		{
+			point = Vector3.zero;
+			Collider collider = go.GetComponent<Collider>();
+			if (collider == null)
+			{
+				output.Append(go.name).Append(" has no collider to touch\n");
+				return false;
+			}
+			string covered = null;
+			foreach (Camera camera in Camera.allCameras)
+			{
+				Vector3 p = camera.WorldToScreenPoint(collider.bounds.center);
+				if (p.z <= 0f || p.x < 0f || p.y < 0f || p.x >= Screen.width || p.y >= Screen.height) continue;
+				p.z = 0f;
+				RaycastHit hit;
+				if (!Physics.Raycast(camera.ScreenPointToRay(p), out hit)) continue;
+				if (hit.collider.gameObject == go)
+				{
+					point = p;
+					return true;
+				}
+				covered = hit.collider.gameObject.name;
+			}
+			output.Append(go.name).Append(covered != null ? " is covered by " + covered : " is on no camera's screen").Append('\n');
+			return false;
+		}
+
+		static void Wait(string rest, StringBuilder output)
+		{
+			float seconds;
+			if (!float.TryParse(rest, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds) || seconds < 0f)
+			{
+				output.Append("wait needs seconds\n");
+				return;
+			}
+			Runtime.Run(seconds);
+		}
+
+		// The scene, every active object's visible text, the player's id, the sound, the island's HUD values when there is
+		// one, and the controls.
+		static void Show(StringBuilder output)
+		{
+			output.Append("scene: ").Append(Application.loadedLevelName).Append('\n');
+			foreach (GameObject go in Runtime.Objects)
+			{
+				if (!go.activeInHierarchy) continue;
+				string text = VisibleText(go);
+				if (string.IsNullOrEmpty(text)) continue;
+				output.Append(go.name).Append(": ").Append(text.Replace("\r", "").Replace("\n", " | "));
+				if (!OnScreen(go)) output.Append("  (off screen)");
+				output.Append('\n');
+			}
+			Uid(output);
+			output.Append("sound: ").Append(AudioListener.pause ? "off" : "on").Append('\n');
+			Hud(output);
+			Controls(output);
+		}
+
+		// The controls a player can press now: active, not hidden, on screen.
+		static void Controls(StringBuilder output)
+		{
+			List<string> names = new List<string>();
+			foreach (GameObject go in Runtime.Objects)
+			{
+				AutoSpriteControlBase control = go.GetComponent<AutoSpriteControlBase>();
+				if (control != null && go.activeInHierarchy && !control.IsHidden() && OnScreen(go)) names.Add(go.name);
+			}
+			if (names.Count > 0) output.Append("controls: ").Append(string.Join(", ", names)).Append('\n');
+		}
+
+		static string VisibleText(GameObject go)
+		{
+			SpriteText sprite = go.GetComponent<SpriteText>();
+			if (sprite != null && !sprite.IsHidden() && !string.IsNullOrEmpty(sprite.Text)) return sprite.Text;
+			UITextField field = go.GetComponent<UITextField>();
+			SpriteText label = field != null ? go.GetComponentInChildren<SpriteText>() : null;
+			if (field != null && !field.IsHidden() && !string.IsNullOrEmpty(field.Text) && (label == null || label.Text != field.Text))
+				return field.Text;	// (once only when its label shows it)
+			GUIText gui = go.GetComponent<GUIText>();
+			if (gui != null && gui.enabled && !string.IsNullOrEmpty(gui.text)) return gui.text;
+			return null;
+		}
+
+		// The game hides much by moving it away: true when some camera has the object on its screen.
+		static bool OnScreen(GameObject go)
+		{
+			foreach (Camera camera in Camera.allCameras)
+			{
+				Vector3 p = camera.WorldToScreenPoint(go.transform.position);
+				if (p.z > 0f && p.x >= 0f && p.y >= 0f && p.x <= Screen.width && p.y <= Screen.height) return true;
+			}
+			return false;
+		}
+
+		// Who is playing: the UID object's account id and nickname.
+		static void Uid(StringBuilder output)
+		{
+			GameObject go = GameObject.Find("UID");
+			UID_Info uid = go != null ? go.GetComponent<UID_Info>() : null;
+			if (uid == null) return;
+			output.Append("uid: dayId ").Append(string.IsNullOrEmpty(uid.dayId) ? "(none)" : uid.dayId)
+				.Append(", nickname ").Append(string.IsNullOrEmpty(uid.Nickname) ? "(none)" : uid.Nickname).Append('\n');
+		}
+
+		// PlayerManager's HUD texts (coinText, cashText, fishText, expText, levelText, warehouseText).
+		static void Hud(StringBuilder output)
+		{
+			PlayerManager pm = null;
+			foreach (GameObject go in Runtime.Objects)
+				if ((pm = go.GetComponent<PlayerManager>()) != null) break;
+			if (pm == null) return;
+			List<string> values = new List<string>();
+			foreach (FieldInfo f in typeof(PlayerManager).GetFields(BindingFlags.Public | BindingFlags.Instance))
+			{
+				if (f.FieldType != typeof(SpriteText) || !f.Name.EndsWith("Text")) continue;
+				SpriteText text = f.GetValue(pm) as SpriteText;
+				if (text != null) values.Add(f.Name.Substring(0, f.Name.Length - 4) + " " + text.Text);
+			}
+			if (values.Count > 0) output.Append("hud: ").Append(string.Join(", ", values)).Append('\n');
+		}
+
+		// Every key and value in the PlayerPrefs file.
+		static void Prefs(StringBuilder output)
+		{
+			string path = PlayerPrefs.FilePath;
+			if (path == null || !File.Exists(path))
+			{
+				output.Append("(no prefs saved)\n");
+				return;
+			}
+			string json = File.ReadAllText(path);
+			try
+			{
+				foreach (KeyValuePair<string, JsonElement> p in JsonSerializer.Deserialize<Dictionary<string, JsonElement>>(json))
+				{
+					JsonElement v = p.Value;
+					string value = v.ValueKind == JsonValueKind.Array && v.GetArrayLength() == 2 ? v[1].ToString() : v.ToString();
+					output.Append(p.Key).Append(" = ").Append(value).Append('\n');
+				}
+			}
+			catch (JsonException)
+			{
+				output.Append(json).Append('\n');
+			}
+		}
+
+		// The errors logged since the last report, one "error:" line each (an exception's message and the first frame
+		// in the game's code).
+		void ReportErrors(StringBuilder output)
+		{
+			List<string> errors = Debug.Errors;
+			lock (errors)
+			{
+				if (errorsSeen > errors.Count) errorsSeen = 0;
+				for (; errorsSeen < errors.Count; errorsSeen++)
+				{
+					string[] lines = errors[errorsSeen].Replace("\r", "").Split('\n');
+					output.Append("error: ").Append(lines[0]);
+					string frame = Array.Find(lines, l => l.TrimStart().StartsWith("at ") && !l.Contains(" UnityEngine.") && !l.Contains(" System."));
+					if (frame != null) output.Append(" | ").Append(frame.Trim());
+					output.Append('\n');
+				}
+			}
+		}
+	}
+}

@@ -1,0 +1,79 @@
+// The "LevelFriend" scene (a friend's island): the cameras, FriendMapManager (friend_map.php builds the island from
+// the registered prefabs) and what the island's scripts look up there, and the visitor's interface on the
+// "FriendGUI" layer: the friend's name and help count, home, like, and the friend list. UID, QuestManager and
+// PlayerManagerC come along from "Level" (kept with DontDestroyOnLoad, tagged UID00, QuestManager00, PlayerManagerC00).
+using UnityEngine;
+using static Host.SceneKit;
+
+namespace Host
+{
+	public static class LevelFriendScene
+	{
+		public static void Build()
+		{
+			LevelSocial.RegisterPrefabs();
+			Cameras();
+			RaycastController raycast = Obj("RaycastController").AddComponent<RaycastController>();
+
+			// The island's prefabs look up the object tagged "PlayerManager" at their start wherever they are; here
+			// it carries no PlayerManager, and their own-island branches do not run.
+			Obj("PlayerManager", null, "PlayerManager");
+
+			GameObject gui = Obj("UI_Friend");
+			gui.transform.position = LevelScene.GuiCameraPosition + new Vector3(0f, 0f, 900f);
+
+			FriendMapManager map = Obj("FriendMapManager").AddComponent<FriendMapManager>();
+			map.raycastController = raycast;
+			map.PanelLoadingPrefab = LevelPrefabs.PanelLoading();
+			map.loadingIcon = LevelSocial.LoadingIcon();
+			map.panelBG = LevelSocial.LoadingPanel();
+			// The HUD: whose island this is and how many helps are left today.
+			map.nickname = Text("Text_FriendNickname", gui.transform).gameObject;
+			map.nickname.transform.localPosition = new Vector3(-500f, 350f, 0f);
+			map.helpCountText = Text("Text_HelpCount", gui.transform, "0");
+			map.helpCountText.transform.localPosition = new Vector3(-300f, 350f, 0f);
+
+			// Home to "Level"; the kept objects go along and Level's GameManager tidies them.
+			ButtonHome home = Button<ButtonHome>("ButtonHome", gui.transform, "ClickButton");
+			home.transform.localPosition = new Vector3(560f, -350f, 0f);
+			home.loading_icon = LevelSocial.LoadingIcon();
+			home.panel = LevelSocial.LoadingPanel();
+
+			// Like this island (friend_use_like.php, then friend_reg_like.php).
+			Button<LikeFriend>("ButtonLike", gui.transform, "ClickButton").transform.localPosition = new Vector3(480f, -350f, 0f);
+
+			// The friend list, to go on to another friend's island.
+			UI_Friend_List list = LevelSocial.FriendList(gui.transform, LevelSocial.FriendGuiLayer);
+			ButtonGoFriend goFriend = Button<ButtonGoFriend>("ButtonGoFriend", gui.transform, "ClickButton");
+			goFriend.transform.localPosition = new Vector3(400f, -350f, 0f);
+			goFriend.UIFriendListPanel = list.gameObject;
+			goFriend.loading_icon = LevelSocial.LoadingIcon();
+			goFriend.panel = LevelSocial.LoadingPanel();
+			SetLayer(gui, LevelSocial.FriendGuiLayer);
+
+			// Scenery: clouds drifting past the island.
+			GameObject clouds = Obj("CloudCreatorforFriend");
+			clouds.transform.position = LevelScene.IslandCenter + new Vector3(-600f, 300f, -600f);
+			clouds.transform.rotation = Quaternion.Euler(LevelScene.MainCameraEuler);
+			CloudCreatorforFriend creator = clouds.AddComponent<CloudCreatorforFriend>();
+			creator.createTime = 60f;
+			creator.cloudPrefab = LevelPrefabs.Cloud();
+		}
+
+		// The main camera (tag "MainCamera") looks at the island as on the own island; the interface camera is
+		// Camera.allCameras[1], named "GuiCamera" as MessageButton looks for it.
+		static void Cameras()
+		{
+			GameObject main = Obj("MainCamera", null, "MainCamera");
+			Quaternion rotation = Quaternion.Euler(LevelScene.MainCameraEuler);
+			main.transform.rotation = rotation;
+			main.transform.position = LevelScene.IslandCenter - (rotation * Vector3.forward) * LevelScene.MainCameraDistance;
+			main.AddComponent<Camera>().orthographicSize = 250f;
+			main.AddComponent<FriendsCameraController>();
+
+			GameObject gui = Obj("GuiCamera");
+			gui.transform.position = LevelScene.GuiCameraPosition;
+			gui.AddComponent<Camera>().orthographicSize = LevelScene.GuiCameraSize;
+		}
+	}
+}

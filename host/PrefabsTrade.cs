@@ -1,0 +1,120 @@
+// The merchant ship's windows (Trade/...): the harbor's trade panel (TradeButtonWindow: rates, the running trade's
+// countdown "Remain_Trade_Time", the buttons to open a trade or finish it for cash), the trade window (amounts of
+// coin or fish to export, "Button_Trade"), its question, the finish-now window and the notices, the ship leaving and
+// coming back, and the background timer that collects a trade when the panel is closed.
+using UnityEngine;
+
+namespace Host
+{
+	public static partial class Prefabs
+	{
+		static void RegisterTrade()
+		{
+			TradeButtonWindow();
+			TradeWindow();
+			TradeQuestion();
+			TradeJustFinish();
+			Warning("Trade/Warning_NotReady", "Choose an amount of coin or fish first.");
+			Warning("Trade/Warning_TradeOK", "The merchant ship has sailed.");
+			Warning("Trade/Warning_Congratration", "The merchant ship is back with its cargo!");
+			Warning("Trade/Warning_EnoughCoin", "You do not have that much to export.");
+			Warning("Trade/Warning_NoCash", "Not enough cash.");
+			Warning("Trade/Mission_Error_Server", "The server could not be reached.");
+			TradeShip("Trade/TradeShipOut", true);
+			TradeShip("Trade/TradeShipIn", false);
+			GameObject timer = Registered("Trade/TradeBackgroundTimer");
+			timer.AddComponent<TimeCalc>();
+		}
+
+		// HarborController opens it: TradeCondition (named "TradeButtonWindow(Clone)") asks the rates and the running
+		// trade; either the button that opens the trade window or the one that finishes the trade now shows.
+		static void TradeButtonWindow()
+		{
+			GameObject root = Window("Trade/TradeButtonWindow");
+			TradeCondition condition = root.AddComponent<TradeCondition>();
+			condition.Coin_Text = Label("Text_CoinRate", root.transform);
+			condition.Fish_Text = Label("Text_FishRate", root.transform);
+			condition.Coin_Count = Label("Text_CoinCount", root.transform);
+			condition.Fish_Count = Label("Text_FishCount", root.transform);
+			condition.RemainingTime = Label("Text_RemainingTime", root.transform);
+			condition.OpenTradeWindow = Button<CallTradeWindow>("Button_OpenTrade", root.transform, "CallWindow", -80f, -80f).gameObject;
+			// SetTrade.JustFinish opens the finish-now question (the button needs none of SetTrade's fields).
+			condition.TradeFinishNow = Button<SetTrade>("Trade_Finish_Button", root.transform, "JustFinish", 80f, -80f).gameObject;
+			GameObject remain = Part("Remain_Trade_Time", root.transform);
+			remain.AddComponent<TimeCalc>().TimeText = Label("Text_Time", remain.transform);
+			SceneKit.SetLayer(root, "GUI");
+		}
+
+		// The trade window (named "TradeWindow(Clone)"): each amount button adds to the coin or fish to export (the
+		// labels its TradeButtonClick, the window's TradeCondition and Button_Trade's SetTrade share).
+		static void TradeWindow()
+		{
+			GameObject root = Window("Trade/TradeWindow");
+			root.transform.position = GuiSpot + new Vector3(0f, 0f, -5f);
+			TradeCondition condition = root.AddComponent<TradeCondition>();
+			SpriteText coin = Label("Text_ExportCoin", root.transform, "0");
+			SpriteText fish = Label("Text_ExportFish", root.transform, "0");
+			SpriteText coinPrice = Label("Text_CoinPrice", root.transform, "0");
+			SpriteText fishPrice = Label("Text_FishPrice", root.transform, "0");
+			condition.Coin_Text = coin;
+			condition.Fish_Text = fish;
+			condition.Coin_Count = coin;
+			condition.Fish_Count = fish;
+			condition.RemainingTime = Label("Text_RemainingTime", root.transform);
+			condition.OpenTradeWindow = Visual("OpenTradeWindow", root.transform);
+			condition.TradeFinishNow = Visual("TradeFinishNow", root.transform);
+			Sprite arrow = Visual("Arrow", root.transform).AddComponent<Sprite>();
+			string[] amounts = { "Coin:100", "Coin:1000", "Coin:10000", "Fish:100", "Fish:1000", "Fish:10000" };
+			for (int i = 0; i < amounts.Length; i++)
+			{
+				string[] a = amounts[i].Split(':');
+				TradeButtonClick add = Button<TradeButtonClick>(a[0].Substring(0, 1) + "_" + a[1] + "Button", root.transform,
+					"Add" + a[1] + a[0], -250f + 100f * i, -40f);
+				add.Coin_Text = coin;
+				add.Fish_Text = fish;
+				add.Coin_Price = coinPrice;
+				add.Fish_Price = fishPrice;
+				add.ArrowHere = arrow;
+			}
+			SetTrade trade = Button<SetTrade>("Button_Trade", root.transform, "TradeReady", 0f, -120f);
+			trade.InCoin = coin;
+			trade.InFish = fish;
+			trade.CoinPrice = coinPrice;
+			trade.FishPrice = fishPrice;
+			Button<CloseButton>("Button_CloseTrade", root.transform, "WarningErrorExit", 250f, 120f);
+			SceneKit.SetLayer(root, "GUI");
+		}
+
+		// "Send the merchant ship with N coins for M fish?": its Button_OK (Trade_Question) starts the trade through
+		// Button_Trade.
+		static void TradeQuestion()
+		{
+			GameObject root = Window("Trade/Warning_question");
+			root.transform.position = GuiSpot + new Vector3(0f, 0f, -10f);
+			Trade_Question ok = Button<Trade_Question>("Button_OK", root.transform, "StartTrade", -60f, -60f);
+			ok.w_message = Label("Text_Question", root.transform);
+			Button<Warning_Cancel>("Button_Cancel", root.transform, "btnCancel", 60f, -60f);
+			SceneKit.SetLayer(root, "GUI");
+		}
+
+		// "Bring the merchant ship back now for N cash?": Button_immediately (Trade_immediately) pays and collects.
+		static void TradeJustFinish()
+		{
+			GameObject root = Window("Trade/Warning_JustFinish");
+			root.transform.position = GuiSpot + new Vector3(0f, 0f, -10f);
+			Trade_immediately now = Button<Trade_immediately>("Button_immediately", root.transform, "ConditionCheck", -60f, -60f);
+			now.warning_msg = Label("Text_Question", root.transform);
+			Button<Warning_Cancel>("Button_Cancel", root.transform, "btnCancel", 60f, -60f);
+			SceneKit.SetLayer(root, "GUI");
+		}
+
+		// The merchant ship sailing out (east, past x 4019) or coming in (west, to x 1579), then gone.
+		static void TradeShip(string path, bool outward)
+		{
+			GameObject root = Registered(path);
+			root.transform.position = new Vector3(outward ? 1600f : 4000f, 20f, 1500f);
+			root.AddComponent<MeshRenderer>();
+			root.AddComponent<MoveTradeShip>().MoveType = outward;
+		}
+	}
+}
