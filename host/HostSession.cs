@@ -1,5 +1,5 @@
 // One run of the game on the stand-in engine: starts the title scene and carries out typed commands
-// (click, type, tap, wait, show, prefs, quit), returning what each prints.
+// (click, type, tap, wait, drag, pinch, open, show, prefs, quit), returning what each prints.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -78,6 +78,9 @@ namespace Host
 					case "type": TypeText(rest, output); break;
 					case "tap": Tap(rest, output); break;
 					case "wait": Wait(rest, output); break;
+					case "drag": Drag(rest, output); break;
+					case "pinch": Pinch(rest, output); break;
+					case "open": Open(rest, output); break;
 					case "show": settle = false; Show(output); break;
 					case "prefs": settle = false; Prefs(output); break;
 					case "quit": settle = false; Ended = true; break;
@@ -206,6 +209,88 @@ namespace Host
 			return false;
 		}
 
+		// A one-finger drag from the middle of the screen by (dx, dy) pixels, at most 20 pixels a frame (a pan of the
+		// island); then where the main camera is.
+		static void Drag(string rest, StringBuilder output)
+		{
+			string[] parts = rest.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+			float dx, dy;
+			if (parts.Length != 2 || !float.TryParse(parts[0], NumberStyles.Float, CultureInfo.InvariantCulture, out dx)
+				|| !float.TryParse(parts[1], NumberStyles.Float, CultureInfo.InvariantCulture, out dy))
+			{
+				output.Append("drag needs dx dy (pixels)\n");
+				return;
+			}
+			Vector3 start = new Vector3(Screen.width / 2f, Screen.height / 2f, 0f);
+			Vector3 move = new Vector3(dx, dy, 0f);
+			int steps = Math.Max(1, (int)Math.Ceiling(move.magnitude / 20f));
+			Input.SetPointer(start, true);
+			for (int i = 1; i <= steps; i++) Input.SetPointer(start + move * ((float)i / steps), true);
+			Input.SetPointer(start + move, false);
+			for (int i = 0; i < steps + 2; i++) Runtime.Frame();
+			CameraView(output);
+		}
+
+		// Two fingers 200 pixels apart about the middle of the screen, spreading by the given pixels (negative: closing)
+		// at most 10 a frame; one finger lifts, then the other. Then where the main camera is.
+		static void Pinch(string rest, StringBuilder output)
+		{
+			float spread;
+			if (!float.TryParse(rest, NumberStyles.Float, CultureInfo.InvariantCulture, out spread))
+			{
+				output.Append("pinch needs the pixels the fingers spread (negative: close)\n");
+				return;
+			}
+			Vector2 middle = new Vector2(Screen.width / 2f, Screen.height / 2f);
+			int steps = Math.Max(1, (int)Math.Ceiling(Math.Abs(spread) / 10f));
+			float half = 100f, step = spread / 2f / steps;
+			Input.SetTouches(Finger(0, middle, -half, 0f, TouchPhase.Began), Finger(1, middle, half, 0f, TouchPhase.Began));
+			Runtime.Frame();
+			for (int i = 0; i < steps; i++)
+			{
+				half += step;
+				Input.SetTouches(Finger(0, middle, -half, -step, TouchPhase.Moved), Finger(1, middle, half, step, TouchPhase.Moved));
+				Runtime.Frame();
+			}
+			Input.SetTouches(Finger(0, middle, -half, 0f, TouchPhase.Ended), Finger(1, middle, half, 0f, TouchPhase.Stationary));
+			Runtime.Frame();
+			Input.SetTouches(Finger(1, middle, half, 0f, TouchPhase.Stationary));
+			Runtime.Frame();
+			Input.SetTouches(Finger(1, middle, half, 0f, TouchPhase.Ended));
+			Runtime.Frame();
+			Input.SetTouches(null);
+			CameraView(output);
+		}
+
+		static Touch Finger(int id, Vector2 middle, float x, float dx, TouchPhase phase)
+		{
+			return new Touch { fingerId = id, position = new Vector2(middle.x + x, middle.y), deltaPosition = new Vector2(dx, 0f), phase = phase, tapCount = 1 };
+		}
+
+		static void CameraView(StringBuilder output)
+		{
+			Camera main = Camera.main;
+			if (main == null) return;
+			Vector3 p = main.transform.localPosition;
+			output.Append("camera: at ").Append(p.x.ToString("0.#", CultureInfo.InvariantCulture)).Append(", ")
+				.Append(p.y.ToString("0.#", CultureInfo.InvariantCulture)).Append(", size ")
+				.Append(main.orthographicSize.ToString("0.#", CultureInfo.InvariantCulture)).Append('\n');
+		}
+
+		// Opens the window registered at the path as the code's own Instantiate(Resources.Load(path)) would: for a
+		// window whose opener stays shut here (Reg_Normetec's event dates are past; the reload window needs a failed
+		// load).
+		static void Open(string path, StringBuilder output)
+		{
+			GameObject prefab = Resources.Load(path) as GameObject;
+			if (prefab == null)
+			{
+				output.Append("no prefab ").Append(path).Append('\n');
+				return;
+			}
+			UnityEngine.Object.Instantiate(prefab);
+		}
+
 		static void Wait(string rest, StringBuilder output)
 		{
 			float seconds;
@@ -234,6 +319,7 @@ namespace Host
 			Uid(output);
 			output.Append("sound: ").Append(AudioListener.pause ? "off" : "on").Append('\n');
 			Hud(output);
+			Scenery(output);
 			Controls(output);
 		}
 
@@ -298,6 +384,24 @@ namespace Host
 				if (text != null) values.Add(f.Name.Substring(0, f.Name.Length - 4) + " " + text.Text);
 			}
 			if (values.Count > 0) output.Append("hud: ").Append(string.Join(", ", values)).Append('\n');
+		}
+
+		// On an island: where the main camera looks (CameraController pans and zooms it), and the clouds and walking
+		// citizens about.
+		static void Scenery(StringBuilder output)
+		{
+			int clouds = 0, walkers = 0;
+			bool island = false;
+			foreach (GameObject go in Runtime.Objects)
+			{
+				if (!go.activeInHierarchy) continue;
+				if (go.GetComponent<CameraController>() != null) island = true;
+				if (go.GetComponent<CloudController>() != null) clouds++;
+				if (go.GetComponent<citizen_walk>() != null) walkers++;
+			}
+			if (!island) return;
+			CameraView(output);
+			output.Append("scenery: clouds ").Append(clouds).Append(", walking citizens ").Append(walkers).Append('\n');
 		}
 
 		// Every key and value in the PlayerPrefs file.

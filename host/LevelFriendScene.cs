@@ -22,7 +22,7 @@ namespace Host
 			GameObject gui = Obj("UI_Friend");
 			gui.transform.position = LevelScene.GuiCameraPosition + new Vector3(0f, 0f, 900f);
 
-			FriendMapManager map = Obj("FriendMapManager").AddComponent<FriendMapManager>();
+			FriendMapManager map = Serialized(Obj("FriendMapManager").AddComponent<FriendMapManager>());
 			map.raycastController = raycast;
 			map.PanelLoadingPrefab = LevelPrefabs.PanelLoading();
 			map.loadingIcon = LevelSocial.LoadingIcon();
@@ -60,8 +60,9 @@ namespace Host
 			creator.cloudPrefab = LevelPrefabs.Cloud();
 		}
 
-		// The main camera (tag "MainCamera") looks at the island as on the own island; the interface camera is
-		// Camera.allCameras[1], named "GuiCamera" as MessageButton looks for it.
+		// The main camera (tag "MainCamera") looks at the island as on the own island and pans and zooms the same
+		// way (CameraController minds the "FriendGUI" layer); the interface camera is Camera.allCameras[1], named
+		// "GuiCamera" as MessageButton and CameraController look for it.
 		static void Cameras()
 		{
 			GameObject main = Obj("MainCamera", null, "MainCamera");
@@ -69,6 +70,11 @@ namespace Host
 			main.transform.rotation = rotation;
 			main.transform.position = LevelScene.IslandCenter - (rotation * Vector3.forward) * LevelScene.MainCameraDistance;
 			main.AddComponent<Camera>().orthographicSize = 250f;
+			main.AddComponent<AudioSource>();
+			CameraController controller = main.AddComponent<CameraController>();
+			controller.zoomFactor = new float[] { 150f, 250f, 300f };
+			controller.zoomSmoothTime = 0.5f;
+			controller.panningSpeed = 5f;
 			main.AddComponent<FriendsCameraController>();
 
 			GameObject gui = Obj("GuiCamera");

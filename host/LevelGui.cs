@@ -1,6 +1,7 @@
 // The "Level" scene's interface: the HUD texts, the bottom toolbar (UI_Down), the left-side panel and its buttons,
-// the build panel's host (GUIManager), the settings and the cash shop; the friend list is LevelSocial's. Every control invokes its
-// script's handler as the game's EZ GUI buttons were set; all of it sits on the GUI layer, before the GUI camera.
+// the build panel's host (GUIManager), the settings and the cash shop; the friend list is LevelSocial's. Every control
+// invokes its script's handler as the game's EZ GUI buttons were set; all of it sits on the GUI layer, before the GUI
+// camera.
 using UnityEngine;
 using static Host.SceneKit;
 
@@ -12,8 +13,8 @@ namespace Host
 		{
 			Hud(pm);
 			Shop();
-			Friends();
-			UIBistateInteractivePanel leftSide = LeftSide(pm);
+			GameObject friendList = Friends();
+			UIBistateInteractivePanel leftSide = LeftSide(pm, friendList);
 			GameObject center = Center(leftSide);
 			Toolbar(pm, leftSide, center);
 			Settings();
@@ -84,7 +85,7 @@ namespace Host
 
 		// The left-side panel (UI_LeftSide): main quest, missions, friend requests, like ranking and friends. Each
 		// on/off pair swaps places; the one at the larger x is the one shown.
-		static UIBistateInteractivePanel LeftSide(PlayerManager pm)
+		static UIBistateInteractivePanel LeftSide(PlayerManager pm, GameObject friendList)
 		{
 			GameObject sideObject = Gui("UI_LeftSide", null, -1420f, 100f);
 			UIBistateInteractivePanel panel = sideObject.AddComponent<UIBistateInteractivePanel>();
@@ -187,6 +188,10 @@ namespace Host
 			down.Panel_Mode_Remove = Gui("Panel_Mode_Remove", downObject.transform, -1100f, -600f);
 			down.Panel_Mode_Remove.AddComponent<ModeRemove>();
 			Text("Text_Mode", down.Panel_Mode_Remove.transform, "Sell");
+			// Off until a mode is chosen (UI_Down.Start also switches them off).
+			down.Panel_Mode_Move.SetActive(false);
+			down.Panel_Mode_Move_a.SetActive(false);
+			down.Panel_Mode_Remove.SetActive(false);
 			LevelPrefabs.GuiLayer(downObject);
 
 			// Builds the build panel and five category panels one frame after the start.
@@ -212,6 +217,11 @@ namespace Host
 			setting.ButtonAlarmOn = SettingButton<ButtonAlarmOn>("Button_Alarm_On", 550f, 320f);
 			setting.ButtonAlarmOff = SettingButton<ButtonAlarmOff>("Button_Alarm_Off", 550f, 320f);
 			LevelPrefabs.GuiLayer(setting.gameObject);
+
+			// Leaves the game.
+			Exit_Button exit = Button<Exit_Button>("Button_Exit", null);
+			Place(exit.gameObject, 370f, 260f);
+			LevelPrefabs.GuiLayer(exit.gameObject);
 		}
 
 		static GameObject SettingButton<T>(string name, float x, float y) where T : MonoBehaviour
@@ -228,7 +238,7 @@ namespace Host
 
 		// The friend list (LevelSocial's, on the GUI layer) and the toolbar's friends button that opens it; the
 		// social prefabs loaded by path are registered by LevelSocial.
-		static void Friends()
+		static GameObject Friends()
 		{
 			GameObject root = Obj("UI_Level");
 			root.transform.position = LevelScene.GuiCameraPosition + new Vector3(0f, 0f, 900f);
@@ -241,10 +251,8 @@ namespace Host
 			go.loading_icon = LevelSocial.LoadingIcon();
 			go.panel = LevelSocial.LoadingPanel();
 			LevelPrefabs.GuiLayer(go.gameObject);
-			friendList = list.gameObject;
+			return list.gameObject;
 		}
-
-		static GameObject friendList;
 
 		// An interface object at (x, y) on the interface plane.
 		static GameObject Gui(string name, Transform parent, float x, float y, float z = 0f)

@@ -8,18 +8,19 @@ namespace Host
 {
 	public static class LevelMiniGame
 	{
-		// The liner comes in from the east along -x and anchors once past x 1756.8; its status icon (Bicon) then
-		// invites a tap that starts the minigame.
+		// The liner sails west (-x) until it is past x 1756.8 and anchors there; its status icon (Bicon) then invites
+		// a tap that starts the minigame, and afterwards it leaves east. It appears in the sea off the starting
+		// island, on screen (west of that line it anchors at once).
 		public static Liner Liner()
 		{
 			GameObject root = Runtime.NewPrefab("Liner");
-			root.transform.position = new Vector3(1850f, 20f, -250f);
+			root.transform.position = LevelScene.IslandCenter + new Vector3(350f, 20f, -300f);
 			root.AddComponent<AudioSource>();
 			Box(root, new Vector3(120f, 60f, 60f));
 			Liner liner = root.AddComponent<Liner>();
 			liner.Velocity = 60f;
 			liner.BaseSpawndPosition = root.transform.position;
-			liner.HarborPosition = new Vector3(1756.798f, 20f, -250f);
+			liner.HarborPosition = root.transform.position;
 			liner.LinerToDownLeftSide = Obj("LinerToDownLeftSide", root.transform);
 			liner.LinerToDownRightSide = Obj("LinerToDownRightSide", root.transform);
 			liner.LinerToUpLeftSide = Obj("LinerToUpLeftSide", root.transform);
@@ -39,7 +40,8 @@ namespace Host
 			GameObject root = Runtime.NewPrefab("MiniGame");
 			root.transform.position = new Vector3(-589.3617f, -82.64362f, -120f);
 			MiniGameManager game = root.AddComponent<MiniGameManager>();
-			root.AddComponent<WarningLocaleController>();
+			// Its intro text is set in the player's language at the start (the message label, later the game's).
+			WarningLocaleController locale = root.AddComponent<WarningLocaleController>();
 			game.GameNumbers = 3;
 			game.SliderLeftPosX = -800f;
 			game.SliderRightPosX = -380f;
@@ -54,7 +56,7 @@ namespace Host
 			game.ArrowDown = Mark("ArrowDown", root.transform, -800f, -40f, 20f);
 			game.RightJudgement = Mark("RightJudgement", root.transform, -470f, 0f, 60f);
 			game.LeftJudgement = Mark("LeftJudgement", root.transform, -770f, 0f, 60f);
-			game.st = Text("Text_Message", root.transform);
+			game.st = locale.Text01 = Text("Text_Message", root.transform);
 			game.JudgementPerfect = Ment("Judgement_Perfect");
 			game.JudgementGood = Ment("Judgement_Good");
 			game.JudgementBad = Ment("Judgement_Bad");

@@ -42,12 +42,9 @@ namespace Host
 		}
 
 		// CashButton.Purchase_Prefab: the cash shop window; each Purchase_N button asks the store CashManager chose.
-		static GameObject cashWindow;
 		public static GameObject CashWindow()
 		{
-			if (cashWindow != null)
-				return cashWindow;
-			GameObject root = cashWindow = Runtime.NewPrefab("Warning_Panel_Purchase");
+			GameObject root = Runtime.NewPrefab("Warning_Panel_Purchase");
 			Gui(root, new Vector3(-589.3617f, -82.64362f, -145f));
 			root.AddComponent<CashWindow>();
 			WarningLocaleController locale = root.AddComponent<WarningLocaleController>();
@@ -72,13 +69,13 @@ namespace Host
 			return root;
 		}
 
-		// The citizens PlayerManager and CharacterManager set walking on the island, each from its own corner.
-		static int citizens;
-		public static GameObject Citizen(string name)
+		// The citizens PlayerManager and CharacterManager set walking on the island, from one of its corners (away from
+		// the starting items).
+		public static GameObject Citizen(string name, int corner)
 		{
 			GameObject root = Runtime.NewPrefab(name);
 			Vector3[] corners = { new Vector3(300f, 0f, 300f), new Vector3(-300f, 0f, 300f), new Vector3(300f, 0f, 200f), new Vector3(-300f, 0f, 200f) };
-			root.transform.position = LevelScene.IslandCenter + corners[citizens++ % corners.Length];
+			root.transform.position = LevelScene.IslandCenter + corners[corner % corners.Length];
 			root.AddComponent<AudioSource>();
 			Box(root, new Vector3(20f, 40f, 20f)).center = new Vector3(0f, 20f, 0f);
 			citizen_walk walk = root.AddComponent<citizen_walk>();

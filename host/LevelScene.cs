@@ -10,7 +10,7 @@ namespace Host
 	{
 		// Where the main camera looks at first: the middle of the starting island.
 		public static readonly Vector3 IslandCenter = new Vector3(50f, 0f, 0f);
-		// The main camera's view: down on the island from the south-west corner, as the scene's billboards face it.
+		// The main camera's view: down on the island from its +x +z side, as the scene's billboards face it.
 		public static readonly Vector3 MainCameraEuler = new Vector3(27.42f, 225f, 0f);
 		public const float MainCameraDistance = 2000f;
 		// Where the main camera's parent stands: the ground point the code's camera position (2938, 1093, 2938) looks at.
@@ -60,6 +60,9 @@ namespace Host
 
 		static PlayerManager Managers(RaycastController raycastController)
 		{
+			// Tidies the objects kept from a visit to a friend's island (first, as the scene's own ones it replaces).
+			Obj("GameManager").AddComponent<GameManager>();
+
 			// PlayerManagerC: PlayerManager.Start takes the scene's one (its prefab field gives no component).
 			GameObject pmcObject = Obj("PlayerManagerC", null, "PlayerManagerC");
 			pmcObject.AddComponent<PlayerManagerC>();
@@ -71,10 +74,10 @@ namespace Host
 			pm.playerManagerC = pmcObject;
 			pm.PanelLoadingPrefab = LevelPrefabs.PanelLoading();
 			pm.warningCash = LevelPrefabs.WarningCash();
-			pm.peter = LevelPrefabs.Citizen("PETER");
-			pm.catherine = LevelPrefabs.Citizen("CATHERINE");
-			pm.luci = LevelPrefabs.Citizen("LUCI");
-			pm.duff = LevelPrefabs.Citizen("DUFF");
+			pm.peter = LevelPrefabs.Citizen("PETER", 0);
+			pm.catherine = LevelPrefabs.Citizen("CATHERINE", 1);
+			pm.luci = LevelPrefabs.Citizen("LUCI", 2);
+			pm.duff = LevelPrefabs.Citizen("DUFF", 3);
 
 			// The quests, the tutorial and the daily missions share one object (tag "QuestManager").
 			GameObject questObject = Obj("QuestManager", null, "QuestManager");
@@ -82,9 +85,6 @@ namespace Host
 			qm.MAIN_QUEST_PROCEED_WINDOW = LevelPrefabs.MainQuestProceed();
 			questObject.AddComponent<TutorialManager>();
 			questObject.AddComponent<Sub_QuestManager>();
-
-			// Tidies the objects kept from a visit to a friend's island.
-			Obj("GameManager").AddComponent<GameManager>();
 
 			// The liner minigame's spawner (tag "MiniGame", started by PlayerManager after the load).
 			GameObject liner = Obj("LinerManager", null, "MiniGame");
@@ -99,7 +99,7 @@ namespace Host
 			GameObject characters = Obj("CharacterManager");
 			CharacterManager characterManager = characters.AddComponent<CharacterManager>();
 			characterManager.characterPrefabs = new GameObject[] {
-				LevelPrefabs.Citizen("Citizen_01"), LevelPrefabs.Citizen("Citizen_02"), LevelPrefabs.Citizen("Citizen_03"),
+				LevelPrefabs.Citizen("Citizen_01", 0), LevelPrefabs.Citizen("Citizen_02", 1), LevelPrefabs.Citizen("Citizen_03", 2),
 			};
 			characterManager.interval = 30f;
 

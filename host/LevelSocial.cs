@@ -1,6 +1,6 @@
-// The friends, guestbook and likes jobs' part of the islands: the prefabs the code loads with Resources.Load for them
-// (guestbook board and window, friend-delete warnings, like notices, the ranking window and its popups) and the
-// friend list panel of a friend's island. LevelScene calls Build; LevelFriendScene uses the rest.
+// The friends, guestbook and likes jobs' part of both islands: the friend list panel with its search popup, and the
+// prefabs the code loads with Resources.Load for these jobs (guestbook board and window, friend-delete warnings, like
+// notices, the ranking window and its popups). LevelGui calls Build and FriendList; LevelFriendScene uses them too.
 using UnityEngine;
 using static Host.SceneKit;
 
@@ -15,8 +15,8 @@ namespace Host
 		// Where the guestbook's board stands on the island (TownMessage), beside the starting harbor.
 		public static readonly Vector3 TownMessagePosition = new Vector3(-60f, 0f, 60f);
 
-		// The own island's part: LevelGui makes the controls (left side, friend list, requests); this adds the
-		// prefabs they and the guestbook board load by path.
+		// The own island's part beside its interface (guiRoot; LevelGui makes the left side and the requests): the
+		// prefabs loaded by path.
 		public static void Build(Transform guiRoot)
 		{
 			RegisterPrefabs();
@@ -87,11 +87,13 @@ namespace Host
 			GameObject root = Runtime.NewPrefab("FriendSearchInput");
 			root.transform.position = LevelScene.GuiCameraPosition + new Vector3(0f, 0f, 990f);
 
-			SpriteText keyword = LabelledField("TextField_FriendSearch", root.transform);
-			keyword.transform.localPosition = new Vector3(0f, 150f, 0f);
+			// The field shows what is typed in its label, which SearchFriends reads.
+			UITextField field = Field("TextField_FriendSearch", root.transform);
+			field.transform.localPosition = new Vector3(0f, 150f, 0f);
+			SpriteText keyword = Text("Text_FriendSearch", field.transform);
 
 			GameObject searchObject = Obj("ButtonFriendSearch", root.transform);
-			SearchFriends search = searchObject.AddComponent<SearchFriends>();
+			SearchFriends search = Serialized(searchObject.AddComponent<SearchFriends>());
 			search.sFriendID = keyword;
 			search.noFriendText = Text("NoFriendText", root.transform, "No friend found.").gameObject;
 			search.uiScrollList = Runtime.NewPrefab("ScrollFriend").AddComponent<UIScrollList>();
@@ -115,11 +117,11 @@ namespace Host
 			GameObject cell = Runtime.NewPrefab("FriendCellText");
 			cell.tag = "cellPic";
 			SpriteText name = cell.AddComponent<SpriteText>();
-			FriendCell friendCell = cell.AddComponent<FriendCell>();
-			FriendPic pic = Obj("FriendPic", cell.transform).AddComponent<FriendPic>();
+			FriendCell friendCell = Serialized(cell.AddComponent<FriendCell>());
+			FriendPic pic = Serialized(Obj("FriendPic", cell.transform).AddComponent<FriendPic>());
 			pic.gtexture = Picture("Texture", pic.transform);
 
-			AddFriend add = Button<AddFriend>("AddFriend", cell.transform, "ClickButton");
+			AddFriend add = Serialized(Button<AddFriend>("AddFriend", cell.transform, "ClickButton"));
 			add.transform.localPosition = new Vector3(250f, 0f, 0f);
 			add.friendAddPrefab = Notice<Button_OK_FA>("Warning_FriendAdd", "A friend request was sent.", "Button_OK_FA", "ClickButton");
 			friendCell.addFriend = add.gameObject;
@@ -138,15 +140,15 @@ namespace Host
 			RegisterOnce("Main_UI/Prefab/Warning_FriendDeleteFriend", () => FriendDeleteWarning("Warning_FriendDeleteFriend", FriendGuiLayer));
 			RegisterOnce("LikeMessage/Like_success", () => LikeNotice("Like_success", "You liked this island!"));
 			RegisterOnce("LikeMessage/Like_error", () => LikeNotice("Like_error", "You already liked this island today."));
-			RegisterOnce("Trade/Warning_Error", () => Notice<Warning_Confirm>("Warning_Error", "Something went wrong. Please try again.", "Button_Exit", "ClickCancel"));
+			RegisterOnce("Trade/Warning_Error", () => Notice<Warning_Confirm>("Warning_Error", "Something went wrong. Please try again.", "Button_ErrorOK", "ClickCancel"));
 			RegisterOnce("Ranking/Prefab/Ranking_Window", RankingWindow);
 			RegisterOnce("Ranking/Prefab/ItemContainer", RankCard);
-			RegisterOnce("Ranking/Prefab/Ranking_SearchFail", () => Notice<Warning_Confirm>("Ranking_SearchFail", "No friends to rank yet.", "Button_Exit", "ClickCancel"));
-			RegisterOnce("Ranking/Prefab/Ranking_ConnError", () => Notice<Warning_Confirm>("Ranking_ConnError", "The ranking could not be loaded.", "Button_Exit", "ClickCancel"));
+			RegisterOnce("Ranking/Prefab/Ranking_SearchFail", () => Notice<Warning_Confirm>("Ranking_SearchFail", "No friends to rank yet.", "Button_RankingOK", "ClickCancel"));
+			RegisterOnce("Ranking/Prefab/Ranking_ConnError", () => Notice<Warning_Confirm>("Ranking_ConnError", "The ranking could not be loaded.", "Button_RankingOK", "ClickCancel"));
 			RegisterOnce("Ranking/Prefab/Ranking_ChangeQuestion", ChangeQuestion);
-			RegisterOnce("Ranking/Prefab/Ranking_Msg_ChangeSuccess", () => Notice<Warning_Confirm>("Ranking_Msg_ChangeSuccess", "Your likes were exchanged for cash.", "Button_Exit", "ClickCancel"));
-			RegisterOnce("Ranking/Prefab/Ranking_Msg_ChangeError", () => Notice<Warning_Confirm>("Ranking_Msg_ChangeError", "The exchange failed.", "Button_Exit", "ClickCancel"));
-			RegisterOnce("Ranking/Prefab/Ranking_Msg_LikeError", () => Notice<Warning_Confirm>("Ranking_Msg_LikeError", "You do not have enough likes.", "Button_Exit", "ClickCancel"));
+			RegisterOnce("Ranking/Prefab/Ranking_Msg_ChangeSuccess", () => Notice<Warning_Confirm>("Ranking_Msg_ChangeSuccess", "Your likes were exchanged for cash.", "Button_RankingOK", "ClickCancel"));
+			RegisterOnce("Ranking/Prefab/Ranking_Msg_ChangeError", () => Notice<Warning_Confirm>("Ranking_Msg_ChangeError", "The exchange failed.", "Button_RankingOK", "ClickCancel"));
+			RegisterOnce("Ranking/Prefab/Ranking_Msg_LikeError", () => Notice<Warning_Confirm>("Ranking_Msg_LikeError", "You do not have enough likes.", "Button_RankingOK", "ClickCancel"));
 		}
 
 		// Registers what make builds under path unless a prefab with content is registered there (an unregistered
@@ -166,7 +168,7 @@ namespace Host
 		{
 			GameObject root = Runtime.NewPrefab(name);
 			root.transform.position = LevelScene.GuiCameraPosition + new Vector3(0f, 0f, 980f);
-			Text("Text", root.transform, text);
+			Text("Text_Notice", root.transform, text);
 			Button<T>(buttonName, root.transform, method);
 			SetLayer(root, GuiLayer);
 			return root;
@@ -201,7 +203,7 @@ namespace Host
 			board.transform.position = TownMessagePosition;
 			MessageButton button = board.AddComponent<MessageButton>();
 			Box(board, new Vector3(30, 30, 30));
-			GameObject badge = Obj("NewMsg", board.transform);
+			GameObject badge = Text("NewMsg", board.transform, "New message!").gameObject;
 			badge.transform.localPosition = new Vector3(0f, 30f, 0f);
 			Box(badge, new Vector3(15, 15, 15));
 			button.newMsg = badge;
@@ -214,11 +216,12 @@ namespace Host
 		{
 			GameObject root = Runtime.NewPrefab("Message");
 			root.transform.position = LevelScene.GuiCameraPosition + new Vector3(0f, 0f, 980f);
-			MessageInquire inquire = root.AddComponent<MessageInquire>();
+			MessageInquire inquire = Serialized(root.AddComponent<MessageInquire>());
 
-			inquire.msgText = LabelledField("TextField_Message", root.transform);
-			inquire.msgText.transform.localPosition = new Vector3(0f, -200f, 0f);
-			inquire.uiTextField = inquire.msgText.GetComponent<UITextField>();
+			// The field shows what is typed in its label, which messagePost reads.
+			inquire.uiTextField = Field("TextField_Message", root.transform);
+			inquire.uiTextField.transform.localPosition = new Vector3(0f, -200f, 0f);
+			inquire.msgText = Text("Text_Message", inquire.uiTextField.transform);
 			inquire.noMessage = Text("NoMessage", root.transform, "No messages yet.").gameObject;
 
 			UIButton post = Button("Button_MessagePost", root.transform, inquire, "messagePost");
@@ -241,11 +244,11 @@ namespace Host
 			item.tag = "MessageLIC";
 			UIListItemContainer container = item.AddComponent<UIListItemContainer>();
 			GameObject box = Obj("MessageBox", item.transform);
-			Message message = box.AddComponent<Message>();
+			Message message = Serialized(box.AddComponent<Message>());
 			message.messageText = Text("MessageText", box.transform);
 			message.nameText = Text("NameText", box.transform);
 			message.dateText = Text("DateText", box.transform);
-			FriendPic pic = Obj("FriendPic", box.transform).AddComponent<FriendPic>();
+			FriendPic pic = Serialized(Obj("FriendPic", box.transform).AddComponent<FriendPic>());
 			pic.gtexture = Picture("Texture", pic.transform);
 			message.buttonDelMsg = Button<MessageButtons>("ButtonDelMsg", box.transform, "ButtonDel").gameObject;
 			message.buttonVisit = Button<MessageButtons>("ButtonVisitMsg", box.transform, "ButtonVisit").gameObject;
@@ -276,7 +279,7 @@ namespace Host
 			// My card: my nickname, level, rank and likes.
 			GameObject myInfo = Obj("My_Info", root.transform);
 			myInfo.transform.localPosition = new Vector3(-250f, 200f, 0f);
-			Myinfo_Load my = myInfo.AddComponent<Myinfo_Load>();
+			Myinfo_Load my = Serialized(myInfo.AddComponent<Myinfo_Load>());
 			my.id = Text("MyId", myInfo.transform);
 			my.level = Text("MyLevel", myInfo.transform);
 			my.rank = Text("MyRank", myInfo.transform);
@@ -338,7 +341,7 @@ namespace Host
 			GameObject item = Runtime.NewPrefab("ItemContainer");
 			item.AddComponent<UIListItemContainer>();
 			GameObject card = Obj("RankCard", item.transform);
-			RankCard_Init init = card.AddComponent<RankCard_Init>();
+			RankCard_Init init = Serialized(card.AddComponent<RankCard_Init>());
 			init.firstBG = Obj("FirstBG", card.transform).AddComponent<Sprite>();
 			init.secondBG = Obj("SecondBG", card.transform).AddComponent<Sprite>();
 			init.thirdBG = Obj("ThirdBG", card.transform).AddComponent<Sprite>();
@@ -358,9 +361,8 @@ namespace Host
 			GameObject root = Runtime.NewPrefab("Ranking_ChangeQuestion");
 			root.transform.position = LevelScene.GuiCameraPosition + new Vector3(0f, 0f, 960f);
 			Ranking_CashTrade_JustFinish question = root.AddComponent<Ranking_CashTrade_JustFinish>();
-			question.msgText = Text("Text", root.transform);
-			Ranking_CashTrade_JustFinish ok = Button<Ranking_CashTrade_JustFinish>("Button_ChangeOK", root.transform, "ClickButton");
-			ok.msgText = Text("Text", ok.transform);
+			question.msgText = Text("Text_Question", root.transform);
+			Button<Ranking_CashTrade_JustFinish>("Button_ChangeOK", root.transform, "ClickButton");
 			Button<Warning_Confirm>("Button_ChangeCancel", root.transform, "ClickCancel").transform.localPosition = new Vector3(80f, 0f, 0f);
 			SetLayer(root, GuiLayer);
 			return root;

@@ -5,7 +5,9 @@
 // expansion, trees and stones), PrefabsBuildings.cs (houses, factories, warehouses, decos, roads, harbors and their
 // previews), PrefabsShips.cs (ships, ShipInfo, fishing choices, sea refresh), PrefabsPopups.cs (warnings and small
 // windows), PrefabsQuest.cs (tutorial, quest and level-up windows), PrefabsTrade.cs (the merchant ship's windows),
-// PrefabsMissions.cs (missions, level warnings, gift box, reload and event windows). The build menu's items are the Level scene's (LevelMenus).
+// PrefabsMissions.cs (missions, level warnings, gift box, reload and event windows), PrefabsFishing.cs (the yacht
+// fishing panel and its windows), PrefabsExtras.cs (the liner minigame's question and dancers, the gift box). The
+// build menu's items are the Level scene's (LevelMenus).
 using UnityEngine;
 
 namespace Host
@@ -29,6 +31,8 @@ namespace Host
 			RegisterQuest();
 			RegisterTrade();
 			RegisterMissions();
+			RegisterFishing();
+			RegisterExtras();
 		}
 
 		// ---- helpers

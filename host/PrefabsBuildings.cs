@@ -56,6 +56,7 @@ namespace Host
 			S("Deco_Tree01", 50, 0, 1, 0, 0, 1, "Palm Tree"),
 			S("Deco_02", 100, 0, 2, 0, 0, 1, "Fountain"),
 			S("Deco_cash_01", 0, 2, 1, 0, 0, 1, "Statue"),
+			S(GiftBox, 100, 0, 1, 0, 0, 1, "Gift Box"),
 		};
 
 		public static readonly Spec Road = S("Road", 10, 0, 1, 0, 0, 0, "Stone Road 1");
@@ -286,7 +287,7 @@ namespace Host
 				preview.roads = Roads();
 				preview.audioClip = constructionSound;
 			}
-			else if (s.Id == "Deco_02")
+			else if (s.Id == "Deco_02" || s.Id == GiftBox)
 			{
 				// The decorations' 3D preview (the others use the 1x1 one, as the warehouses do).
 				PreviewDecoController3D preview = root.AddComponent<PreviewDecoController3D>();

@@ -14,11 +14,13 @@ namespace Host
 			TradeWindow();
 			TradeQuestion();
 			TradeJustFinish();
-			Warning("Trade/Warning_NotReady", "Choose an amount of coin or fish first.");
-			Warning("Trade/Warning_TradeOK", "The merchant ship has sailed.");
-			Warning("Trade/Warning_Congratration", "The merchant ship is back with its cargo!");
-			Warning("Trade/Warning_EnoughCoin", "You do not have that much to export.");
-			Warning("Trade/Warning_NoCash", "Not enough cash.");
+			// The notices' OK buttons carry CloseButton, each with the exit that tidies the trade windows after it.
+			TradeNotice("Trade/Warning_NotReady", "Choose an amount of coin or fish first.", "WarningErrorExit");
+			TradeNotice("Trade/Warning_TradeOK", "The merchant ship has sailed.", "SucceccExit");
+			TradeNotice("Trade/Warning_Congratration", "The merchant ship is back with its cargo!", "ClickButton");
+			TradeNotice("Trade/Warning_EnoughCoin", "You do not have that much to export.", "ClickButton");
+			TradeNotice("Trade/Warning_NoCash", "Not enough cash.", "CashExit");
+			TradeNotice("Trade/Warning_Error", "The merchant ship could not be reached.", "WarningErrorExit");
 			Warning("Trade/Mission_Error_Server", "The server could not be reached.");
 			TradeShip("Trade/TradeShipOut", true);
 			TradeShip("Trade/TradeShipIn", false);
@@ -36,17 +38,18 @@ namespace Host
 			condition.Fish_Text = Label("Text_FishRate", root.transform);
 			condition.Coin_Count = Label("Text_CoinCount", root.transform);
 			condition.Fish_Count = Label("Text_FishCount", root.transform);
-			condition.RemainingTime = Label("Text_RemainingTime", root.transform);
 			condition.OpenTradeWindow = Button<CallTradeWindow>("Button_OpenTrade", root.transform, "CallWindow", -80f, -80f).gameObject;
 			// SetTrade.JustFinish opens the finish-now question (the button needs none of SetTrade's fields).
 			condition.TradeFinishNow = Button<SetTrade>("Trade_Finish_Button", root.transform, "JustFinish", 80f, -80f).gameObject;
+			// The running trade's countdown: TradeCondition writes "Calc.." on it, then TimeCalc the time left.
 			GameObject remain = Part("Remain_Trade_Time", root.transform);
-			remain.AddComponent<TimeCalc>().TimeText = Label("Text_Time", remain.transform);
+			condition.RemainingTime = remain.AddComponent<TimeCalc>().TimeText = Label("Text_RemainingTime", remain.transform);
 			SceneKit.SetLayer(root, "GUI");
 		}
 
 		// The trade window (named "TradeWindow(Clone)"): each amount button adds to the coin or fish to export (the
-		// labels its TradeButtonClick, the window's TradeCondition and Button_Trade's SetTrade share).
+		// labels its TradeButtonClick, the window's TradeCondition and Button_Trade's SetTrade share); the window's
+		// TradeCondition counts the amounts (Coin_Count, Fish_Count) and words the question with the prices.
 		static void TradeWindow()
 		{
 			GameObject root = Window("Trade/TradeWindow");
@@ -56,8 +59,8 @@ namespace Host
 			SpriteText fish = Label("Text_ExportFish", root.transform, "0");
 			SpriteText coinPrice = Label("Text_CoinPrice", root.transform, "0");
 			SpriteText fishPrice = Label("Text_FishPrice", root.transform, "0");
-			condition.Coin_Text = coin;
-			condition.Fish_Text = fish;
+			condition.Coin_Text = coinPrice;
+			condition.Fish_Text = fishPrice;
 			condition.Coin_Count = coin;
 			condition.Fish_Count = fish;
 			condition.RemainingTime = Label("Text_RemainingTime", root.transform);
@@ -105,6 +108,17 @@ namespace Host
 			Trade_immediately now = Button<Trade_immediately>("Button_immediately", root.transform, "ConditionCheck", -60f, -60f);
 			now.warning_msg = Label("Text_Question", root.transform);
 			Button<Warning_Cancel>("Button_Cancel", root.transform, "btnCancel", 60f, -60f);
+			SceneKit.SetLayer(root, "GUI");
+		}
+
+		// A trade notice: its text and the OK button (CloseButton: SucceccExit closes the trade window and refreshes the
+		// harbor's trade panel, CashExit and WarningErrorExit close the trade windows, ClickButton only the notice).
+		static void TradeNotice(string path, string text, string exit)
+		{
+			GameObject root = Window(path);
+			root.transform.position = GuiSpot + new Vector3(0f, 0f, -15f);
+			Label("Text_Warning", root.transform, text);
+			Button<CloseButton>("Button_OK", root.transform, exit, 0f, -60f);
 			SceneKit.SetLayer(root, "GUI");
 		}
 

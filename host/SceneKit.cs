@@ -125,28 +125,5 @@ namespace Host
 			}
 			return null;
 		}
-
-		// A text field that shows what is typed in it with a SpriteText on its object, as the kit's fields do; the
-		// code reads that label (MessageInquire.msgText, SearchFriends.sFriendID).
-		public static SpriteText LabelledField(string name, Transform parent)
-		{
-			UITextField field = Field(name, parent);
-			field.gameObject.AddComponent<FieldText>().field = field;
-			return field.gameObject.AddComponent<SpriteText>();
-		}
-	}
-
-	// The kit draws a text field's text with its SpriteText: typed text (field.Text) shows on the label.
-	public class FieldText : MonoBehaviour
-	{
-		public UITextField field;
-		string shown = "";
-
-		void LateUpdate()
-		{
-			if (field.Text == shown) return;
-			shown = field.Text;
-			GetComponent<SpriteText>().Text = shown;
-		}
 	}
 }

@@ -36,15 +36,18 @@ public class AutoSpriteControlBase : SpriteRoot, IUIObject {
 		m_inputDelegate += del;
 	}
 
-	// Host-facing: a tap on the control. The input delegates see TAP, then the method to invoke runs.
+	// Host-facing: a tap on the control. The input delegates see PRESS (the touch going down) and TAP (its release
+	// over the control), as the kit reports a tap; then the method to invoke runs.
 	public void Tap() {
 		if (!acceptsInput)
 			return;
 		POINTER_INFO ptr = new POINTER_INFO();
-		ptr.evt = POINTER_INFO.INPUT_EVENT.TAP;
 		ptr.targetObj = this;
-		if (m_inputDelegate != null)
-			m_inputDelegate(ref ptr);
+		foreach (POINTER_INFO.INPUT_EVENT evt in new[] { POINTER_INFO.INPUT_EVENT.PRESS, POINTER_INFO.INPUT_EVENT.TAP }) {
+			ptr.evt = evt;
+			if (m_inputDelegate != null)
+				m_inputDelegate(ref ptr);
+		}
 		if (scriptWithMethodToInvoke != null && !string.IsNullOrEmpty(methodToInvoke)) {
 			MethodInfo method = findMethod(scriptWithMethodToInvoke.GetType(), methodToInvoke);
 			if (method != null)

@@ -149,7 +149,8 @@ public static class FishingEndpoints {
 	}
 
 	static void MapTitles(WebApplication app, State s) {
-		// mode=all: the earned titles; is_show "Y" = the one shown; user_yn on the first entry says whether one is shown.
+		// mode=all: the earned titles; is_show "Y" = the one shown (its button hides it), "" = one that may be shown ("N" would
+		// hide its button); user_yn on the first entry says whether one is shown.
 		// mode=user: the shown title, or "0".
 		On(app, s, "achievement.php", r => {
 			Account a = s.Find(r["day_id"]);
@@ -162,7 +163,7 @@ public static class FishingEndpoints {
 			return Json(new {
 				All_Achieve = Rules.Achievements.Where(t => t.Earned(a)).Select((t, k) => new {
 					achievement_list_id = Str(t.ListId), achievement_id = t.Id, achievement_title = t.Title, achievement_sub_title = t.SubTitle,
-					is_show = t.Id == a.ShownTitle ? "Y" : "N",
+					is_show = t.Id == a.ShownTitle ? "Y" : "",
 					user_yn = k > 0 ? "null" : a.ShownTitle != null ? "Y" : "N",
 				}).ToList(),
 			});

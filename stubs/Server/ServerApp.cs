@@ -19,7 +19,7 @@ public static class ServerApp {
 		return app;
 	}
 
-	/// <summary>The app with every endpoint mapped. Settings: --urls, --version V, --notice TEXT
+	/// <summary>The app with every endpoint mapped. Settings: --urls, --version V, --notice TEXT, --level N, --quest ID
 	/// (command line or configuration); the parameters, when given, win. quiet: warnings only (no start-up lines).</summary>
 	public static WebApplication Build(string[] args, string latestVersion = null, string notice = null, string url = null, bool quiet = false) {
 		WebApplicationBuilder builder = WebApplication.CreateBuilder(args.Prepend("--hostBuilder:reloadConfigOnChange=false").ToArray());
@@ -28,6 +28,8 @@ public static class ServerApp {
 		builder.WebHost.UseUrls(url ?? builder.Configuration["urls"] ?? DefaultUrl);
 		State state = new State(latestVersion ?? builder.Configuration["version"] ?? DefaultVersion,
 			notice ?? builder.Configuration["notice"] ?? DefaultNotice);
+		if (long.TryParse(builder.Configuration["level"], out long level) && level >= 1) state.StartLevel = level;
+		if (!string.IsNullOrEmpty(builder.Configuration["quest"])) state.StartQuest = builder.Configuration["quest"];
 		builder.Services.AddSingleton(state);
 		WebApplication app = builder.Build();
 		AccountEndpoints.Map(app, state);

@@ -6,6 +6,8 @@ using System.Globalization;
 public static class StartValues {
 	public const long Gold = 1000, Cash = 10, Fish = 100, Exp = 0, Level = 1, LimitFish = 200;
 	public const int YachtLevel = 1;
+	/// <summary>The first main quest: with it the client starts the tutorial (TutorialManager: MQ_001 -> TQ_001).</summary>
+	public const string Quest = "MQ_001";
 
 	/// <summary>The starting island: the harbor plus a few trees and stones (item_id, x, z; y is 0).
 	/// Loaded from Prefab/Harbor/Harbor_01 and Prefab/Preload/NAME.</summary>
@@ -77,7 +79,7 @@ public sealed class Account {
 	public string Nickname;                 // null until user_link_nickname.php
 	public long Gold, Cash, Fish, Exp, Level, LimitFish, MaxMapId;
 	public readonly List<MapItem> Map = new List<MapItem>();
-	public string CurrentQuest;             // null for a new account
+	public string CurrentQuest;             // the main quest being played (StartValues.Quest for a new account)
 	public long Likes;                      // likes held (spent on cash)
 	public Trade Trade;
 	public int YachtLevel, Floats, Catches, BestFishId;
@@ -155,6 +157,11 @@ public sealed class State {
 	public readonly List<Purchase> Purchases = new List<Purchase>();
 	public readonly List<(string Email, string Password, DateTime Time)> SentMails = new List<(string, string, DateTime)>();
 
+	/// <summary>The level and main quest a new account starts at (settings --level and --quest: the liner visits only above
+	/// level 5; from MQ_009 on the tutorial is over).</summary>
+	public long StartLevel = StartValues.Level;
+	public string StartQuest = StartValues.Quest;
+
 	long nextDayId = 1, nextSystemId = 1, nextId = 1;
 
 	public State(string latestVersion, string noticeText) {
@@ -171,7 +178,7 @@ public sealed class State {
 	public Account NewAccount() {
 		Account a = new Account {
 			DayId = nextDayId++, Gold = StartValues.Gold, Cash = StartValues.Cash, Fish = StartValues.Fish, Exp = StartValues.Exp,
-			Level = StartValues.Level, LimitFish = StartValues.LimitFish, YachtLevel = StartValues.YachtLevel,
+			Level = StartLevel, LimitFish = StartValues.LimitFish, YachtLevel = StartValues.YachtLevel, CurrentQuest = StartQuest,
 		};
 		a.Floats = Rules.MaxFloats(a.YachtLevel);
 		foreach (var (itemId, x, z) in StartValues.Map) {
