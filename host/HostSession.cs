@@ -78,7 +78,7 @@ namespace Host
 					case "type": TypeText(rest, output); break;
 					case "tap": Tap(rest, output); break;
 					case "wait": Wait(rest, output); break;
-					case "drag": Drag(rest, output); break;
+					case "drag": if (!DragTo(rest, output)) Drag(rest, output); break;
 					case "pinch": Pinch(rest, output); break;
 					case "open": Open(rest, output); break;
 					case "show": settle = false; Show(output); break;
@@ -183,7 +183,14 @@ namespace Host
 		// The screen point of the object's collider centre under the first camera whose ray there hits the object first.
 		static bool ScreenPoint(GameObject go, out Vector3 point, StringBuilder output)
 		{
+			Camera seenBy;
+			return ScreenPoint(go, out point, out seenBy, output);
+		}
+
+		static bool ScreenPoint(GameObject go, out Vector3 point, out Camera seenBy, StringBuilder output)
+		{
 			point = Vector3.zero;
+			seenBy = null;
 			Collider collider = go.GetComponent<Collider>();
 			if (collider == null)
 			{
@@ -201,12 +208,56 @@ namespace Host
 				if (hit.collider.gameObject == go)
 				{
 					point = p;
+					seenBy = camera;
 					return true;
 				}
 				covered = hit.collider.gameObject.name;
 			}
 			output.Append(go.name).Append(covered != null ? " is covered by " + covered : " is on no camera's screen").Append('\n');
 			return false;
+		}
+
+		// `drag NAME TARGET`: presses on the object NAME where a camera shows it (on the first collider under it when it
+		// has none: a preview's picture, a building's move arrows), moves the pointer over a few frames (at most 20 pixels
+		// a frame) to where that camera shows TARGET, and releases there: a preview or a building being moved follows
+		// onto TARGET's tile; a press on the ground pans the island. False when the words are no two names (`drag DX DY`).
+		static bool DragTo(string rest, StringBuilder output)
+		{
+			string[] parts = rest.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+			float number;
+			if (parts.Length != 2 || float.TryParse(parts[0], NumberStyles.Float, CultureInfo.InvariantCulture, out number)) return false;
+			GameObject go = Active(parts[0], output), target = Active(parts[1], output);
+			if (go == null || target == null) return true;
+			if (go.GetComponent<Collider>() == null)
+			{
+				Collider part = go.GetComponentInChildren<Collider>();
+				if (part != null) go = part.gameObject;
+			}
+			Vector3 start;
+			Camera camera;
+			if (!ScreenPoint(go, out start, out camera, output)) return true;
+			Collider targetCollider = target.GetComponent<Collider>();
+			Vector3 end = camera.WorldToScreenPoint(targetCollider != null ? targetCollider.bounds.center : target.transform.position);
+			if (end.z <= 0f || end.x < 0f || end.y < 0f || end.x >= Screen.width || end.y >= Screen.height)
+			{
+				output.Append(target.name).Append(" is off the screen\n");
+				return true;
+			}
+			end.z = 0f;
+			Vector3 view = Camera.main != null ? Camera.main.transform.localPosition : Vector3.zero;
+			int steps = Math.Max(3, (int)Math.Ceiling((end - start).magnitude / 20f));
+			Input.SetPointer(start, true);
+			Runtime.Frame();
+			for (int i = 1; i <= steps; i++)
+			{
+				Input.SetPointer(start + (end - start) * ((float)i / steps), true);
+				Runtime.Frame();
+			}
+			Input.SetPointer(end, false);
+			Runtime.Frame();
+			Runtime.Frame();
+			if (Camera.main != null && Camera.main.transform.localPosition != view) CameraView(output);
+			return true;
 		}
 
 		// A one-finger drag from the middle of the screen by (dx, dy) pixels, at most 20 pixels a frame (a pan of the

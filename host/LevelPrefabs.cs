@@ -105,7 +105,8 @@ namespace Host
 			return root;
 		}
 
-		// QuestManager.MAIN_QUEST_PROCEED_WINDOW: the running main quest's goal and reward; QuitMe closes it.
+		// QuestManager.MAIN_QUEST_PROCEED_WINDOW: the running main quest's goal and reward. Its close button
+		// (Button_Close_Quest) waits while the quest's talk window is up and marks the quest as being played.
 		public static GameObject MainQuestProceed()
 		{
 			GameObject root = Runtime.NewPrefab("main_proceed");
@@ -113,8 +114,7 @@ namespace Host
 			Text("purpose_message", root.transform);
 			Text("exp_message", root.transform);
 			Text("coin_message", root.transform);
-			QuitMe quit = Button<QuitMe>("Button_Close", root.transform, "Quit");
-			quit.talk_window = Resources.Load("Quest/UI/Prefab/quest_talk_window") as GameObject;
+			Button<Button_Close_Quest>("Button_Close", root.transform, "CloseButton");
 			GuiLayer(root);
 			return root;
 		}

@@ -101,7 +101,8 @@ namespace Host
 			BoxCollider box;
 			GameObject image;
 			GameObject root = Building("Prefab/House/Builded/" + s.Id, s, Sea(s), out box, out image);
-			HouseController house = root.AddComponent<HouseController>();
+			// Its strings as the prefab serialized them: "" (friendID is "" for an item nobody helped).
+			HouseController house = SceneKit.Serialized(root.AddComponent<HouseController>());
 			root.AddComponent<CostBehaviour>();
 			States(root, "HouseBuildingState", "HouseWorkReadyState", "HouseWorkingState", "HouseWorkEndState");
 			house.completeObject = image;
@@ -132,7 +133,7 @@ namespace Host
 			GameObject image;
 			GameObject root = Building("Prefab/Factory/Builded/" + s.Id, s, false, out box, out image);
 			root.tag = "Factory";
-			FactoryController factory = root.AddComponent<FactoryController>();
+			FactoryController factory = SceneKit.Serialized(root.AddComponent<FactoryController>());
 			root.AddComponent<CostBehaviour>().fish = s.Fish;
 			States(root, "FactoryBuildingState", "FactoryWorkReadyState", "FactoryWorkingState", "FactoryWorkEndState");
 			factory.completeObject = image;

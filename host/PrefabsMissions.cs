@@ -16,7 +16,7 @@ namespace Host
 			MissionMessage("Mission/Prefab/Mission_JustFinish", true);
 			MissionMessage("Mission/Prefab/Mission_Success", false);
 			Warning("Mission/Prefab/Mission_Error_EnoughSuccessCount", "The mission is not done yet.");
-			Warning("Mission/Prefab/Mission_Error_EnoughCash", "Not enough cash.");
+			MissionMessage("Mission/Prefab/Mission_Error_EnoughCash", false);
 			Warning("Mission/Prefab/Mission_Error_Server", "The server could not be reached.");
 			Warning("Mission/Prefab/Mission_Error_NoMission", "There is no mission now.");
 			Warning("Mission/Prefab/Mission_New_Message", "New missions come tomorrow.");
@@ -49,8 +49,8 @@ namespace Host
 			SceneKit.SetLayer(root, "GUI");
 		}
 
-		// A mission's message (MissionJustFinish on the window: its text, and for the finish-now question the button
-		// that pays).
+		// A mission's message: MissionJustFinish on the window sets its text; the finish-now question's OK button has its
+		// own MissionJustFinish, which pays and closes its parent, the window.
 		static void MissionMessage(string path, bool question)
 		{
 			GameObject root = Window(path);
@@ -58,7 +58,7 @@ namespace Host
 			message.ment = Label("Text_Message", root.transform);
 			if (question)
 			{
-				Button("Button_OK", root.transform, message, "ClickButton", -60f, -60f);
+				Button<MissionJustFinish>("Button_OK", root.transform, "ClickButton", -60f, -60f);
 				Button<Warning_Cancel>("Button_Cancel", root.transform, "btnCancel", 60f, -60f);
 			}
 			else

@@ -46,27 +46,31 @@ namespace Host
 			SceneKit.SetLayer(root, "GUI");
 		}
 
-		// Tutorial_Proceed: the tutorial step's goal and reward; any touch closes it (PanelClose).
+		// Tutorial_Proceed: the tutorial step's goal and reward; any touch closes it (PanelClose), as does its close
+		// button (Button_Close_Quest: the step is being played from when the window shows, and closing it points the
+		// tutorial's circles again).
 		static void TutorialProceed()
 		{
 			GameObject root = Window("Quest/UI/Prefab/Tutorial_Proceed");
 			Tutorial_Proceed_Window window = root.AddComponent<Tutorial_Proceed_Window>();
 			FillChildren(window, root.transform);
 			root.AddComponent<PanelClose>();
+			Button<Button_Close_Quest>("Button_Close", root.transform, "CloseButton", 200f, 150f);
 			SceneKit.SetLayer(root, "GUI");
 		}
 
-		// main_reward: the finished main quest's reward; reward_main fills the children it finds by name.
+		// main_reward: the finished main quest's reward, filled by QuestManager.GetReward (the children it finds by
+		// name); its close button (QuitMe) marks the next quest's talk as not yet seen.
 		static void MainReward()
 		{
 			GameObject root = Window("Quest/UI/Prefab/main_reward");
-			root.AddComponent<reward_main>();
 			Label("quest_message", root.transform);
 			Label("exp_message", root.transform);
 			Label("coin_message", root.transform);
 			foreach (string name in new[] { "cha_luci", "cha_duff", "cha_peter", "cha_tracy" })
 				Visual(name, root.transform).AddComponent<Sprite>();
-			Button<Button_Close_Quest>("Button_Close", root.transform, "CloseButton", 200f, 150f);
+			QuitMe quit = Button<QuitMe>("Button_Close", root.transform, "Quit", 200f, 150f);
+			quit.talk_window = Resources.Load("Quest/UI/Prefab/quest_talk_window") as GameObject;
 			SceneKit.SetLayer(root, "GUI");
 		}
 

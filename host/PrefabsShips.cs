@@ -62,7 +62,8 @@ namespace Host
 			GameObject root = Registered("Prefab/Ship/" + s.Type);
 			root.tag = "Ship";
 			Box(root, new Vector3(0f, 15f, 0f), new Vector3(50f, 30f, 50f));
-			ShipController ship = root.AddComponent<ShipController>();
+			// Its strings as the prefab serialized them: "" (friendID is "" for a ship nobody helped).
+			ShipController ship = SceneKit.Serialized(root.AddComponent<ShipController>());
 			CostBehaviour cost = root.AddComponent<CostBehaviour>();
 			cost.coin = s.Coin;
 			cost.cash = s.Cash;
@@ -232,7 +233,7 @@ namespace Host
 			Box(root, new Vector3(Cell / 2f, -Cell / 2f, 2f), new Vector3(Cell, Cell, 6f)).isTrigger = true;
 			root.AddComponent<MeshRenderer>();
 			root.AddComponent<AudioSource>();
-			SeaRefreshController controller = root.AddComponent<SeaRefreshController>();
+			SeaRefreshController controller = SceneKit.Serialized(root.AddComponent<SeaRefreshController>());
 			States(root, "SeaRefreshingState", "SeaRefreshEndState");
 			controller.situationIconPrefab = situationIcon;
 			controller.gagebarPrefab = gageBar;

@@ -40,6 +40,17 @@ namespace Tests
 			return Host;
 		}
 
+		// A second player's saved settings on the same server (jobs between two accounts).
+		public readonly string OtherPrefsFile = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N") + ".prefs");
+
+		// A (re)start of the program with the given saved settings (PrefsFile or OtherPrefsFile): the engine is one
+		// program, so two accounts take turns.
+		public HostSession StartAs(string prefsFile)
+		{
+			Host = HostSession.Start(Url, Country, "1.0.0", prefsFile);
+			return Host;
+		}
+
 		public string Do(params string[] commands)
 		{
 			string output = "";
@@ -120,6 +131,7 @@ namespace Tests
 			Runtime.Reset();
 			Server.StopAsync().Wait();
 			File.Delete(PrefsFile);
+			File.Delete(OtherPrefsFile);
 		}
 	}
 }
