@@ -245,6 +245,10 @@ namespace Host
 			}
 			end.z = 0f;
 			Vector3 view = Camera.main != null ? Camera.main.transform.localPosition : Vector3.zero;
+			// What a drag moves is the whole item: the top of the pressed object's parents.
+			Transform item = go.transform;
+			while (item.parent != null) item = item.parent;
+			Vector3 place = item.position;
 			int steps = Math.Max(3, (int)Math.Ceiling((end - start).magnitude / 20f));
 			Input.SetPointer(start, true);
 			Runtime.Frame();
@@ -256,6 +260,9 @@ namespace Host
 			Input.SetPointer(end, false);
 			Runtime.Frame();
 			Runtime.Frame();
+			if (item != null && item.position != place)
+				output.Append(item.name).Append(" moved to ").Append(item.position.x.ToString("0.#", CultureInfo.InvariantCulture))
+					.Append(", ").Append(item.position.z.ToString("0.#", CultureInfo.InvariantCulture)).Append('\n');
 			if (Camera.main != null && Camera.main.transform.localPosition != view) CameraView(output);
 			return true;
 		}

@@ -62,12 +62,17 @@ namespace Host
 
 		// The main camera (tag "MainCamera") looks at the island as on the own island and pans and zooms the same
 		// way (CameraController minds the "FriendGUI" layer); the interface camera is Camera.allCameras[1], named
-		// "GuiCamera" as MessageButton and CameraController look for it.
+		// "GuiCamera" as MessageButton and CameraController look for it. As on the own island, the camera stands
+		// under a parent turned as it looks, so that CameraController's pan (of its local x and y, within its limits)
+		// moves it across the screen.
 		static void Cameras()
 		{
-			GameObject main = Obj("MainCamera", null, "MainCamera");
 			Quaternion rotation = Quaternion.Euler(LevelScene.MainCameraEuler);
-			main.transform.rotation = rotation;
+			GameObject rig = Obj("MainCameraParent");
+			rig.transform.position = LevelScene.ViewCenter;
+			rig.transform.rotation = rotation;
+			GameObject main = Obj("MainCamera", rig.transform, "MainCamera");
+			main.transform.localRotation = Quaternion.identity;
 			main.transform.position = LevelScene.IslandCenter - (rotation * Vector3.forward) * LevelScene.MainCameraDistance;
 			main.AddComponent<Camera>().orthographicSize = 250f;
 			main.AddComponent<AudioSource>();

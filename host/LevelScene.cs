@@ -8,8 +8,8 @@ namespace Host
 {
 	public static class LevelScene
 	{
-		// Where the main camera looks at first: the middle of the starting island.
-		public static readonly Vector3 IslandCenter = new Vector3(50f, 0f, 0f);
+		// Where the main camera looks at first: the middle of the starting island (cell Ground_0_0).
+		public static readonly Vector3 IslandCenter = Prefabs.Island + new Vector3(50f, 0f, 0f);
 		// The main camera's view: down on the island from its +x +z side, as the scene's billboards face it.
 		public static readonly Vector3 MainCameraEuler = new Vector3(27.42f, 225f, 0f);
 		public const float MainCameraDistance = 2000f;

@@ -13,7 +13,7 @@ namespace Host
 		public const string FriendGuiLayer = "FriendGUI";
 
 		// Where the guestbook's board stands on the island (TownMessage), beside the starting harbor.
-		public static readonly Vector3 TownMessagePosition = new Vector3(-60f, 0f, 60f);
+		public static readonly Vector3 TownMessagePosition = Prefabs.Island + new Vector3(-60f, 0f, 60f);
 
 		// The own island's part beside its interface (guiRoot; LevelGui makes the left side and the requests): the
 		// prefabs loaded by path.

@@ -172,10 +172,13 @@ namespace Host
 
 			scaffolding = Asset("Scaffolding");
 			scaffolding.AddComponent<MeshRenderer>();
-			// Shown around a building while it is moved; the code finds the touch on its "preview" tag.
+			// Shown around a building while it is moved; the code finds the touch on its "preview" tag. The house and
+			// factory controllers' MoveItemInit put it at the building + (1268.717, 117.2686, 1418.318): the arrows
+			// stand back over the building.
 			moveItem = Asset("MoveItem");
-			GameObject arrows = Visual("Arrows", moveItem.transform);
+			GameObject arrows = Visual("Arrows", moveItem.transform, -1268.717f, -117.2686f, -1418.318f);
 			arrows.tag = "preview";
+			Box(arrows, new Vector3(0f, 40f, 0f), new Vector3(80f, 80f, 80f));
 
 			constructionSound = Sound("ConstructionSound", "constructionSound");
 			destroySound = Sound("DestroySound", "DestroySound");

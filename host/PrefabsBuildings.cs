@@ -228,11 +228,13 @@ namespace Host
 			return roads;
 		}
 
-		// The move arrows as a child: these controllers switch it off in their Start.
+		// The move arrows as a child: these controllers switch it off in their Start; a press on the arrows starts a drag.
 		static GameObject MoveItemChild(Transform parent)
 		{
 			GameObject item = Part("MoveItem", parent, 0f, 0f, 0f);
-			Visual("Arrows", item.transform).tag = "preview";
+			GameObject arrows = Visual("Arrows", item.transform);
+			arrows.tag = "preview";
+			Box(arrows, new Vector3(0f, 40f, 0f), new Vector3(80f, 80f, 80f));
 			return item;
 		}
 
@@ -288,9 +290,10 @@ namespace Host
 				preview.roads = Roads();
 				preview.audioClip = constructionSound;
 			}
-			else if (s.Id == "Deco_02" || s.Id == GiftBox)
+			else if (built.GetComponent<DecoController>() != null)
 			{
-				// The decorations' 3D preview (the others use the 1x1 one, as the warehouses do).
+				// The decorations' 3D preview: it places a DecoController (the 1x1 one below sets a WarehouseController
+				// on its confirm, so it is the warehouses').
 				PreviewDecoController3D preview = root.AddComponent<PreviewDecoController3D>();
 				preview.buildDecoPrefab = built;
 				preview.imageObject = image;
@@ -314,7 +317,7 @@ namespace Host
 			for (int level = 4; level >= 1; level--)
 			{
 				GameObject root = Registered("Prefab/Harbor/Harbor_0" + level);
-				root.transform.position = new Vector3(0f, 0f, -100f);
+				root.transform.position = Island + new Vector3(0f, 0f, -100f);
 				root.tag = "Harbor";
 				root.layer = BuildingLayer;
 				Box(root, new Vector3(0f, 30f, 0f), new Vector3(80f, 60f, 80f));

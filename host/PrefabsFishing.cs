@@ -30,7 +30,7 @@ namespace Host
 		static void Yacht()
 		{
 			GameObject root = Registered("FishGame/MiniGameBoat");
-			root.transform.position = new Vector3(250f, 10f, -200f);
+			root.transform.position = Island + new Vector3(250f, 10f, -200f);
 			root.AddComponent<MeshRenderer>();
 			Box(root, new Vector3(0f, 15f, 0f), new Vector3(60f, 30f, 60f));
 			root.AddComponent<MiniGameBoat>();
@@ -196,7 +196,7 @@ namespace Host
 		static void TitleBoast()
 		{
 			GameObject root = Registered("FishGame/TitleBoast");
-			root.transform.position = new Vector3(250f, 90f, -200f);
+			root.transform.position = Island + new Vector3(250f, 90f, -200f);
 			TitleController title = root.AddComponent<TitleController>();
 			title.TitleImg = Visual("TitleImg", root.transform);
 			title.TitleName = Label("TitleName", root.transform);

@@ -2,19 +2,24 @@
 // expansion signs, the expansion window and the expansion tiles (Prefab/Tile/Expand_Ground, Expand_Sea), and the trees
 // and stones of the starting island (Prefab/Preload/NAME).
 //
-// Layout (y = 0 is the ground): land cells are 100 wide, centred on (50 + 100 i, 0, 100 j), so the point the main
-// camera looks at first (LevelScene.IslandCenter, (50, 0, 0)) is the middle of cell "Ground_0_0". The land comes in
-// blocks of 4 x 4 cells (LockTile objects, pivot at the block's corner, as the code puts the expansion sign and
-// tile 170 and 200 from it): the block at the origin is open, its neighbours are locked. The sea lies south
-// (z < -50) in cells of 100 with the pivot at their corner (ships sail to the pivot + 50); a row of locked sea cells
-// with buoys lies beyond. A bought ship comes in at (1550, 20, 1490), out at sea, where BuildButton turns the camera:
-// the open sea around that place lets it sail from there.
+// Layout (y = 0 is the ground), from Island (the starting island's origin; the tiles' parents stand there): land cells
+// are 100 wide, centred on Island + (50 + 100 i, 0, 100 j), so the point the main camera looks at first
+// (LevelScene.IslandCenter, Island + (50, 0, 0)) is the middle of cell "Ground_0_0". The land comes in blocks of
+// 4 x 4 cells (LockTile objects, pivot at the block's corner, as the code puts the expansion sign and tile 170 and 200
+// from it): the block at Island is open, its neighbours are locked. The sea lies south (z < Island.z - 50) in cells
+// of 100 with the pivot at their corner (ships sail to the pivot + 50); a row of locked sea cells with buoys lies
+// beyond. Island is where the code's fixed points want it: a bought ship comes in at (1550, 20, 1490) on the open
+// sea, the ship-place preview at (1600, 21.5, 1600) too, and BuildButton's camera jump to (2938, 1093, 2938) looks at
+// (1449, 0, 1449), between the island and its sea.
 using UnityEngine;
 
 namespace Host
 {
 	public static partial class Prefabs
 	{
+		// The starting island's origin: the server stand-in's start map (StartValues.Island) and every world prefab
+		// below are placed from it.
+		public static readonly Vector3 Island = new Vector3(1000f, 0f, 1700f);
 		const float Cell = 100f;
 		const int BlockCells = 4;
 
@@ -37,6 +42,7 @@ namespace Host
 		static void GroundTiles()
 		{
 			GameObject root = Registered("Prefab/Tiles/GroundTiles2");
+			root.transform.position = Island;
 			// Block (bx, bz) covers x 400 bx .. +400, z 400 bz - 50 .. +400. Names with "Sign" start with an expansion
 			// sign (LockTile.Start); the others get one when a neighbour is expanded (CheckSign).
 			LockTile open = GroundBlock(root.transform, 0, 0, false, "GroundTile_0_0");
@@ -86,7 +92,9 @@ namespace Host
 		static void SeaTiles()
 		{
 			GameObject root = Registered("Prefab/Tiles/SeaTilesParent");
-			// Open sea: columns -4..7, rows z -150, -250, -350 (pivots); locked sea beyond (z -450), two with buoys.
+			root.transform.position = Island;
+			// Open sea: columns -4..7, rows z -150, -250, -350 (pivots); locked sea beyond (z -450), two with buoys. The
+			// bought ships come in on SeaCollider0_5_2.
 			const int first = -4, last = 7;
 			LockTile previous = null;
 			for (int i = first; i <= last; i++)
@@ -100,18 +108,6 @@ namespace Host
 				}
 				previous = locked;
 			}
-			// The sea around the bought ships' place of arrival.
-			for (int x = 13; x <= 17; x++)
-				for (int z = 13; z <= 16; z++)
-					OuterSeaCell(root.transform, x, z);
-		}
-
-		static void OuterSeaCell(Transform parent, int x, int z)
-		{
-			GameObject cell = Visual("SeaCollider0_" + x + "_" + z + "_far", parent, Cell * x, 0f, Cell * z);
-			cell.tag = "SeaTile";
-			Box(cell, new Vector3(Cell / 2f, 0f, Cell / 2f), new Vector3(Cell, 2f, Cell));
-			cell.AddComponent<LockTile>().isLock = false;
 		}
 
 		// A sea cell (tag SeaTile): a LockTile with its own collider. Only names with "SeaCollider0" get buoys, and only

@@ -31,6 +31,7 @@ namespace Tests
 				Assert.Equal(1000 + 120, account.Gold);
 				Assert.Equal(2, account.Likes);
 				Assert.Null(game.Find("MiniGame(Clone)"));
+				Assert.DoesNotContain(Runtime.Objects, go => go.tag == "MiniGameAvatar");
 				Assert.Equal(Liner.LinerState.Leaveing, liner.m_state);
 			}
 		}
@@ -473,10 +474,10 @@ namespace Tests
 			{
 				Island(game, "lima");
 				Transform camera = game.Find("MainCamera").transform;
-				game.Do("drag -1200 0", "drag 0 -400", "wait 2");
+				game.Do("drag -1200 0", "drag -1200 0", "drag 0 -1200", "drag 0 -1200", "wait 2");
 				Assert.Equal(1355f, camera.localPosition.x, 0);
 				Assert.Equal(990f, camera.localPosition.y, 0);
-				game.Do("drag 1200 0", "drag 1200 0", "drag 0 1200", "wait 2");
+				game.Do("drag 1200 0", "drag 1200 0", "drag 0 1200", "drag 0 1200", "wait 2");
 				Assert.Equal(-1258f, camera.localPosition.x, 0);
 				Assert.Equal(-552f, camera.localPosition.y, 0);
 			}

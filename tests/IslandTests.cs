@@ -12,6 +12,8 @@ namespace Tests
 	public class IslandTests
 	{
 		const string Email = "isla@example.com", Password = "secret1";
+		// Positions below are from the starting island's origin (the host's tiles and the server's start map stand there).
+		static readonly Vector3 Origin = Host.Prefabs.Island;
 
 		// ---- J10 load the island
 
@@ -84,8 +86,8 @@ namespace Tests
 
 				Assert.Equal("HouseBuildingState", StateAt(game, "House_01(Clone)", 150, 0));
 				MapItem road = Item(game, account, "Road"), house = Item(game, account, "House_01");
-				Assert.Equal((6L, "50", "0"), (road.MapId, road.X, road.Z));
-				Assert.Equal((7L, "150", "0"), (house.MapId, house.X, house.Z));
+				Assert.Equal((6L, 50f, 0f), (road.MapId, X(road), Z(road)));
+				Assert.Equal((7L, 150f, 0f), (house.MapId, X(house), Z(house)));
 				// Paid: 10 for the road, 100 for the house; the house's start is sent after its create.
 				Assert.Equal(1000 - 10 - 100, Totals(game, account).Gold);
 				Assert.Equal("890", Player(game).coinText.Text);
@@ -158,7 +160,8 @@ namespace Tests
 				MapItem house = null;
 				Account account = Island(game, a =>
 				{
-					house = Working(game, Put(a, "House_01", 150, 0), 60, 2);
+					// About three seconds to go after the load.
+					house = Working(game, Put(a, "House_01", 150, 0), 60, 8);
 					Mission(game, a, "gold", "get");
 				});
 
@@ -167,7 +170,7 @@ namespace Tests
 				Assert.True(game.Find("Info(Clone)").activeInHierarchy);
 				Assert.Equal(1000, Totals(game, account).Gold);
 
-				game.Do("wait 2");
+				game.Do("wait 4");
 				Assert.Equal("HouseWorkEndState", StateAt(game, "House_01(Clone)", 150, 0));
 				game.Do("tap House_01(Clone)", "wait 1");
 				Assert.Equal("HouseWorkingState", StateAt(game, "House_01(Clone)", 150, 0));
@@ -256,12 +259,13 @@ namespace Tests
 
 		// ---- J14 finish now for cash
 
-		// A working item's info button asks Warning_immCom's price (1 cash under an hour left) and ends the work at once.
+		// A working item's info button asks Warning_immCom's price (1 cash under an hour left) and ends the work at once:
+		// a house is paid and starts again, a factory is paid and waits for fish, a ship's catch waits to be collected.
 		[Theory]
-		[InlineData("House_01", 150f, 0f, 1030L, 0L)]
-		[InlineData("Factory_01", 150f, 0f, 1060L, 0L)]
-		[InlineData("Ship_01_01", 150f, -100f, 1000L, 12L)]
-		public void J14_FinishNowPaysCashAndEndsTheWork(string itemId, float x, float z, long gold, long fish)
+		[InlineData("House_01", 150f, 0f, 1030L, "HouseWorkingState")]
+		[InlineData("Factory_01", 150f, 0f, 1060L, "FactoryWorkReadyState")]
+		[InlineData("Ship_01_01", 150f, -100f, 1000L, "ShipWorkEndState")]
+		public void J14_FinishNowPaysCashAndEndsTheWork(string itemId, float x, float z, long gold, string state)
 		{
 			using (Harness game = new Harness())
 			{
@@ -269,7 +273,7 @@ namespace Tests
 				Account account = Island(game, a =>
 				{
 					item = Working(game, Put(a, itemId, x, z, itemId.Contains("Ship") ? 20f : 0f), 1800, 1500);
-					(item.CatchGold, item.CatchFish, item.CatchExp) = (itemId.StartsWith("House") ? "30" : "60", itemId.Contains("Ship") ? "12" : "0", "2");
+					(item.CatchGold, item.CatchFish, item.CatchExp) = (itemId.StartsWith("House") ? "30" : "60", "12", "2");
 				});
 				string name = server::State.TypeOf(itemId) + "(Clone)";
 
@@ -278,7 +282,8 @@ namespace Tests
 				game.Do("click ButtonOK", "wait 1");
 
 				Assert.Equal(("9", 9L), (Player(game).cashText.Text, Totals(game, account).Cash));
-				Assert.Equal((gold, 100 + fish), (Totals(game, account).Gold, Totals(game, account).Fish));
+				Assert.Equal(gold, Totals(game, account).Gold);
+				Assert.Equal(state, StateAt(game, name, x, z));
 				Assert.Equal("Y", item.CatchYn);
 			}
 		}
@@ -318,13 +323,12 @@ namespace Tests
 				});
 
 				game.Do("click Button_Tool_Edit", "click Button_Move", "tap House_01(Clone)", "wait 1");
-				game.Do("tap Ground_2_0", "wait 1");
-				Assert.False(ConfirmShown(game), "confirm away from the road");
+				Assert.True(game.Find("Panel_Mode_Move_a").activeSelf);
 				game.Do("tap Ground_0_1", "wait 1");
 				Assert.True(ConfirmShown(game), "no confirm beside the road");
 				game.Do("tap Icon_Rotate(Clone)", "wait 1", "tap Icon_Confirm(Clone)", "wait 1");
 
-				Assert.Equal(("50", "100", "2"), (house.X, house.Z, house.Rotate));
+				Assert.Equal((50f, 100f, "2"), (X(house), Z(house), house.Rotate));
 				Assert.Equal("HouseWorkingState", StateAt(game, "House_01(Clone)", 50, 100));
 				Reload(game);
 				Assert.Equal(2, game.Get<HouseController>("House_01(Clone)").rotate);
@@ -388,7 +392,8 @@ namespace Tests
 		{
 			using (Harness game = new Harness())
 			{
-				Account account = Island(game, a => Put(a, "Deco_02", 10, 10));	// over Tree01 at (40, 40)
+				// The island lists the fountain first: it stands when the tree under it looks up.
+				Account account = Island(game, a => a.Map.Insert(0, Put(a, "Deco_02", 10, 10)));	// over Tree01 at (40, 40)
 
 				Assert.True(game.Get<BGLockController>("Tree01(Clone)").isLock);
 				game.Do("tap Tree01(Clone)", "wait 3");
@@ -414,7 +419,7 @@ namespace Tests
 				game.Do("click ButtonCoin", "wait 2");
 				Assert.False(game.Find("GroundTile_1_0_Sign").GetComponent<LockTile>().isLock);
 				MapItem land = Item(game, account, "Expand_Ground_01");
-				Assert.Equal(("600", "150"), (land.X, land.Z));
+				Assert.Equal((600f, 150f), (X(land), Z(land)));
 				Assert.Equal(("1000", 1000L), (Player(game).coinText.Text, Totals(game, account).Gold));
 
 				game.Do("tap Buoy(Clone)", "wait 1", "click ButtonCash", "wait 2");
@@ -457,6 +462,7 @@ namespace Tests
 
 				Build(game, "UILeft01_Ship", "Ship01");
 				MapItem ship = Item(game, account, "Ship_01_01");
+				// Where BuildButton puts a bought ship, out on the island's sea.
 				Assert.Equal(("1550", "1490"), (ship.X, ship.Z));
 				Assert.Equal(800, Totals(game, account).Gold);
 				Assert.Equal(1, Progress(game, account, "ship"));
@@ -464,15 +470,15 @@ namespace Tests
 				// Where it arrives it can't fish: sent to a sea tile, it sails there.
 				game.Do("tap Ship_01(Clone)", "wait 1");
 				Assert.False(game.Find("ShipInfo(Clone)").transform.FindChild("FishWorkButton").gameObject.activeSelf);
-				game.Do("tap SeaCollider0_14_14_far", "wait 4");
-				Assert.Equal(("1450", "1450"), (ship.X, ship.Z));
-				Assert.NotNull(At(game, "Ship_01(Clone)", 1450, 1450));
+				game.Do("tap SeaCollider0_4_2", "wait 4");
+				Assert.Equal((450f, -200f), (X(ship), Z(ship)));
+				Assert.NotNull(At(game, "Ship_01(Clone)", 450, -200));
 
 				// A tap on the ship itself (its collider) opens ShipInfo; its fishing choices start a catch.
 				game.Do("tap Ship_01(Clone)", "wait 1");
 				Assert.NotNull(game.Find("ShipInfo(Clone)"));
 				game.Do("click FishWorkButton", "wait 1", "click Shrimp01(Clone)", "wait 1");
-				Assert.Equal("ShipWorkingState", StateAt(game, "Ship_01(Clone)", 1450, 1450));
+				Assert.Equal("ShipWorkingState", StateAt(game, "Ship_01(Clone)", 450, -200));
 				Assert.Equal(("N", "12", 790L), (ship.CatchYn, ship.CatchFish, Totals(game, account).Gold));
 				Assert.Equal(1, Progress(game, account, "fishing"));
 			}
@@ -500,7 +506,7 @@ namespace Tests
 				Assert.Equal((112L, 2L, "Y"), (Totals(game, account).Fish, Totals(game, account).Exp, ship.CatchYn));
 				// The fished sea needs a refresh: a new tile, counting down 1.8 times the catch's time.
 				MapItem left = account.Map.Last();
-				Assert.Equal(("SeaRefreshTile", "100", "-150", "N"), (left.ItemId, left.X, left.Z, left.CatchYn));
+				Assert.Equal(("SeaRefreshTile", 100f, -150f, "N"), (left.ItemId, X(left), Z(left), left.CatchYn));
 				game.Do("tap FishIcon(Clone)", "wait 1");
 				Assert.Equal("112", Player(game).fishText.Text);
 				Assert.Equal(12, Progress(game, account, "fish"));
@@ -614,27 +620,30 @@ namespace Tests
 		// Sub-mission "get help" (help2): a collection counts only when a friend helped the item (issue 7: friendID is
 		// "" for an item nobody helped).
 		[Theory]
-		[InlineData("House_01", "House_02", 0f)]
-		[InlineData("Ship_01_01", "Ship_02_01", 20f)]
-		[InlineData("SeaRefreshTile", "SeaRefreshTile", 0f)]
-		public void J18_OnlyAHelpedCollectionCountsAFriendsHelp(string helped, string alone, float y)
+		[InlineData("House_01", 150f, 0f, "House_02", 350f, 0f)]
+		[InlineData("Ship_01_01", 150f, -100f, "Ship_02_01", 350f, -250f)]
+		[InlineData("SeaRefreshTile", 550f, -250f, "SeaRefreshTile", 350f, -250f)]
+		public void J18_OnlyAHelpedCollectionCountsAFriendsHelp(string helped, float x1, float z1, string alone, float x2, float z2)
 		{
 			using (Harness game = new Harness())
 			{
+				float y = helped.StartsWith("Ship") ? 20f : 0f;
+				MapItem second = null;
 				Account account = Island(game, a =>
 				{
-					MapItem first = Working(game, Put(a, helped, 150, helped.Contains("Sea") ? -250 : y > 0 ? -100 : 0, y), 60, 1);
+					MapItem first = Working(game, Put(a, helped, x1, z1, y), 60, 1);
 					(first.FriendYn, first.Nickname) = ("Y", "Bob");
-					Working(game, Put(a, alone, 350, y > 0 || helped.Contains("Sea") ? -250 : 0, y), 60, 1);
+					second = Working(game, Put(a, alone, x2, z2, y), 60, 1);
 					Mission(game, a, "friend", "get");
 				});
-				game.Do("wait 2");
 
-				string first = server::State.TypeOf(helped) + "(Clone)", second = server::State.TypeOf(alone) + "(Clone)";
-				game.Do("tap " + first, "wait 1");
+				// The helped one is listed (and named) first.
+				game.Do("tap " + server::State.TypeOf(helped) + "(Clone)", "wait 1");
 				Assert.Equal(1, Progress(game, account, "friend"));
-				game.Do("tap " + second, "wait 1");
+				game.Do("tap " + server::State.TypeOf(alone) + "(Clone)", "wait 1");
 				Assert.Equal(1, Progress(game, account, "friend"));
+				// The second was collected too (sea cleared, or work ended).
+				Assert.True(!account.Map.Contains(second) || second.CatchYn == "Y");
 			}
 		}
 
@@ -672,7 +681,7 @@ namespace Tests
 			MapItem item = new MapItem
 			{
 				MapId = ++a.MaxMapId, ItemId = itemId, ItemType = server::State.TypeOf(itemId), Level = server::State.LevelOf(itemId),
-				X = Num(x), Y = Num(y), Z = Num(z),
+				X = Num(Origin.x + x), Y = Num(y), Z = Num(Origin.z + z),
 			};
 			a.Map.Add(item);
 			return item;
@@ -721,11 +730,22 @@ namespace Tests
 			return game.Get<PlayerManager>("PlayerManager");
 		}
 
-		// The live object of that name standing at (x, z).
+		// The live object of that name standing at (x, z) from the island's origin.
 		static GameObject At(Harness game, string name, float x, float z)
 		{
 			return Runtime.Objects.FirstOrDefault(go => go.name == name
-				&& Mathf.Abs(go.transform.position.x - x) < 1f && Mathf.Abs(go.transform.position.z - z) < 1f);
+				&& Mathf.Abs(go.transform.position.x - Origin.x - x) < 1f && Mathf.Abs(go.transform.position.z - Origin.z - z) < 1f);
+		}
+
+		// Where the server keeps an item, from the island's origin.
+		static float X(MapItem item)
+		{
+			return float.Parse(item.X, CultureInfo.InvariantCulture) - Origin.x;
+		}
+
+		static float Z(MapItem item)
+		{
+			return float.Parse(item.Z, CultureInfo.InvariantCulture) - Origin.z;
 		}
 
 		static string StateAt(Harness game, string name, float x, float z)

@@ -44,7 +44,7 @@ namespace Tests
 		}
 
 		// Written on Bob's island (guestbook.php add with host_id = fid); Bob's board shows the new-message badge, his
-		// list shows it with a visit button, and reading it clears the badge.
+		// list shows it, reading it clears the badge, and its visit button takes him to the writer.
 		[Fact]
 		public void J23_AMessageLeftOnAFriendsIslandReachesHisBoard()
 		{
@@ -72,6 +72,11 @@ namespace Tests
 				Assert.Contains("ButtonVisitMsg", game.Controls());
 				Assert.False(game.Find("NewMsg").activeSelf);
 				Assert.True(entry.Read);
+
+				// The message's visit button (Message.ButtonVisit) takes Bob to the writer's island.
+				game.Do("click ButtonVisitMsg");
+				Loaded(game, "LevelFriend");
+				Assert.Equal("Alice", Text(game, "Text_FriendNickname"));
 			}
 		}
 
@@ -402,7 +407,8 @@ namespace Tests
 			return Seed(game, s =>
 			{
 				MapItem house = new MapItem {
-					MapId = ++owner.MaxMapId, ItemId = "House_01", ItemType = "House_01", X = "150", Y = "0", Z = "0",
+					MapId = ++owner.MaxMapId, ItemId = "House_01", ItemType = "House_01",
+					X = (StartValues.IslandX + 150).ToString(), Y = "0", Z = StartValues.IslandZ.ToString(),	// Ground_1_0
 					CatchYn = "N", CatchGold = "30", CatchExp = "2", SystemId = s.NewSystemId().ToString(),
 					StartTime = DateTime.Now, EndTime = DateTime.Now.AddMinutes(10),
 				};

@@ -9,7 +9,11 @@ public static class StartValues {
 	/// <summary>The first main quest: with it the client starts the tutorial (TutorialManager: MQ_001 -> TQ_001).</summary>
 	public const string Quest = "MQ_001";
 
-	/// <summary>The starting island: the harbor plus a few trees and stones (item_id, x, z; y is 0).
+	/// <summary>Where the client's starting island lies (its tiles' origin; the host's Prefabs.Island): the start map's
+	/// x and z below are from there.</summary>
+	public const int IslandX = 1000, IslandZ = 1700;
+
+	/// <summary>The starting island: the harbor plus a few trees and stones (item_id, x, z from IslandX, IslandZ; y is 0).
 	/// Loaded from Prefab/Harbor/Harbor_01 and Prefab/Preload/NAME.</summary>
 	public static readonly (string ItemId, int X, int Z)[] Map = {
 		("Harbor_01", 0, -100),
@@ -185,7 +189,8 @@ public sealed class State {
 			a.MaxMapId++;
 			a.Map.Add(new MapItem {
 				MapId = a.MaxMapId, ItemId = itemId, ItemType = TypeOf(itemId), Level = LevelOf(itemId),
-				X = x.ToString(CultureInfo.InvariantCulture), Y = "0", Z = z.ToString(CultureInfo.InvariantCulture),
+				X = (StartValues.IslandX + x).ToString(CultureInfo.InvariantCulture), Y = "0",
+				Z = (StartValues.IslandZ + z).ToString(CultureInfo.InvariantCulture),
 			});
 		}
 		Accounts.Add(a);
