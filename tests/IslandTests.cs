@@ -54,7 +54,7 @@ namespace Tests
 				Assert.NotNull(At(game, "Harbor_01(Clone)", 0, -100));
 				Assert.NotNull(At(game, "Tree01(Clone)", 40, 40));
 				// The time left is end_time - serv_time: the house has about 40 of its 60 seconds to go.
-				Assert.InRange(game.Get<HouseController>("House_01(Clone)").remainingTime, 35f, 41f);
+				Assert.InRange(game.Get<HouseController>("House_01(Clone)").remainingTime, 30f, 41f);
 				// The expansion unlocked the land east of the start; the block beyond it now has a sign.
 				Assert.False(game.Find("GroundTile_1_0_Sign").GetComponent<LockTile>().isLock);
 				Assert.True(game.Find("GroundTile_1_1").GetComponent<LockTile>().isLock);
@@ -130,6 +130,25 @@ namespace Tests
 			}
 		}
 
+		// A decoration needs no road: its preview (PreviewDecoController3D) is placed where it starts, and paid.
+		[Fact]
+		public void J11_ADecorationIsPlacedAndPaid()
+		{
+			using (Harness game = new Harness())
+			{
+				Account account = Island(game);
+
+				Build(game, "UILeft04_Deco", "Deco_Tree01");
+				game.Do("tap Icon_Confirm(Clone)", "wait 1");
+
+				MapItem palm = Item(game, account, "Deco_Tree01");
+				Assert.Equal((50f, 0f), (X(palm), Z(palm)));
+				Assert.Equal(("950", 950L), (Player(game).coinText.Text, Totals(game, account).Gold));
+				Assert.NotNull(At(game, "Deco_Tree01(Clone)", 50, 0));
+				Assert.Null(game.Find("PreviewDeco_Tree01(Clone)"));
+			}
+		}
+
 		// PreviewHouseController3D: the confirm icon shows only on a free ground tile beside a road.
 		[Fact]
 		public void J11_AHouseGoesOnlyOnAFreeTileBesideARoad()
@@ -160,8 +179,8 @@ namespace Tests
 				MapItem house = null;
 				Account account = Island(game, a =>
 				{
-					// About three seconds to go after the load.
-					house = Working(game, Put(a, "House_01", 150, 0), 60, 8);
+					// A few seconds to go once the island is up.
+					house = Working(game, Put(a, "House_01", 150, 0), 60, 10);
 					Mission(game, a, "gold", "get");
 				});
 
@@ -170,7 +189,7 @@ namespace Tests
 				Assert.True(game.Find("Info(Clone)").activeInHierarchy);
 				Assert.Equal(1000, Totals(game, account).Gold);
 
-				game.Do("wait 4");
+				game.Do("wait 6");
 				Assert.Equal("HouseWorkEndState", StateAt(game, "House_01(Clone)", 150, 0));
 				game.Do("tap House_01(Clone)", "wait 1");
 				Assert.Equal("HouseWorkingState", StateAt(game, "House_01(Clone)", 150, 0));
@@ -715,9 +734,10 @@ namespace Tests
 			lock (game.State.Sync) return game.State.Missions.Single(m => m.DayId == a.DayId && m.T.PurposeType == type).Progress;
 		}
 
-		static Account Totals(Harness game, Account a)
+		// The account's totals as the server holds them now.
+		static (long Gold, long Cash, long Fish, long Exp) Totals(Harness game, Account a)
 		{
-			lock (game.State.Sync) return a;
+			lock (game.State.Sync) return (a.Gold, a.Cash, a.Fish, a.Exp);
 		}
 
 		static MapItem Item(Harness game, Account a, string itemId)

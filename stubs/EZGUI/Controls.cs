@@ -10,7 +10,7 @@ public interface IUIListObject : IUIObject {
 }
 
 public struct POINTER_INFO {
-	public enum INPUT_EVENT { NO_CHANGE, PRESS, RELEASE, TAP, MOVE, DRAG, RELEASE_OFF }
+	public enum INPUT_EVENT { PRESS, RELEASE, TAP, RELEASE_OFF }
 
 	public INPUT_EVENT evt;
 	public IUIObject targetObj;
@@ -73,7 +73,7 @@ public class AutoSpriteControlBase : SpriteRoot, IUIObject {
 }
 
 public class UIButton : AutoSpriteControlBase {
-	public enum CONTROL_STATE { NORMAL, OVER, ACTIVE, DISABLED }
+	public enum CONTROL_STATE { NORMAL, ACTIVE, DISABLED }
 
 	private CONTROL_STATE m_controlState = CONTROL_STATE.NORMAL;
 

@@ -1,5 +1,5 @@
 // Stand-in for the EZ GUI kit's sprite classes (SpriteManager 2 part; not the kit): SpriteRoot, SpriteBase,
-// Sprite and PackedSprite keep the size, hidden flag, current animation and sheet cell the game's code sets.
+// Sprite and PackedSprite keep the size, hidden flag and sheet cell the game's code sets (no animation is played).
 using UnityEngine;
 
 public class SpriteRoot : MonoBehaviour {
@@ -19,11 +19,8 @@ public class SpriteRoot : MonoBehaviour {
 }
 
 public class SpriteBase : SpriteRoot {
-	private int m_animIndex;
-
-	// Records which of the sprite's animations plays.
+	// Nothing is animated here.
 	public void PlayAnim(int index) {
-		m_animIndex = index;
 	}
 }
 

@@ -24,7 +24,7 @@ public class FB {
 
 	public static void Login(string scope, FacebookDelegate callback) {
 		if (callback != null)
-			callback(new FBResult("", "Facebook sign-in is not available here"));
+			callback(new FBResult("Facebook sign-in is not available here"));
 	}
 
 	public static void Logout() {
@@ -32,19 +32,13 @@ public class FB {
 }
 
 public class FBResult {
-	private readonly string m_text;
 	private readonly string m_error;
 
-	internal FBResult(string text, string error) {
-		m_text = text;
+	internal FBResult(string error) {
 		m_error = error;
 	}
 
 	public string Error {
 		get { return m_error; }
-	}
-
-	public string Text {
-		get { return m_text; }
 	}
 }

@@ -5,7 +5,7 @@ using System.Collections;
 using UnityEngine;
 
 public class iTween : MonoBehaviour {
-	public enum LoopType { none, loop, pingPong }
+	public enum LoopType { none, pingPong }
 
 	private GameObject m_completeTarget;
 	private string m_completeMethod;

@@ -5,11 +5,11 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved, Stationary, Ended }
 
-	public enum KeyCode { None = 0, Escape = 27 }
+	public enum KeyCode { Escape = 27 }
 
-	public enum IMECompositionMode { Auto, On, Off }
+	public enum IMECompositionMode { Auto, On }
 
 	public struct Touch
 	{
@@ -34,7 +34,6 @@ namespace UnityEngine
 		public static Vector3 acceleration { get; private set; }
 		public static Vector3 mousePosition { get { return pointer; } }
 		public static int touchCount { get { return frameTouches.Length; } }
-		public static Touch[] touches { get { return (Touch[])frameTouches.Clone(); } }
 
 		public static bool GetMouseButton(int button) { return button == 0 && down; }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && pressed; }

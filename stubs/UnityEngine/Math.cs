@@ -50,11 +50,6 @@ namespace UnityEngine
 
 		public static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
 		public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
-		public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
-		{
-			t = Mathf.Clamp01(t);
-			return a + (b - a) * t;
-		}
 		public static Vector3 SmoothDamp(Vector3 current, Vector3 target, ref Vector3 currentVelocity, float smoothTime)
 		{
 			return new Vector3(Mathf.SmoothDamp(current.x, target.x, ref currentVelocity.x, smoothTime),
@@ -209,7 +204,6 @@ namespace UnityEngine
 		public static int FloorToInt(float f) { return (int)Math.Floor(f); }
 		public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
 		public static int Max(int a, int b) { return Math.Max(a, b); }
-		internal static float Clamp01(float t) { return t < 0f ? 0f : t > 1f ? 1f : t; }
 
 		// A critically damped spring towards target over about smoothTime seconds, stepped by Time.deltaTime.
 		public static float SmoothDamp(float current, float target, ref float currentVelocity, float smoothTime)

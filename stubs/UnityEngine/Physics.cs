@@ -7,7 +7,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Collider collider;
-		public Vector3 point;
 		public float distance;
 
 		public Transform transform { get { return collider != null ? collider.transform : null; } }
@@ -74,7 +73,6 @@ namespace UnityEngine
 			if (inside) return false;
 			hit.collider = this;
 			hit.distance = tMin;
-			hit.point = ray.origin + ray.direction * tMin;
 			return true;
 		}
 	}
@@ -102,16 +100,14 @@ namespace UnityEngine
 		internal Collision(Collider other) { collider = other; }
 
 		public Collider collider { get; private set; }
-		public Transform transform { get { return collider.transform; } }
 		public GameObject gameObject { get { return collider.gameObject; } }
 	}
 
-	public enum ForceMode { Force = 0, Impulse = 1 }
+	public enum ForceMode { Impulse = 1 }
 
 	public class Rigidbody : Component
 	{
 		public bool isKinematic;
-		public bool useGravity = true;
 
 		public Vector3 velocity { get; set; }
 

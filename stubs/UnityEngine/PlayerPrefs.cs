@@ -71,28 +71,11 @@ namespace UnityEngine
 
 		public static void SetString(string key, string value) { Set(key, value ?? ""); }
 		public static void SetInt(string key, int value) { Set(key, value); }
-		public static void SetFloat(string key, float value) { Set(key, value); }
 
 		public static string GetString(string key) { return Get(key, ""); }
-		public static string GetString(string key, string defaultValue) { return Get(key, defaultValue); }
 		public static int GetInt(string key) { return Get(key, 0); }
-		public static int GetInt(string key, int defaultValue) { return Get(key, defaultValue); }
-		public static float GetFloat(string key) { return Get(key, 0f); }
-		public static float GetFloat(string key, float defaultValue) { return Get(key, defaultValue); }
 
 		public static bool HasKey(string key) { return Prefs.ContainsKey(key); }
-
-		public static void DeleteKey(string key)
-		{
-			Prefs.Remove(key);
-			Write();
-		}
-
-		public static void DeleteAll()
-		{
-			Prefs.Clear();
-			Write();
-		}
 
 		public static void Save() { Write(); }
 	}

@@ -125,8 +125,6 @@ namespace UnityEngine
 
 	public class AudioSource : Behaviour
 	{
-		public AudioClip clip { get; set; }
-
 		// Nothing is heard: a played source counts as playing until stopped.
 		public bool isPlaying { get; private set; }
 
