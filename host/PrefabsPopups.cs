@@ -25,11 +25,7 @@ namespace Host
 		// A window with a text and a button that closes it (Warning_Confirm.ExitWarning destroys the button's parent).
 		static GameObject Warning(string path, string text)
 		{
-			GameObject root = Window(path);
-			Label("Text_Warning", root.transform, text);
-			Button<Warning_Confirm>("Button_OK", root.transform, "ExitWarning", 0f, -60f);
-			SceneKit.SetLayer(root, "GUI");
-			return root;
+			return TextAndOk<Warning_Confirm>(Window(path), text, "ExitWarning");
 		}
 
 		// The same as a prefab another prefab holds.
@@ -37,8 +33,14 @@ namespace Host
 		{
 			GameObject root = Asset(name);
 			root.transform.position = GuiSpot;
+			return TextAndOk<Warning_Confirm>(root, text, "ExitWarning");
+		}
+
+		// A notice's text ("Text_Warning") and its OK button (T invoking method), then the whole on the GUI layer.
+		static GameObject TextAndOk<T>(GameObject root, string text, string method) where T : MonoBehaviour
+		{
 			Label("Text_Warning", root.transform, text);
-			Button<Warning_Confirm>("Button_OK", root.transform, "ExitWarning", 0f, -60f);
+			Button<T>("Button_OK", root.transform, method, 0f, -60f);
 			SceneKit.SetLayer(root, "GUI");
 			return root;
 		}

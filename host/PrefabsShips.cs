@@ -159,10 +159,7 @@ namespace Host
 			cost.coin = coin;
 			cost.cash = cash;
 			ProductBoxController box = root.AddComponent<ProductBoxController>();
-			UIButton button = root.AddComponent<UIButton>();
-			button.scriptWithMethodToInvoke = box;
-			button.methodToInvoke = "ClickButton";
-			Box(root, Vector3.zero, new Vector3(80f, 80f, 1f));
+			SceneKit.Clickable(root, box, "ClickButton", new Vector3(80f, 80f, 1f));
 			root.layer = GuiLayer;
 			return box;
 		}
@@ -197,11 +194,7 @@ namespace Host
 			GameObject close = Part("CloseIcon", root.transform, 380f, 120f, 0f);
 			close.AddComponent<GUITexture>();
 			close.AddComponent<GUIHitSizeAnimator>();
-			BuildProductCloseIconButton closeButton = close.AddComponent<BuildProductCloseIconButton>();
-			UIButton button = close.AddComponent<UIButton>();
-			button.scriptWithMethodToInvoke = closeButton;
-			button.methodToInvoke = "CloseBuildBase";
-			Box(close, Vector3.zero, new Vector3(40f, 40f, 1f));
+			SceneKit.Clickable(close, close.AddComponent<BuildProductCloseIconButton>(), "CloseBuildBase", new Vector3(40f, 40f, 1f));
 			controller.closeIcon = close;
 			Label("FishText", root.transform).gameObject.AddComponent<GUITexture>();
 			SceneKit.SetLayer(root, "GUI");

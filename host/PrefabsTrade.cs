@@ -92,23 +92,30 @@ namespace Host
 		// Button_Trade.
 		static void TradeQuestion()
 		{
-			GameObject root = Window("Trade/Warning_question");
-			root.transform.position = GuiSpot + new Vector3(0f, 0f, -10f);
-			Trade_Question ok = Button<Trade_Question>("Button_OK", root.transform, "StartTrade", -60f, -60f);
-			ok.w_message = Label("Text_Question", root.transform);
-			Button<Warning_Cancel>("Button_Cancel", root.transform, "btnCancel", 60f, -60f);
-			SceneKit.SetLayer(root, "GUI");
+			SpriteText question;
+			Trade_Question ok = TradeAsk<Trade_Question>("Trade/Warning_question", "Button_OK", "StartTrade", out question);
+			ok.w_message = question;
 		}
 
 		// "Bring the merchant ship back now for N cash?": Button_immediately (Trade_immediately) pays and collects.
 		static void TradeJustFinish()
 		{
-			GameObject root = Window("Trade/Warning_JustFinish");
+			SpriteText question;
+			Trade_immediately now = TradeAsk<Trade_immediately>("Trade/Warning_JustFinish", "Button_immediately", "ConditionCheck", out question);
+			now.warning_msg = question;
+		}
+
+		// A trade question over the trade windows: the yes button (T invoking method), the question's text
+		// ("Text_Question") and Button_Cancel.
+		static T TradeAsk<T>(string path, string yes, string method, out SpriteText question) where T : MonoBehaviour
+		{
+			GameObject root = Window(path);
 			root.transform.position = GuiSpot + new Vector3(0f, 0f, -10f);
-			Trade_immediately now = Button<Trade_immediately>("Button_immediately", root.transform, "ConditionCheck", -60f, -60f);
-			now.warning_msg = Label("Text_Question", root.transform);
+			T ok = Button<T>(yes, root.transform, method, -60f, -60f);
+			question = Label("Text_Question", root.transform);
 			Button<Warning_Cancel>("Button_Cancel", root.transform, "btnCancel", 60f, -60f);
 			SceneKit.SetLayer(root, "GUI");
+			return ok;
 		}
 
 		// A trade notice: its text and the OK button (CloseButton: SucceccExit closes the trade window and refreshes the
@@ -117,9 +124,7 @@ namespace Host
 		{
 			GameObject root = Window(path);
 			root.transform.position = GuiSpot + new Vector3(0f, 0f, -15f);
-			Label("Text_Warning", root.transform, text);
-			Button<CloseButton>("Button_OK", root.transform, exit, 0f, -60f);
-			SceneKit.SetLayer(root, "GUI");
+			TextAndOk<CloseButton>(root, text, exit);
 		}
 
 		// The merchant ship sailing out (east, past x 4019) or coming in (west, to x 1579), then gone.

@@ -34,11 +34,16 @@ namespace Host
 		// An EZ GUI button that invokes a handler of another script (LogoMain's popups call LogoMain's methods).
 		public static UIButton Button(string name, Transform parent, MonoBehaviour target, string method)
 		{
-			GameObject go = Obj(name, parent);
+			return Clickable(Obj(name, parent), target, method, new Vector3(40, 40, 1));
+		}
+
+		// Makes an object an EZ GUI button invoking the named handler of target, with a collider of size for the touch.
+		public static UIButton Clickable(GameObject go, MonoBehaviour target, string method, Vector3 size)
+		{
 			UIButton button = go.AddComponent<UIButton>();
 			button.scriptWithMethodToInvoke = target;
 			button.methodToInvoke = method;
-			Box(go, new Vector3(40, 40, 1));
+			Box(go, size);
 			return button;
 		}
 
