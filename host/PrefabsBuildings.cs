@@ -310,7 +310,9 @@ namespace Host
 
 		// Harbor_01..04 (tag "Harbor"; its maxShipCount limits the coin ships): a tap on it opens its panel
 		// ("InformationBg_Harbor") with the upgrade and close buttons; the upgrade places the next harbor, which
-		// stands where the prefab stands: the starting island's harbor place.
+		// stands where the prefab stands: the starting island's harbor place. The panel and its buttons are seen by
+		// the GuiCamera off the GUI layer, as HarborController's Update reads a tap on its close button, and go with
+		// the panel when it is hidden (CloseButton, Trade_immediately).
 		static void Harbors()
 		{
 			GameObject next = null;
@@ -328,13 +330,14 @@ namespace Host
 				harbor.maxShipCount = 1 + 2 * level;
 				harbor.completeObject = Visual("Image", root.transform);
 				harbor.nextHarbor = next ?? root;
-				GameObject panel = Visual("InformationBg_Harbor", root.transform, 0f, 150f, 0f);
+				GameObject panel = Visual("InformationBg_Harbor", root.transform);
+				panel.transform.position = GuiSpot + new Vector3(250f, 250f, 0f);
 				harbor.informationBGPrefab = panel;
 				harbor.tip_text = Label("Text_Tip", panel.transform);
 				harbor.shipLimit = Label("Text_ShipLimit", panel.transform);
 				harbor.shipCount = Label("Text_ShipCount", panel.transform);
-				harbor.upgradeButton = Button("Button_Upgrade", root.transform, harbor, "UpgradeButton", 60f, 120f).gameObject;
-				harbor.closeButton = Button("Button_Close", root.transform, harbor, "CloseButton", 120f, 180f).gameObject;
+				harbor.upgradeButton = Button("Button_Upgrade", panel.transform, harbor, "UpgradeButton", 60f, -30f).gameObject;
+				harbor.closeButton = Button("Button_Close", panel.transform, harbor, "CloseButton", 120f, 30f).gameObject;
 				next = root;
 			}
 		}

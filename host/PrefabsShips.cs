@@ -55,8 +55,9 @@ namespace Host
 		}
 
 		// A ship: ShipController with its FSMLoader states; four direction pictures (North, South, West, East, as
-		// ShipDirection counts) and two waves; its root collider is the tap target (and its "collider" field), the
-		// child "Collider" (tag ShipCollider, a trigger out of the rays' way) tells the sea refresh it passes.
+		// ShipDirection counts) and two waves; its root collider (the hull, and its "collider" field) is the tap target
+		// out of edit mode; the child "Collider" (tag ShipCollider, a trigger: it tells the sea refresh it passes) is its
+		// mast, standing out above the hull, the tap target of remove mode (ShipController.ControllerRemove).
 		static GameObject ShipItem(ShipSpec s, GameObject productGui, GameObject warehouseFull, GameObject next)
 		{
 			GameObject root = Registered("Prefab/Ship/" + s.Type);
@@ -84,8 +85,7 @@ namespace Host
 
 			GameObject trigger = Part("Collider", root.transform);
 			trigger.tag = "ShipCollider";
-			trigger.layer = LayerMask.NameToLayer("Ignore Raycast");
-			Box(trigger, new Vector3(0f, 10f, 0f), new Vector3(40f, 20f, 40f)).isTrigger = true;
+			Box(trigger, new Vector3(0f, 35f, 0f), new Vector3(20f, 70f, 20f)).isTrigger = true;
 			ship.collider = root;
 
 			ship.moveSpeed = 100f;

@@ -38,7 +38,7 @@ namespace Host
 			condition.Fish_Text = Label("Text_FishRate", root.transform);
 			condition.Coin_Count = Label("Text_CoinCount", root.transform);
 			condition.Fish_Count = Label("Text_FishCount", root.transform);
-			condition.OpenTradeWindow = Button<CallTradeWindow>("Button_OpenTrade", root.transform, "CallWindow", -80f, -80f).gameObject;
+			condition.OpenTradeWindow = Button<CallTradeWindow>("Trade_Start_Button", root.transform, "CallWindow", -80f, -80f).gameObject;
 			// SetTrade.JustFinish opens the finish-now question (the button needs none of SetTrade's fields).
 			condition.TradeFinishNow = Button<SetTrade>("Trade_Finish_Button", root.transform, "JustFinish", 80f, -80f).gameObject;
 			// The running trade's countdown: TradeCondition writes "Calc.." on it, then TimeCalc the time left.

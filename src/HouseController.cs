@@ -753,7 +753,7 @@ public class HouseController : MonoBehaviour
 			ta1["catch_exp"] = completeExpValue;
 			ta1["catch_fish"] = 0;
 			ta1["item_type"] = item_id;
-			AddAction(ta1, 0 , 0, 0, 0, exp);
+			AddAction(ta1, 0 , coin, cash, 0, exp);
 		}
 	}
 

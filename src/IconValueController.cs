@@ -139,6 +139,7 @@ public class IconValueController : MonoBehaviour {
 			playerManager.AddExp(expValue);
 			playerManager.AddFish(fishValue);
 			playerManager.AddCoin(coinValue);
+			playerManager.AddCash(cashValue);
 		}
 	
 

@@ -106,9 +106,8 @@ public class WarehouseController : MonoBehaviour
 
 	private void SendComplete()
 	{
-		// 바로 경험치 지급
+		// 경험치는 아이콘이 보일 때 지급 (IconValueController.DisplayValue)
 		DropExpIcon(expValue);
-		playerManager.AddExp(expValue);
 		
 		string fresh = transform.name;
 		fresh = fresh.Replace("(Clone)", string.Empty);

@@ -419,7 +419,7 @@ namespace Tests
 		// The harbor's trade panel, then the trade window.
 		static void OpenTrade(Harness game)
 		{
-			game.Do("tap Harbor_01(Clone)", "wait 1", "click Button_OpenTrade");
+			game.Do("tap Harbor_01(Clone)", "wait 1", "click Trade_Start_Button");
 			Assert.NotNull(game.Find("TradeWindow(Clone)"));
 		}
 

@@ -41,7 +41,7 @@ namespace Tests
 				Assert.Equal(("1234", "21", "56", "2"), (pm.coinText.Text, pm.cashText.Text, pm.fishText.Text, pm.levelText.Text));
 				// The storage: the server's room plus the warehouse's; exp (30 - 20) of level 2's (60 - 20).
 				Assert.Equal(("400", "25.0%"), (pm.warehouseText.Text, pm.expText.Text));
-				Assert.Equal(15, pm.mapSeq);		// the next map_id: after the five starting items and the nine above
+				Assert.Equal(16, pm.mapSeq);		// the next map_id: after the six starting items and the nine above
 
 				Assert.Equal("HouseWorkingState", StateAt(game, "House_01(Clone)", 150, 0));
 				Assert.Equal("FactoryWorkReadyState", StateAt(game, "Factory_01(Clone)", 250, 0));
@@ -86,8 +86,8 @@ namespace Tests
 
 				Assert.Equal("HouseBuildingState", StateAt(game, "House_01(Clone)", 150, 0));
 				MapItem road = Item(game, account, "Road"), house = Item(game, account, "House_01");
-				Assert.Equal((6L, 50f, 0f), (road.MapId, X(road), Z(road)));
-				Assert.Equal((7L, 150f, 0f), (house.MapId, X(house), Z(house)));
+				Assert.Equal((7L, 50f, 0f), (road.MapId, X(road), Z(road)));
+				Assert.Equal((8L, 150f, 0f), (house.MapId, X(house), Z(house)));
 				// Paid: 10 for the road, 100 for the house; the house's start is sent after its create.
 				Assert.Equal(1000 - 10 - 100, Totals(game, account).Gold);
 				Assert.Equal("890", Player(game).coinText.Text);
@@ -126,7 +126,7 @@ namespace Tests
 				foreach (string shown in new[] { "Warning_Panel_Coin(Clone)", "Warning_Panel_Cash(Clone)", "Warning_Panel_Level(Clone)" })
 					Assert.Equal(shown == warning, game.Find(shown) != null);
 				Assert.Equal((1000L, 4L), (Totals(game, account).Gold, Totals(game, account).Cash));
-				Assert.Equal(5, account.Map.Count);
+				Assert.Equal(6, account.Map.Count);
 			}
 		}
 
@@ -164,7 +164,7 @@ namespace Tests
 				game.Do("tap Ground_1_0", "wait 1");
 				Assert.True(ConfirmShown(game), "no confirm beside the road");
 
-				Assert.Equal(6, account.Map.Count);
+				Assert.Equal(7, account.Map.Count);
 				Assert.Equal(1000, Totals(game, account).Gold);
 			}
 		}
@@ -193,9 +193,11 @@ namespace Tests
 				Assert.Equal("HouseWorkEndState", StateAt(game, "House_01(Clone)", 150, 0));
 				game.Do("tap House_01(Clone)", "wait 1");
 				Assert.Equal("HouseWorkingState", StateAt(game, "House_01(Clone)", 150, 0));
-				// map.php "end" with the coins and exp; the icons credit the HUD when they settle.
+				// map.php "end" with the coins and exp, and the house's next minute; the icons credit the HUD when they settle.
 				Assert.Equal((1030L, 2L), (Totals(game, account).Gold, Totals(game, account).Exp));
-				Assert.Equal(("Y", ""), (house.CatchYn, house.SystemId));
+				Assert.Equal("N", house.CatchYn);
+				Assert.NotEqual("", house.SystemId);
+				Assert.InRange((house.EndTime.Value - DateTime.Now).TotalSeconds, 50, 60);
 				game.Do("tap CoinIcon(Clone)", "tap ExpIcon(Clone)", "wait 1");
 				Assert.Equal(("1030", 1030), (Player(game).coinText.Text, Player(game).hasCoin));
 				Assert.Equal(2, Player(game).currentExperience);
@@ -224,6 +226,28 @@ namespace Tests
 				Assert.Equal(level.ToString(), Player(game).levelText.Text);
 				Assert.Equal(shown, Player(game).expText.Text);
 				Assert.Equal(level > (exp >= 20 ? 2 : 1), game.Find("Level_" + level + "(Clone)") != null);
+			}
+		}
+
+		// HouseController.ProcessEnd: a house built in this run has no system_id, so its finish-now and its collection go
+		// with a new "start"; their cash and coins go to the server with it.
+		[Fact]
+		public void J12_AHouseBuiltInThisRunReportsItsFinishNowAndCollection()
+		{
+			using (Harness game = new Harness())
+			{
+				Account account = Island(game);
+				Build(game, "UILeft04_Deco", "Deco_Road01");
+				game.Do("tap Icon_Confirm(Clone)", "wait 1");
+				Build(game, "UILeft03_House", "House_01");
+				game.Do("tap Ground_1_0", "wait 1", "tap Icon_Confirm(Clone)", "wait 6");
+
+				game.Do("tap House_01(Clone)", "wait 1", "click CompleteButton", "wait 1", "click ButtonOK", "wait 6");
+				Assert.Equal(("920", "9"), (Player(game).coinText.Text, Player(game).cashText.Text));
+				Assert.Equal((920L, 9L), (Totals(game, account).Gold, Totals(game, account).Cash));
+
+				game.Do("wait 60", "tap House_01(Clone)", "wait 6");
+				Assert.Equal(("950", 950L), (Player(game).coinText.Text, Totals(game, account).Gold));
 			}
 		}
 
@@ -281,10 +305,10 @@ namespace Tests
 		// A working item's info button asks Warning_immCom's price (1 cash under an hour left) and ends the work at once:
 		// a house is paid and starts again, a factory is paid and waits for fish, a ship's catch waits to be collected.
 		[Theory]
-		[InlineData("House_01", 150f, 0f, 1030L, "HouseWorkingState")]
-		[InlineData("Factory_01", 150f, 0f, 1060L, "FactoryWorkReadyState")]
-		[InlineData("Ship_01_01", 150f, -100f, 1000L, "ShipWorkEndState")]
-		public void J14_FinishNowPaysCashAndEndsTheWork(string itemId, float x, float z, long gold, string state)
+		[InlineData("House_01", 150f, 0f, 1030L, "HouseWorkingState", "N")]
+		[InlineData("Factory_01", 150f, 0f, 1060L, "FactoryWorkReadyState", "Y")]
+		[InlineData("Ship_01_01", 150f, -100f, 1000L, "ShipWorkEndState", "Y")]
+		public void J14_FinishNowPaysCashAndEndsTheWork(string itemId, float x, float z, long gold, string state, string catchYn)
 		{
 			using (Harness game = new Harness())
 			{
@@ -303,7 +327,7 @@ namespace Tests
 				Assert.Equal(("9", 9L), (Player(game).cashText.Text, Totals(game, account).Cash));
 				Assert.Equal(gold, Totals(game, account).Gold);
 				Assert.Equal(state, StateAt(game, name, x, z));
-				Assert.Equal("Y", item.CatchYn);
+				Assert.Equal(catchYn, item.CatchYn);
 			}
 		}
 
@@ -424,6 +448,26 @@ namespace Tests
 			}
 		}
 
+		// The tree east of the start stands on land not yet bought (a Building-layer tile under it): locked until the land
+		// is bought (LockTile.UnlockBG), then cleared.
+		[Fact]
+		public void J16_ATreeOnLandNotYetBoughtIsLockedUntilItIsBought()
+		{
+			using (Harness game = new Harness())
+			{
+				Account account = Island(game);
+
+				game.Do("tap Tree03(Clone)", "wait 3");
+				Assert.NotNull(Item(game, account, "Tree03"));
+				Assert.Equal(0, Totals(game, account).Exp);
+
+				game.Do("tap ExpandSign(Clone)", "wait 1", "click ButtonCash", "wait 2");
+				game.Do("tap Tree03(Clone)", "wait 1");
+				Assert.Null(Item(game, account, "Tree03"));
+				Assert.Equal(1, Totals(game, account).Exp);
+			}
+		}
+
 		// ---- J17 expand land or sea
 
 		[Fact]
@@ -512,7 +556,7 @@ namespace Tests
 				Account account = Island(game, a =>
 				{
 					ship = Working(game, Put(a, "Ship_01_01", 150, -100, 20), 60, 1);
-					(ship.CatchFish, ship.CatchExp) = ("12", "2");
+					(ship.CatchFish, ship.CatchExp, ship.FishCount) = ("12", "2", "5");
 					sea = Working(game, Put(a, "SeaRefreshTile", 300, -250), 108, 1);
 					Mission(game, a, "fish", "get");
 					Mission(game, a, "refresh", "run");
@@ -523,6 +567,7 @@ namespace Tests
 				game.Do("tap Ship_01(Clone)", "wait 1");
 				Assert.Equal("ShipWorkReadyState", StateAt(game, "Ship_01(Clone)", 150, -100));
 				Assert.Equal((112L, 2L, "Y"), (Totals(game, account).Fish, Totals(game, account).Exp, ship.CatchYn));
+				Assert.Equal("17", ship.FishCount);		// the ship's catches add up
 				// The fished sea needs a refresh: a new tile, counting down 1.8 times the catch's time.
 				MapItem left = account.Map.Last();
 				Assert.Equal(("SeaRefreshTile", 100f, -150f, "N"), (left.ItemId, X(left), Z(left), left.CatchYn));
@@ -578,7 +623,7 @@ namespace Tests
 				Build(game, "UILeft01_Ship", "Ship01");
 
 				Assert.NotNull(game.Find("Warning_ShipLimit(Clone)"));
-				Assert.Equal(8, account.Map.Count);
+				Assert.Equal(9, account.Map.Count);
 				Assert.Equal(1000, Totals(game, account).Gold);
 			}
 		}
@@ -661,8 +706,8 @@ namespace Tests
 				Assert.Equal(1, Progress(game, account, "friend"));
 				game.Do("tap " + server::State.TypeOf(alone) + "(Clone)", "wait 1");
 				Assert.Equal(1, Progress(game, account, "friend"));
-				// The second was collected too (sea cleared, or work ended).
-				Assert.True(!account.Map.Contains(second) || second.CatchYn == "Y");
+				// The second was collected too (sea cleared, work ended, or a house's next minute begun).
+				Assert.True(!account.Map.Contains(second) || second.CatchYn == "Y" || second.EndTime > DateTime.Now.AddSeconds(30));
 			}
 		}
 

@@ -93,12 +93,8 @@ public static class IslandEndpoints {
 		if (item == null) return false;
 		switch (command) {
 			case "start":
-				double seconds = double.TryParse(Get("end_time"), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out double d) ? d : 0;
 				item.Clear();
-				item.CatchYn = "N";
-				item.SystemId = Str(s.NewSystemId());
-				item.StartTime = DateTime.Now;
-				item.EndTime = item.StartTime.Value.AddSeconds(Math.Max(0, seconds));
+				Work(s, item, Get("end_time"));
 				item.CatchGold = Get("catch_gold") ?? "0";
 				item.CatchExp = Get("catch_exp") ?? "0";
 				item.CatchFish = Get("catch_fish") ?? "0";
@@ -107,7 +103,10 @@ public static class IslandEndpoints {
 			case "end":
 			case "end_cash":
 				item.Clear();
-				if (Get("fish_count") != null) item.FishCount = Get("fish_count");
+				// A house starts its next cycle at once (HouseController.ProcessEnd sends its duration), with the same catch.
+				if (command == "end" && Get("item_gubun") == "2" && Get("end_time") != null) Work(s, item, Get("end_time"));
+				// A ship's catch is added to its total.
+				if (Get("fish_count") != null) item.FishCount = Str(Num(item.FishCount) + Num(Get("fish_count")));
 				return true;
 			case "move":
 				item.X = Get("map_x") ?? item.X;
@@ -125,6 +124,17 @@ public static class IslandEndpoints {
 		}
 		return false;
 	}
+
+	/// <summary>The item works from now for the given seconds, under a new system_id.</summary>
+	static void Work(State s, MapItem item, string seconds) {
+		item.CatchYn = "N";
+		item.SystemId = Str(s.NewSystemId());
+		item.StartTime = DateTime.Now;
+		item.EndTime = item.StartTime.Value.AddSeconds(Math.Max(0, Num(seconds)));
+	}
+
+	static double Num(string x) =>
+		double.TryParse(x, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out double d) ? d : 0;
 
 	static object MissionJson(Mission m) => new {
 		mission_id = Str(m.Id), is_complete = m.Complete ? "Y" : "N", mission_character = m.T.Character, ment = m.T.Ment,

@@ -20,6 +20,7 @@ public static class StartValues {
 		("Tree01", 40, 40),
 		("Tree02", 60, 40),
 		("Stone01", 40, 60),
+		("Tree03", 450, 100),		// on the locked land east of the open block (its cell Ground_4_1)
 		("SeaStone01", 0, -140),
 	};
 }
