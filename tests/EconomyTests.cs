@@ -172,6 +172,29 @@ namespace Tests
 			}
 		}
 
+		// Tutorial step TQ_015 (trade at the harbor): the trade panel's pointer goes on the button that opens a trade.
+		[Fact]
+		public void J20_TheTradeStepPointsAtTheTradeButton()
+		{
+			using (Harness game = new Harness())
+			{
+				Seed(game, s => s.StartQuest = "MQ_008");
+				Account player = game.SignUpAndLogin("pupil@example.com", Password);
+				PlayerPrefs.SetString("currentTutorialId", "TQ_015");
+				PlayerPrefs.SetString("nickname", player.DayId.ToString());
+				game.Play("Pupil");
+				Loaded(game);
+				CloseDailyBoard(game);
+				Assert.Equal("TQ_015", game.Get<TutorialManager>("QuestManager").TutorialReturn());
+				game.Get<QuestManager>("QuestManager").isQuesting = true;
+
+				game.Do("tap Harbor_01(Clone)", "wait 1");
+				GameObject pointer = game.Find("Tutorial_Pointer(Clone)");
+				Assert.NotNull(pointer);
+				Assert.Equal("Trade_Start_Button", pointer.transform.parent.name);
+			}
+		}
+
 		[Fact]
 		public void J20_MainQuestHarborUpgradeRewardsCoinsAndExp()
 		{
