@@ -1,5 +1,5 @@
 // One run of the game on the stand-in engine: starts the title scene and carries out typed commands
-// (click, type, tap, wait, drag, pinch, open, show, prefs, quit), returning what each prints.
+// (click, press, release, type, tap, wait, drag, pinch, open, show, prefs, quit), returning what each prints.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -27,6 +27,8 @@ namespace Host
 		public bool Ended { get; private set; }
 
 		int errorsSeen;
+		// The controls held down by `press` until their `release`.
+		readonly List<AutoSpriteControlBase> held = new List<AutoSpriteControlBase>();
 
 		public static HostSession Start(string serverUrl = DefaultServer, string country = "ENG",
 			string clientVersion = DefaultVersion, string prefsFile = "player.prefs")
@@ -75,6 +77,8 @@ namespace Host
 				switch (command)
 				{
 					case "click": Click(rest, output); break;
+					case "press": Press(rest, output); break;
+					case "release": Release(rest, output); break;
 					case "type": TypeText(rest, output); break;
 					case "tap": Tap(rest, output); break;
 					case "wait": Wait(rest, output); break;
@@ -126,23 +130,71 @@ namespace Host
 			return null;
 		}
 
-		// An EZ GUI control is pressed as the kit does on a tap; any other object is touched on screen.
+		// An EZ GUI control a player can press is pressed as the kit does on a tap; any other object is touched on screen.
 		static void Click(string name, StringBuilder output)
 		{
 			GameObject go = Active(name, output);
 			if (go == null) return;
-			AutoSpriteControlBase control = go.GetComponent<AutoSpriteControlBase>();
-			if (control == null)
+			if (go.GetComponent<AutoSpriteControlBase>() == null)
 			{
 				TapOnScreen(go, output);
 				return;
 			}
-			if (control.IsHidden())
+			AutoSpriteControlBase control = Pressable(name, output);
+			if (control != null) control.Tap();
+		}
+
+		// A touch that goes down on the control and stays down (across `wait`) until `release NAME`.
+		void Press(string name, StringBuilder output)
+		{
+			AutoSpriteControlBase control = Pressable(name, output);
+			if (control == null) return;
+			control.Press();
+			held.Add(control);
+		}
+
+		void Release(string name, StringBuilder output)
+		{
+			AutoSpriteControlBase control = held.Find(c => c != null && c.name == name);
+			if (control == null)
 			{
-				output.Append(name).Append(" is hidden\n");
+				output.Append(name).Append(" is not pressed\n");
 				return;
 			}
-			control.Tap();
+			held.Remove(control);
+			control.Release();
+		}
+
+		// The active control named name that a player can press (several windows have a Button_Close); else null after
+		// printing why the first of that name can't be pressed.
+		static AutoSpriteControlBase Pressable(string name, StringBuilder output)
+		{
+			string why = null;
+			foreach (GameObject go in Runtime.Objects)
+			{
+				AutoSpriteControlBase control = go.GetComponent<AutoSpriteControlBase>();
+				if (go.name != name || control == null || !go.activeInHierarchy) continue;
+				string reason = Unpressable(control);
+				if (reason == null) return control;
+				if (why == null) why = reason;
+			}
+			output.Append(name).Append(why ?? " is no control").Append('\n');
+			return null;
+		}
+
+		// Why a player can't press the active control now, or null: it is hidden, or in a hidden two-state panel, or no
+		// camera shows its place with nothing in front (EZ GUI gives a touch to the first collider its ray meets).
+		static string Unpressable(AutoSpriteControlBase control)
+		{
+			if (control.IsHidden()) return " is hidden";
+			for (Transform t = control.transform; t != null; t = t.parent)
+			{
+				UIBistateInteractivePanel panel = t.GetComponent<UIBistateInteractivePanel>();
+				if (panel != null && panel.State == UIBistateInteractivePanel.STATE.HIDDEN) return " is hidden";
+			}
+			Vector3 point;
+			Camera seenBy;
+			return Seen(control.gameObject, true, out point, out seenBy);
 		}
 
 		static void TypeText(string rest, StringBuilder output)
@@ -191,30 +243,44 @@ namespace Host
 		{
 			point = Vector3.zero;
 			seenBy = null;
-			Collider collider = go.GetComponent<Collider>();
-			if (collider == null)
+			if (go.GetComponent<Collider>() == null)
 			{
 				output.Append(go.name).Append(" has no collider to touch\n");
 				return false;
 			}
+			string why = Seen(go, false, out point, out seenBy);
+			if (why != null) output.Append(go.name).Append(why).Append('\n');
+			return why == null;
+		}
+
+		// Null when a camera (for an interface control, one of the interface's: EZ GUI casts no ray through the main
+		// camera) has the object's place (its collider's centre; without a collider, its position) on its screen and the
+		// first collider a ray there meets is the object's (without one: none before the object); else why not ("is
+		// covered by X", "is on no camera's screen").
+		static string Seen(GameObject go, bool control, out Vector3 point, out Camera seenBy)
+		{
+			point = Vector3.zero;
+			seenBy = null;
+			Collider collider = go.GetComponent<Collider>();
 			string covered = null;
 			foreach (Camera camera in Camera.allCameras)
 			{
-				Vector3 p = camera.WorldToScreenPoint(collider.bounds.center);
+				if (control && camera == Camera.main) continue;
+				Vector3 p = camera.WorldToScreenPoint(collider != null ? collider.bounds.center : go.transform.position);
 				if (p.z <= 0f || p.x < 0f || p.y < 0f || p.x >= Screen.width || p.y >= Screen.height) continue;
+				float depth = p.z;
 				p.z = 0f;
 				RaycastHit hit;
-				if (!Physics.Raycast(camera.ScreenPointToRay(p), out hit)) continue;
-				if (hit.collider.gameObject == go)
+				bool met = Physics.Raycast(camera.ScreenPointToRay(p), out hit);
+				if (collider != null ? met && hit.collider.gameObject == go : !met || hit.distance > depth)
 				{
 					point = p;
 					seenBy = camera;
-					return true;
+					return null;
 				}
-				covered = hit.collider.gameObject.name;
+				if (met) covered = hit.collider.gameObject.name;
 			}
-			output.Append(go.name).Append(covered != null ? " is covered by " + covered : " is on no camera's screen").Append('\n');
-			return false;
+			return covered != null ? " is covered by " + covered : " is on no camera's screen";
 		}
 
 		// `drag NAME TARGET`: presses on the object NAME where a camera shows it (on the first collider under it when it
@@ -381,14 +447,14 @@ namespace Host
 			Controls(output);
 		}
 
-		// The controls a player can press now: active, not hidden, on screen.
+		// The controls a player can press now (Unpressable).
 		static void Controls(StringBuilder output)
 		{
 			List<string> names = new List<string>();
 			foreach (GameObject go in Runtime.Objects)
 			{
 				AutoSpriteControlBase control = go.GetComponent<AutoSpriteControlBase>();
-				if (control != null && go.activeInHierarchy && !control.IsHidden() && OnScreen(go)) names.Add(go.name);
+				if (control != null && go.activeInHierarchy && Unpressable(control) == null) names.Add(go.name);
 			}
 			if (names.Count > 0) output.Append("controls: ").Append(string.Join(", ", names)).Append('\n');
 		}

@@ -1,7 +1,8 @@
 // The "LevelFriend" scene (a friend's island): the cameras, FriendMapManager (friend_map.php builds the island from
 // the registered prefabs) and what the island's scripts look up there, and the visitor's interface on the
-// "FriendGUI" layer: the friend's name and help count, home, like, and the friend list. UID, QuestManager and
-// PlayerManagerC come along from "Level" (kept with DontDestroyOnLoad, tagged UID00, QuestManager00, PlayerManagerC00).
+// "FriendGUI" layer: the friend's name and help count, home, like, the friend's yacht and the friend list. UID,
+// QuestManager and PlayerManagerC come along from "Level" (kept with DontDestroyOnLoad, tagged UID00, QuestManager00,
+// PlayerManagerC00).
 using UnityEngine;
 using static Host.SceneKit;
 
@@ -41,6 +42,12 @@ namespace Host
 
 			// Like this island (friend_use_like.php, then friend_reg_like.php).
 			Button<LikeFriend>("ButtonLike", gui.transform, "ClickButton").transform.localPosition = new Vector3(480f, -350f, 0f);
+
+			// The friend's yacht: the fishing panel (FishGame/UI_FishGame_MainBuy), whose fish tab takes Tap_Fish's
+			// branch for a friend's island (friend_fishing.php, yacht_cnt.php, friend_fishing_update.php).
+			CashButton yacht = Button<CashButton>("ButtonYacht", gui.transform);
+			yacht.transform.localPosition = new Vector3(320f, -350f, 0f);
+			yacht.Purchase_Prefab = Resources.Load("FishGame/UI_FishGame_MainBuy") as GameObject;
 
 			// The friend list, to go on to another friend's island.
 			UI_Friend_List list = LevelSocial.FriendList(gui.transform, LevelSocial.FriendGuiLayer);

@@ -109,11 +109,11 @@ namespace Host
 				string next = i + 1 < entries.Length ? "Sc_" + entries[i + 1].Name : string.Empty;
 				if (i == 0)
 				{
-					Item(entries[i], next, list.transform);
+					Item(entries[i], next, list.transform, i);
 				}
 				else
 				{
-					GameObject item = Item(entries[i], next, null);
+					GameObject item = Item(entries[i], next, null, i);
 					SetLayer(item, LevelSocial.GuiLayer);
 					Resources.Register("Prefab/UIScroll/" + item.name, item);
 				}
@@ -132,12 +132,13 @@ namespace Host
 			return bg;
 		}
 
-		// "Sc_<name>" -> "Frame" -> "<name>" (BuildButton) with its labels, image and level badge.
-		static GameObject Item(Entry entry, string next, Transform list)
+		// "Sc_<name>" -> "Frame" -> "<name>" (BuildButton) with its labels, image and level badge; the index-th entry
+		// stands where the list lays it out, side by side (the stand-in's list lays nothing out).
+		static GameObject Item(Entry entry, string next, Transform list, int index)
 		{
 			// The list's own first item is named as a listed clone, as the tutorial finds it ("Sc_Warehouse_01(Clone)").
 			GameObject item = list == null ? Runtime.NewPrefab("Sc_" + entry.Name) : Obj("Sc_" + entry.Name + "(Clone)", list);
-			item.transform.position = new Vector3(-850f, -100f, -10f);
+			item.transform.position = new Vector3(-850f + 90f * index, -100f, -10f);
 			GameObject frame = Obj("Frame", item.transform);
 			BuildButton button = Button<BuildButton>(entry.Name, frame.transform);
 			button.gameObject.tag = "BuildButtons";

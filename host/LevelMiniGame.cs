@@ -63,10 +63,15 @@ namespace Host
 			game.JudgementWow = Ment("Judgement_Wow");
 			game.JudgementNice = Ment("Judgement_Nice");
 			game.JudgementMiss = Ment("Judgement_Miss");
+			// Each button at its own place: the touch button below the bar, start (later finish) above it, exit at the corner.
 			game.TouchButton = Button<ButtonMiniGame>("TouchButton", root.transform, "ClickButton").gameObject;
+			game.TouchButton.transform.localPosition = new Vector3(0f, -150f, 0f);
 			game.StartButton = Button<ButtonMiniGame>("StartButton", root.transform, "StartButton").gameObject;
+			game.StartButton.transform.localPosition = new Vector3(0f, 100f, 0f);
 			game.FinishButton = Button<ButtonMiniGame>("FinishButton", root.transform, "FinishButton").gameObject;
+			game.FinishButton.transform.localPosition = new Vector3(0f, 100f, 0f);
 			game.ExitButton = Button<LinerExitButton>("ExitButton", root.transform).gameObject;
+			game.ExitButton.transform.localPosition = new Vector3(250f, 150f, 0f);
 			SetLayer(root, LevelSocial.GuiLayer);
 			return game;
 		}

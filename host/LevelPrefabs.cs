@@ -1,5 +1,6 @@
 // Prefabs held by the "Level" scene objects' inspector fields (not loaded by path): the loading panel, the citizens,
-// the clouds, the quest window and the warnings the scene's scripts instantiate. Made once per scene build, as assets.
+// the scenery's figures, the clouds, the quest window and the warnings the scene's scripts instantiate. Made once per
+// scene build, as assets.
 using UnityEngine;
 using static Host.SceneKit;
 
@@ -69,8 +70,31 @@ namespace Host
 			return root;
 		}
 
-		// The citizens PlayerManager and CharacterManager set walking on the island, from one of its corners (away from
-		// the starting items).
+		// CharacterManager.characterPrefabs: a figure at one of the island's corners that plays its clips one after another
+		// (CharacterAnimator; its sprite child plays along) and is gone after the last: it walks in, stands, walks out
+		// (clips of 8, 4 and 8 s). Scenery only: it has no collider.
+		public static GameObject Figure(string name, int corner)
+		{
+			GameObject root = Runtime.NewPrefab(name);
+			Vector3[] corners = { new Vector3(300f, 0f, 300f), new Vector3(-300f, 0f, 300f), new Vector3(300f, 0f, 200f), new Vector3(-300f, 0f, 200f) };
+			root.transform.position = LevelScene.IslandCenter + corners[corner % corners.Length];
+			Animation animation = root.AddComponent<Animation>();
+			CharacterAnimator animator = root.AddComponent<CharacterAnimator>();
+			string[] clips = { "Walk_In", "Stand", "Walk_Out" };
+			float[] lengths = { 8f, 4f, 8f };
+			animator.animationQueue = new AnimationClip[clips.Length];
+			for (int i = 0; i < clips.Length; i++)
+			{
+				animator.animationQueue[i] = new AnimationClip { name = clips[i] };
+				animation[clips[i]].length = lengths[i];
+			}
+			animator.childSpriteAnimation = Obj("Sprite", root.transform);
+			animator.childSpriteAnimation.AddComponent<MeshRenderer>();
+			animator.childSpriteAnimation.AddComponent<PackedSprite>();
+			return root;
+		}
+
+		// The citizens PlayerManager sets walking on the island, from one of its corners (away from the starting items).
 		public static GameObject Citizen(string name, int corner)
 		{
 			GameObject root = Runtime.NewPrefab(name);
@@ -156,8 +180,10 @@ namespace Host
 			rejected.AddComponent<Sprite>();
 			Text("Text_Reject", rejected.transform, "The request was declined.");
 			FriendRequestConfirm confirm = Button<FriendRequestConfirm>("FRCellConfirm", root.transform);
+			confirm.transform.localPosition = new Vector3(120f, 0f, 0f);
 			confirm.warning_friend = accepted;
 			FriendRequestCancel cancel = Button<FriendRequestCancel>("FRCellReject", root.transform);
+			cancel.transform.localPosition = new Vector3(170f, 0f, 0f);
 			cancel.warning_friend = rejected;
 			GuiLayer(root);
 			return root;

@@ -95,11 +95,11 @@ namespace Host
 			linerManager.SpawnTermTimePerSec = 15;
 			linerManager.SpawnCount = 3;
 
-			// Scenery: citizens walking about and clouds passing.
+			// Scenery: figures that come and go, and clouds passing.
 			GameObject characters = Obj("CharacterManager");
 			CharacterManager characterManager = characters.AddComponent<CharacterManager>();
 			characterManager.characterPrefabs = new GameObject[] {
-				LevelPrefabs.Citizen("Citizen_01", 0), LevelPrefabs.Citizen("Citizen_02", 1), LevelPrefabs.Citizen("Citizen_03", 2),
+				LevelPrefabs.Figure("Character_01", 0), LevelPrefabs.Figure("Character_02", 1), LevelPrefabs.Figure("Character_03", 2),
 			};
 			characterManager.interval = 30f;
 
@@ -109,9 +109,6 @@ namespace Host
 			CloudCreator cloudCreator = clouds.AddComponent<CloudCreator>();
 			cloudCreator.createTime = 60f;
 			cloudCreator.cloudPrefab = LevelPrefabs.Cloud();
-
-			// The e-mail event's check (its date window has passed, so it shows nothing).
-			Obj("Reg_Normetec").AddComponent<Reg_Normetec>();
 			return pm;
 		}
 

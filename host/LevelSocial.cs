@@ -163,11 +163,11 @@ namespace Host
 			Resources.Register(path, prefab);
 		}
 
-		// A popup with a text and one button whose script closes it.
+		// A popup with a text and one button whose script closes it, in front of the ranking window it may come over.
 		static GameObject Notice<T>(string name, string text, string buttonName, string method) where T : MonoBehaviour
 		{
 			GameObject root = Runtime.NewPrefab(name);
-			root.transform.position = LevelScene.GuiCameraPosition + new Vector3(0f, 0f, 980f);
+			root.transform.position = LevelScene.GuiCameraPosition + new Vector3(0f, 0f, 960f);
 			Text("Text_Notice", root.transform, text);
 			Button<T>(buttonName, root.transform, method);
 			SetLayer(root, GuiLayer);
@@ -196,11 +196,13 @@ namespace Host
 		// ---- Guestbook ----
 
 		// The guestbook's board on the island (PlayerManager and FriendMapManager place it): MessageButton opens
-		// the guestbook when the board or its new-message badge is tapped.
+		// the guestbook when the board or its new-message badge is tapped. Placed after user.php, it also carries the
+		// e-mail event's check, Reg_Normetec, which reads the loaded date (PlayerManager.today) on "Level" only.
 		static GameObject TownMessage()
 		{
 			GameObject board = Runtime.NewPrefab("TownMessage");
 			board.transform.position = TownMessagePosition;
+			board.AddComponent<Reg_Normetec>();
 			MessageButton button = board.AddComponent<MessageButton>();
 			Box(board, new Vector3(30, 30, 30));
 			GameObject badge = Text("NewMsg", board.transform, "New message!").gameObject;
@@ -251,7 +253,9 @@ namespace Host
 			FriendPic pic = Serialized(Obj("FriendPic", box.transform).AddComponent<FriendPic>());
 			pic.gtexture = Picture("Texture", pic.transform);
 			message.buttonDelMsg = Button<MessageButtons>("ButtonDelMsg", box.transform, "ButtonDel").gameObject;
+			message.buttonDelMsg.transform.localPosition = new Vector3(200f, 0f, 0f);
 			message.buttonVisit = Button<MessageButtons>("ButtonVisitMsg", box.transform, "ButtonVisit").gameObject;
+			message.buttonVisit.transform.localPosition = new Vector3(250f, 0f, 0f);
 			message.buttonAddFri = Obj("ButtonAddFri", box.transform);
 			message.loading_icon = LoadingIcon();
 			message.panel = LoadingPanel();

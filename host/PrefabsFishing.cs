@@ -90,7 +90,9 @@ namespace Host
 		}
 
 		// The fishing minigame: hold the reel button to pull, let go to slack; its pictures are sprites the manager
-		// animates and hides.
+		// animates and hides. The pull brings the line in between 30% and 70%; above 70% the line strains (the warning)
+		// and from 90% it snaps, a failure that counts down while the pull stays there (SnappedMinGaugePercent is the
+		// strain's upper end in updateGaugeState and updateDistancePointer).
 		static GameObject MiniGame(Transform parent, Tap_Fish fish)
 		{
 			GameObject root = Part("FishingMiniGame", parent, 0f, -500f, -5f);
@@ -100,8 +102,9 @@ namespace Host
 			game.GaugeDistance = Gauge("GaugeDistance", root.transform);
 			game.MinValidGaugePercent = 30f;
 			game.MaxValidGaugePercent = 70f;
-			game.SnappedMinGaugePercent = 5f;
-			game.CloseButton = SceneKit.PlainButton("Button_GameClose", root.transform, new Vector3(250f, 150f, 0f));
+			game.SnappedMinGaugePercent = 90f;
+			// Low enough that the parked game (Tap_Fish.disableMinigame) has it below the screen too.
+			game.CloseButton = SceneKit.PlainButton("Button_GameClose", root.transform, new Vector3(250f, -100f, 0f));
 			game.ReelButton = SceneKit.PlainButton("Button_Reel", root.transform, new Vector3(200f, -120f, 0f));
 			game.ReelInAcceleration = 0.5f;
 			game.ReelOutAcceleration = 0.3f;

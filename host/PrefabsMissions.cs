@@ -1,6 +1,6 @@
 // The daily missions' windows (Mission/Prefab/...) and the level warnings of the side panel's locked buttons
 // (Error/...), the gift box's result (BoxEventResult), the reload windows of a lost connection (ReloadScene/...) and
-// the e-mail event's input (Event/...).
+// the e-mail event's input and its half-price offer (Event/...).
 using UnityEngine;
 
 namespace Host
@@ -27,7 +27,7 @@ namespace Host
 			ReloadWindow("ReloadScene/Reload_Level_Window");
 			ReloadWindow("ReloadScene/Reload_LevelFriend_Window");
 			EventInput();
-			Warning("Event/Warning_Panel_Purchase_forSale", "Cash for half price, once.");
+			HalfPriceWindow();
 		}
 
 		// The two missions of the day (tag "Mission"): two tabs, the giver's picture and name, the goal and reward, and
@@ -99,6 +99,17 @@ namespace Host
 			Button("Button_Enter", root.transform, input, "Reg_email", 0f, -60f);
 			Button("Button_Close", root.transform, input, "CloseNormetec", 200f, 120f);
 			Button("Button_NoAsk", root.transform, input, "CloseNormetecNoAskMe", 100f, -60f);
+			SceneKit.SetLayer(root, "GUI");
+		}
+
+		// CloseInput, after an entry: cash for half price, once. Each of the five event products asks the store that
+		// CashManager chose, as the cash shop's buttons do (PurchaseButtonClick, by the button's name).
+		static void HalfPriceWindow()
+		{
+			GameObject root = Warning("Event/Warning_Panel_Purchase_forSale", "Cash for half price, once.");
+			string[] amounts = { "32", "57", "115", "235", "600" };
+			for (int i = 0; i < amounts.Length; i++)
+				Button<PurchaseButtonClick>("Purchase_" + amounts[i], root.transform, "ButtonClick", -200f + 100f * i, 60f);
 			SceneKit.SetLayer(root, "GUI");
 		}
 	}

@@ -82,9 +82,10 @@ public class UIRightScrollList : MonoBehaviour
             }
 
 
-            // Both managers are read from the one object tagged QuestManager.
-            TutorialManager manager = GameObject.FindGameObjectWithTag("QuestManager").GetComponent<TutorialManager>();
-            QuestManager questManager = GameObject.FindGameObjectWithTag("QuestManager").GetComponent<QuestManager>();
+            // Both managers are read from the one object named QuestManager (on a friend's island it is the kept one,
+            // tagged QuestManager00).
+            TutorialManager manager = GameObject.Find("QuestManager").GetComponent<TutorialManager>();
+            QuestManager questManager = GameObject.Find("QuestManager").GetComponent<QuestManager>();
 
             #region QuestList
             // Each tutorial block needs its step id, the Level scene and a running quest. It calls

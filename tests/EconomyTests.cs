@@ -201,7 +201,7 @@ namespace Tests
 			using (Harness game = new Harness())
 			{
 				Account player = Island(game, "mayor", 10, "MQ_023");
-				game.Do("click Button_Quest_On", "wait 1");
+				game.Do("click Button_Arrow", "click Button_Quest_On", "wait 1");
 				Assert.NotNull(game.Find("quest_talk_window(Clone)"));
 				TouchUntil(game, "Ground_1_1", "main_proceed(Clone)");
 
@@ -259,7 +259,7 @@ namespace Tests
 			using (Harness game = new Harness())
 			{
 				Island(game, "junior", 9, "MQ_023");
-				game.Do("click Button_Quest_On", "wait 1");
+				game.Do("click Button_Arrow", "click Button_Quest_On", "wait 1");
 				Assert.Null(game.Find("quest_talk_window(Clone)"));
 				Assert.Null(game.Find("main_proceed(Clone)"));
 			}

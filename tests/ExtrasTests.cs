@@ -1,6 +1,7 @@
 // Minigames, gift box, cash shop, settings, event and camera (J27-J33), from the program's start on the own island,
 // then the rules and error paths of their code.
 extern alias server;
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -108,12 +109,29 @@ namespace Tests
 				Tap_Fish tab = game.Get<Tap_Fish>("Tab_Fish(Clone)");
 				Assert.Equal(5, ActiveFloats(tab));
 
-				int tries = 0;
-				while (!Fish(game, true)) Assert.True(++tries < 5, "no fish landed with 5 floats");
+				// Once the game is on, the reel held down raises the pull (delegateReelButton on PRESS) all through the
+				// wait; let go (RELEASE), the pull falls.
+				game.Do("click Button_FishingStart", "wait 4");
+				GaugeProcess power = game.Get<GaugeProcess>("GaugePower");
+				for (int frame = 0; power.GetState() != GaugeState.Running; frame++)
+				{
+					Assert.True(frame < 100, "the fishing does not start");
+					Runtime.Frame();
+				}
+				float pull = power.GetPercent();
+				game.Do("press Button_Reel", "wait 0.8");
+				float held = power.GetPercent();
+				Assert.True(held > pull, "held from " + pull + "%, the pull is at " + held + "%");
+				game.Do("release Button_Reel", "wait 0.8");
+				Assert.True(power.GetPercent() < held, "let go at " + held + "%, the pull is at " + power.GetPercent() + "%");
 
-				// The catch is recorded and shown, the floats used are gone on both sides.
+				// The pull went over 70% (the warning) but stayed under 90%, where the line snaps: played on so, the line
+				// comes in and the fish is landed.
+				Assert.True(Play(game, true), "the fish got away");
+
+				// The catch is recorded and shown, the float used is gone on both sides.
 				Assert.Equal(1, account.Catches);
-				Assert.Equal(5 - (tries + 1), account.Floats);
+				Assert.Equal(4, account.Floats);
 				Assert.Equal(account.Floats, ActiveFloats(tab));
 				string length = account.BestLength.ToString(System.Globalization.CultureInfo.InvariantCulture);
 				Assert.Equal(length + "cm", tab.FishedLength.Text);
@@ -453,12 +471,20 @@ namespace Tests
 				game.Do("wait 4");
 				Assert.Equal(550f, Camera.main.orthographicSize, 0);
 
-				// Clouds come every 60-120 s, citizens every 1-30 s.
+				// Clouds come every 60-120 s; CharacterManager's figures every 1-30 s, each gone after its clips (20 s);
+				// PlayerManager's four citizens walk on.
 				GameObject cloud = Runtime.Objects.First(go => go.GetComponent<CloudController>() != null);
-				int walkers = Count<citizen_walk>();
-				game.Do("wait 125");
+				HashSet<GameObject> figures = new HashSet<GameObject>();
+				for (int i = 0; i < 25; i++)
+				{
+					game.Do("wait 5");
+					figures.UnionWith(Runtime.Objects.Where(go => go.GetComponent<CharacterAnimator>() != null));
+				}
 				Assert.Contains(Runtime.Objects, go => go.GetComponent<CloudController>() != null && go != cloud);
-				Assert.True(Count<citizen_walk>() > walkers);
+				Assert.True(figures.Count > 2);
+				Assert.Contains(figures, f => f == null);
+				Assert.InRange(Count<CharacterAnimator>(), 0, 4);
+				Assert.Equal(4, Count<citizen_walk>());
 
 				game.Do("click Button_Exit");
 				Assert.True(Runtime.HasQuit);
@@ -601,22 +627,30 @@ namespace Tests
 			return centre ? wow : !wow && x > left - 6f && x < left + width - 6f;
 		}
 
-		// One go at fishing with the panel's fish tab open: start, wait out the ready animation, then (reel) tap the reel
-		// every other frame while the pull is not too strong, as each tap holds it steady. True when the fish is landed;
-		// the minigame is closed either way.
+		// One go at fishing with the panel's fish tab open: start, wait out the ready animation and play the go (Play).
 		static bool Fish(Harness game, bool reel)
 		{
 			game.Do("click Button_FishingStart", "wait 4");
+			return Play(game, reel);
+		}
+
+		// The go under way played to its end: (reel) the reel held down once the pull is weak (45% or less) and let go once
+		// it is strong (55% or more). True when the fish is landed; the minigame is closed either way.
+		static bool Play(Harness game, bool reel)
+		{
 			FishingMiniGameManager minigame = game.Get<FishingMiniGameManager>("FishingMiniGame");
-			bool landed = false;
+			bool landed = false, held = false;
 			for (int frame = 0; ; frame++)
 			{
 				Assert.True(frame < 1000, "the fishing does not end");
 				if (!minigame.SuccessAnimation.IsHidden() || !minigame.PanelSuccess.IsHidden()) { landed = true; break; }
 				if (!minigame.PanelFailed.IsHidden()) break;
-				if (reel && minigame.GaugePower.GetPercent() <= 60f) game.Do("click Button_Reel");
+				float pull = minigame.GaugePower.GetPercent();
+				if (reel && !held && pull <= 45f) { game.Do("press Button_Reel"); held = true; }
+				else if (held && pull >= 55f) { game.Do("release Button_Reel"); held = false; }
 				else Runtime.Frame();
 			}
+			if (held) game.Do("release Button_Reel");
 			for (int frame = 0; minigame.CloseButton.IsHidden(); frame++)
 			{
 				Assert.True(frame < 300, "no close button");

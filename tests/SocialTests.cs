@@ -1,5 +1,6 @@
-// Guestbook, friends, visiting and likes (J23-J26), from the program's start with two accounts on one server: the
-// program plays one account at a time (Harness.StartAs switches the saved settings), then the rules and error paths.
+// Guestbook, friends, visiting and likes (J23-J26) and fishing at a friend's yacht (J28), from the program's start
+// with two accounts on one server: the program plays one account at a time (Harness.StartAs switches the saved
+// settings), then the rules and error paths.
 extern alias server;
 using System;
 using System.Linq;
@@ -349,6 +350,38 @@ namespace Tests
 			}
 		}
 
+		// ---- J28 fishing at a friend's yacht
+
+		// On Bob's island Alice's yacht button opens the fishing panel; its fish tab takes Tap_Fish's friend branch:
+		// friend_fishing.php (no wait) and yacht_cnt.php ("Y": goes left today) show the start, friend_fishing_update.php
+		// counts the go at Bob's yacht, and the fish landed is Alice's catch (fishing_update.php). Bob's yacht then waits
+		// a day for her: the start is gone.
+		[Fact]
+		public void J28_FishingAtAFriendsYacht()
+		{
+			using (Harness game = new Harness())
+			{
+				Account bob = NewPlayer(game, game.OtherPrefsFile, "bob@example.com", "Bob");
+				Account alice = NewPlayer(game, game.PrefsFile, "alice@example.com", "Alice");
+				Seed(game, s => s.AddFriends(alice.DayId, bob.DayId));
+				Visit(game);
+				game.Do("click ButtonYacht", "click Button_TabFish", "wait 1");
+				Assert.Contains("Button_FishingStart", game.Controls());
+				Assert.DoesNotContain("Button_YachtUpgrade", game.Controls());
+
+				game.Do("click Button_FishingStart", "wait 4");
+				Assert.Equal(new[] { (alice.DayId, bob.DayId) }, game.State.FriendFishing.Select(f => (f.DayId, f.FriendId)));
+				Assert.Equal(1, game.State.FriendFishingToday(alice.DayId));
+				Assert.True(Reel(game), "no fish landed at Bob's yacht");
+
+				Assert.Equal((1, 0), (alice.Catches, bob.Catches));
+				Assert.Equal(Rules.MaxFloats(bob.YachtLevel), bob.Floats);
+				Assert.Equal("LevelFriend", Application.loadedLevelName);
+				Assert.DoesNotContain("Button_FishingStart", game.Controls());
+				Assert.InRange(game.State.FriendFishingWait(alice.DayId, bob.DayId), Rules.FriendFishingHours - 0.1, Rules.FriendFishingHours);
+			}
+		}
+
 		// ---- steps
 
 		const long StartGold = StartValues.Gold, StartCash = StartValues.Cash;
@@ -360,6 +393,8 @@ namespace Tests
 			Account account = game.SignUpAndLogin(email, Password);
 			game.Do("click Button_Play(Clone)", "type Panel_Nickname " + nickname, "click Button_NicknameOK(Clone)");
 			Loaded(game, "Level");
+			// The first day's board comes over the island's windows: closed, as a player does first.
+			if (game.Find("DailyBoard(Clone)") != null) game.Do("click Button_Close");
 			return account;
 		}
 
@@ -442,6 +477,32 @@ namespace Tests
 			OpenFriendList(game);
 			game.Do("click FriendItem_1", "click ButtonVisit_1");
 			Loaded(game, "LevelFriend");
+		}
+
+		// The fishing minigame from its start, played as a player holds the reel: held while the pull is weak, let go
+		// while it is strong, until the fish is landed or gets away; then closed. True when landed.
+		static bool Reel(Harness game)
+		{
+			FishingMiniGameManager minigame = game.Get<FishingMiniGameManager>("FishingMiniGame");
+			bool held = false, landed = false;
+			for (int frame = 0; ; frame++)
+			{
+				Assert.True(frame < 2000, "the fishing does not end");
+				if (!minigame.SuccessAnimation.IsHidden() || !minigame.PanelSuccess.IsHidden()) { landed = true; break; }
+				if (!minigame.PanelFailed.IsHidden()) break;
+				float pull = minigame.GaugePower.GetPercent();
+				if (!held && pull < 45f) { game.Do("press Button_Reel"); held = true; }
+				else if (held && pull > 50f) { game.Do("release Button_Reel"); held = false; }
+				else Runtime.Frame();
+			}
+			if (held) game.Do("release Button_Reel");
+			for (int frame = 0; minigame.CloseButton.IsHidden(); frame++)
+			{
+				Assert.True(frame < 300, "no close button");
+				Runtime.Frame();
+			}
+			game.Do("click Button_GameClose", "wait 1");
+			return landed;
 		}
 
 		// The texts of the live active objects so named, in creation order.

@@ -1,5 +1,6 @@
 // Stand-in for the EZ GUI kit's controls and input types (not the kit): IUIObject, IUIListObject, POINTER_INFO,
-// EZInputDelegate, AutoSpriteControlBase, UIButton and UITextField. The host presses a control with Tap().
+// EZInputDelegate, AutoSpriteControlBase, UIButton and UITextField. The host presses a control with Tap(), or
+// holds it with Press() until Release().
 using System.Reflection;
 using UnityEngine;
 
@@ -41,13 +42,8 @@ public class AutoSpriteControlBase : SpriteRoot, IUIObject {
 	public void Tap() {
 		if (!acceptsInput)
 			return;
-		POINTER_INFO ptr = new POINTER_INFO();
-		ptr.targetObj = this;
-		foreach (POINTER_INFO.INPUT_EVENT evt in new[] { POINTER_INFO.INPUT_EVENT.PRESS, POINTER_INFO.INPUT_EVENT.TAP }) {
-			ptr.evt = evt;
-			if (m_inputDelegate != null)
-				m_inputDelegate(ref ptr);
-		}
+		send(POINTER_INFO.INPUT_EVENT.PRESS);
+		send(POINTER_INFO.INPUT_EVENT.TAP);
 		if (scriptWithMethodToInvoke != null && !string.IsNullOrEmpty(methodToInvoke)) {
 			MethodInfo method = findMethod(scriptWithMethodToInvoke.GetType(), methodToInvoke);
 			if (method != null)
@@ -55,6 +51,26 @@ public class AutoSpriteControlBase : SpriteRoot, IUIObject {
 			else
 				Debug.LogError(name + ": no method " + methodToInvoke + " on " + scriptWithMethodToInvoke.GetType().Name);
 		}
+	}
+
+	// Host-facing: a touch that goes down on the control and stays (the input delegates see PRESS), and its release
+	// (RELEASE); the method to invoke runs on a tap only.
+	public void Press() {
+		if (acceptsInput)
+			send(POINTER_INFO.INPUT_EVENT.PRESS);
+	}
+
+	public void Release() {
+		if (acceptsInput)
+			send(POINTER_INFO.INPUT_EVENT.RELEASE);
+	}
+
+	private void send(POINTER_INFO.INPUT_EVENT evt) {
+		POINTER_INFO ptr = new POINTER_INFO();
+		ptr.targetObj = this;
+		ptr.evt = evt;
+		if (m_inputDelegate != null)
+			m_inputDelegate(ref ptr);
 	}
 
 	internal virtual bool acceptsInput {
