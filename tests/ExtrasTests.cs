@@ -635,8 +635,9 @@ namespace Tests
 		}
 
 		// The go under way played to its end: (reel) the reel held down once the pull is weak (45% or less) and let go once
-		// it is strong (55% or more). True when the fish is landed; the minigame is closed either way.
-		static bool Play(Harness game, bool reel)
+		// it is strong (55% or more). True when the fish is landed; the minigame is closed either way. (SocialTests plays
+		// a friend's yacht with it too.)
+		internal static bool Play(Harness game, bool reel)
 		{
 			FishingMiniGameManager minigame = game.Get<FishingMiniGameManager>("FishingMiniGame");
 			bool landed = false, held = false;

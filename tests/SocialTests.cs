@@ -372,7 +372,7 @@ namespace Tests
 				game.Do("click Button_FishingStart", "wait 4");
 				Assert.Equal(new[] { (alice.DayId, bob.DayId) }, game.State.FriendFishing.Select(f => (f.DayId, f.FriendId)));
 				Assert.Equal(1, game.State.FriendFishingToday(alice.DayId));
-				Assert.True(Reel(game), "no fish landed at Bob's yacht");
+				Assert.True(ExtrasTests.Play(game, true), "no fish landed at Bob's yacht");
 
 				Assert.Equal((1, 0), (alice.Catches, bob.Catches));
 				Assert.Equal(Rules.MaxFloats(bob.YachtLevel), bob.Floats);
@@ -477,32 +477,6 @@ namespace Tests
 			OpenFriendList(game);
 			game.Do("click FriendItem_1", "click ButtonVisit_1");
 			Loaded(game, "LevelFriend");
-		}
-
-		// The fishing minigame from its start, played as a player holds the reel: held while the pull is weak, let go
-		// while it is strong, until the fish is landed or gets away; then closed. True when landed.
-		static bool Reel(Harness game)
-		{
-			FishingMiniGameManager minigame = game.Get<FishingMiniGameManager>("FishingMiniGame");
-			bool held = false, landed = false;
-			for (int frame = 0; ; frame++)
-			{
-				Assert.True(frame < 2000, "the fishing does not end");
-				if (!minigame.SuccessAnimation.IsHidden() || !minigame.PanelSuccess.IsHidden()) { landed = true; break; }
-				if (!minigame.PanelFailed.IsHidden()) break;
-				float pull = minigame.GaugePower.GetPercent();
-				if (!held && pull < 45f) { game.Do("press Button_Reel"); held = true; }
-				else if (held && pull > 50f) { game.Do("release Button_Reel"); held = false; }
-				else Runtime.Frame();
-			}
-			if (held) game.Do("release Button_Reel");
-			for (int frame = 0; minigame.CloseButton.IsHidden(); frame++)
-			{
-				Assert.True(frame < 300, "no close button");
-				Runtime.Frame();
-			}
-			game.Do("click Button_GameClose", "wait 1");
-			return landed;
 		}
 
 		// The texts of the live active objects so named, in creation order.
