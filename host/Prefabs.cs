@@ -229,11 +229,12 @@ namespace Host
 			}
 		}
 
-		// Over each item: its first child shows the state (sleeping, fish, coin, refresh, help); taps on it count as
+		// Over each item (tag "Situation_Icon": a visitor's spent help hides them): its first child shows the state (sleeping, fish, coin, refresh, help); taps on it count as
 		// taps on the item, so the child is named "Sleep" and has a collider.
 		static void SituationIcon()
 		{
 			situationIcon = Asset("SituationIcon");
+			situationIcon.tag = "Situation_Icon";
 			SituationIconController controller = situationIcon.AddComponent<SituationIconController>();
 			controller.iconTextures = Textures(5);
 			GameObject image = Visual("Sleep", situationIcon.transform);

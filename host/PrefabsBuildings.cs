@@ -94,13 +94,14 @@ namespace Host
 			return root;
 		}
 
-		// A house or facility: HouseController (built in buildTime, then produces coins over and over), its
-		// CostBehaviour, and FSMLoader with the house states (the first is the one a new house starts in).
+		// A house or facility (tag "Factory", as QuestScanner and the previews find buildings): HouseController (built in
+		// buildTime, then produces coins over and over), its CostBehaviour, and FSMLoader with the house states (the first is the one a new house starts in).
 		static GameObject House(Spec s)
 		{
 			BoxCollider box;
 			GameObject image;
 			GameObject root = Building("Prefab/House/Builded/" + s.Id, s, Sea(s), out box, out image);
+			root.tag = "Factory";
 			// Its strings as the prefab serialized them: "" (friendID is "" for an item nobody helped).
 			HouseController house = SceneKit.Serialized(root.AddComponent<HouseController>());
 			root.AddComponent<CostBehaviour>();
@@ -159,12 +160,13 @@ namespace Host
 			return root;
 		}
 
-		// A warehouse: adds its room for fish once built.
+		// A warehouse (tag "Warehouse"): adds its room for fish once built.
 		static GameObject Warehouse(Spec s)
 		{
 			BoxCollider box;
 			GameObject image;
 			GameObject root = Building("Prefab/Warehouse/Builded/" + s.Id, s, false, out box, out image);
+			root.tag = "Warehouse";
 			WarehouseController warehouse = root.AddComponent<WarehouseController>();
 			warehouse.completeObject = image;
 			warehouse.myCollider = box;

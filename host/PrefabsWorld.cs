@@ -125,7 +125,8 @@ namespace Host
 		// ---- expansion
 
 		// The sign on a locked land block and the buoy on a locked sea cell: a tap opens the expansion window.
-		// LockTile finds them by their clones' names, "ExpandSign(Clone)" and "Buoy(Clone)".
+		// LockTile finds them by their clones' names, "ExpandSign(Clone)" and "Buoy(Clone)"; the tutorial's TQ_012 points at
+		// the sign (tag "TutorialExpandSign").
 		static void Signs()
 		{
 			foreach (string[] sign in new[] { new[] { "Prefab/Tiles/Expandsign", "ExpandSign" }, new[] { "Prefab/Tiles/Buoy", "Buoy" } })
@@ -134,6 +135,7 @@ namespace Host
 				root.AddComponent<MeshRenderer>();
 				Box(root, new Vector3(0f, 10f, 0f), new Vector3(40f, 40f, 40f));
 				root.AddComponent<ExpandTileController>();
+				if (sign[1] == "ExpandSign") root.tag = "TutorialExpandSign";
 			}
 		}
 
@@ -178,13 +180,16 @@ namespace Host
 		// ---- scenery
 
 		// A tree or stone of the starting island: a tap clears it (BGClickController), unless a building or a locked
-		// tile stands over it (BGLockController). Its first child is the picture the lock darkens and the gauge faces.
+		// tile stands over it (BGLockController). Its first child is the picture the lock darkens and the gauge faces, tagged
+		// "TutorialTree" (the tutorial's TQ_009 points at it).
 		static void Scenery(string name, Vector3 size, int exp)
 		{
 			GameObject root = Registered("Prefab/Preload/" + name);
 			root.layer = BuildingLayer;
 			Box(root, new Vector3(0f, size.y / 2f, 0f), size);
-			Visual("Image", root.transform).transform.localRotation = Quaternion.Euler(24.67966f, 225f, 0f);
+			GameObject image = Visual("Image", root.transform);
+			image.transform.localRotation = Quaternion.Euler(24.67966f, 225f, 0f);
+			image.tag = "TutorialTree";
 			root.AddComponent<BGLockController>();
 			BGClickController click = root.AddComponent<BGClickController>();
 			click.time = 2f;

@@ -20,7 +20,7 @@ namespace Host
 					case "--prefs": prefs = value; break;
 					default:
 						Console.Error.WriteLine("usage: Host [--server URL] [--country ENG] [--version V] [--prefs FILE]");
-						Console.Error.WriteLine("commands on standard input, one a line: click NAME | type NAME TEXT | tap NAME"
+						Console.Error.WriteLine("commands on standard input, one a line: click NAME | press NAME | release NAME | type NAME TEXT | tap NAME"
 							+ " | drag NAME TARGET (press on NAME, move to TARGET, release) | drag DX DY | pinch PIXELS | open PATH | wait SECONDS | show | prefs | quit");
 						return 2;
 				}

@@ -195,6 +195,34 @@ namespace Tests
 			}
 		}
 
+		// QuestManager.QuestScanner finds a step's building among the objects of its tag: built at its step, it ends the
+		// step (its reward window; the tutorial moves on).
+		[Theory]
+		[InlineData("TQ_008", "TQ_009", "click Button_Build|click UILeft05_Expand|click Warehouse_01|tap Ground_2_1|tap Icon_Confirm(Clone)|wait 8")]
+		[InlineData("TQ_011", "TQ_012", "click Button_Build|click UILeft04_Deco|click Deco_Road01|drag PreviewRoad(Clone) Ground_1_1|tap Icon_Confirm(Clone)"
+			+ "|click Button_Build|click UILeft03_House|click House_01|drag PreviewHouse_01(Clone) Ground_2_1|tap Icon_Confirm(Clone)|wait 2")]
+		[InlineData("TQ_014", "TQ_015", "click Button_Build|click UILeft01_Ship|click Ship_Cash_01|click Button_OK|wait 2")]
+		public void J20_ABuildingMadeAtItsTutorialStepEndsTheStep(string step, string next, string build)
+		{
+			using (Harness game = new Harness())
+			{
+				Seed(game, s => s.StartQuest = "MQ_009");
+				Account player = game.SignUpAndLogin("builder@example.com", Password);
+				PlayerPrefs.SetString("currentTutorialId", step);
+				PlayerPrefs.SetString("nickname", player.DayId.ToString());
+				game.Play("Builder");
+				Loaded(game);
+				CloseDailyBoard(game);
+				TouchUntil(game, "SeaCollider0_m2_3", "Tutorial_Proceed(Clone)");
+				game.Do("tap SeaCollider0_m2_3");
+				Assert.Null(game.Find("Tutorial_reward(Clone)"));
+
+				foreach (string command in build.Split('|')) game.Do(command, "wait 1");
+				Assert.NotNull(game.Find("Tutorial_reward(Clone)"));
+				Assert.Equal(next, PlayerPrefs.GetString("currentTutorialId"));
+			}
+		}
+
 		[Fact]
 		public void J20_MainQuestHarborUpgradeRewardsCoinsAndExp()
 		{
