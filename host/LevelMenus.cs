@@ -133,12 +133,12 @@ namespace Host
 		}
 
 		// "Sc_<name>" -> "Frame" -> "<name>" (BuildButton) with its labels, image and level badge; the index-th entry
-		// stands where the list lays it out, side by side (the stand-in's list lays nothing out).
+		// stands where the list lays it out, side by side in rows of twelve (the stand-in's list lays nothing out).
 		static GameObject Item(Entry entry, string next, Transform list, int index)
 		{
 			// The list's own first item is named as a listed clone, as the tutorial finds it ("Sc_Warehouse_01(Clone)").
 			GameObject item = list == null ? Runtime.NewPrefab("Sc_" + entry.Name) : Obj("Sc_" + entry.Name + "(Clone)", list);
-			item.transform.position = new Vector3(-850f + 90f * index, -100f, -10f);
+			item.transform.position = new Vector3(-850f + 90f * (index % 12), -100f - 100f * (index / 12), -10f);
 			GameObject frame = Obj("Frame", item.transform);
 			BuildButton button = Button<BuildButton>(entry.Name, frame.transform);
 			button.gameObject.tag = "BuildButtons";

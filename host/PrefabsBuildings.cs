@@ -38,18 +38,41 @@ namespace Host
 			S("Facilities_01", 1000, 0, 3, 600, 150, 6, "Market"),
 			S("Facilities_02", 1500, 0, 4, 900, 250, 8, "Restaurant"),
 			S("Facilities_03", 2000, 0, 5, 1200, 350, 10, "Inn"),
-			S("Facilities_sea_01", 1500, 0, 3, 600, 300, 10, "Ocean Wind Mills"),
+			S("Facilities_04", 2500, 0, 19, 1200, 400, 12, "Aquarium"),
+			S("Facilities_05", 3000, 0, 24, 1500, 450, 14, "Research Lab"),
+			S("Facilities_06", 3500, 0, 28, 1800, 500, 16, "Bank"),
+			S("Facilities_sea_01", 1500, 0, 3, 600, 300, 10, "Ocean Wind Mill"),
+			S("Facilities_sea_02", 500, 0, 7, 300, 100, 5, "Small Wharf"),
+			S("Facilities_sea_03", 1000, 0, 10, 600, 200, 7, "Small Ocean Park"),
+			S("Facilities_sea_04", 2000, 0, 18, 900, 300, 9, "Dolphine Park"),
+			S("Facilities_sea_05", 2500, 0, 23, 1200, 400, 11, "Refinery Tower"),
+			S("Facilities_sea_06", 3000, 0, 27, 1500, 450, 13, "Refinery"),
+			S("Facilities_sea_07", 3500, 0, 29, 1800, 500, 15, "Ocean Guard Post"),
 		};
 
 		public static readonly Spec[] Factories = {
 			S("Factory_01", 300, 0, 1, 120, 60, 3, "Dried Fish Factory", 10),
-			S("Factory_02", 500, 0, 1, 300, 200, 5, "Fish Cake Factory", 150),
-			S("Factory_03", 1000, 0, 3, 600, 300, 8, "Canned Fish Factory", 40),
+			S("Factory_02", 500, 0, 1, 300, 200, 5, "Fish Feed Factory", 150),
+			S("Factory_03", 1000, 0, 3, 600, 300, 8, "Fish Cake Factory", 40),
+			S("Factory_04", 1200, 0, 8, 600, 350, 9, "Fish Katsu Factory", 50),
+			S("Factory_05", 1400, 0, 9, 600, 400, 10, "Fish Scale Factory", 60),
+			S("Factory_06", 1600, 0, 12, 900, 450, 11, "Canned Food Factory", 70),
+			S("Factory_07", 1800, 0, 14, 900, 500, 12, "Shrimp Burger Factory", 80),
+			S("Factory_08", 2000, 0, 16, 900, 550, 13, "Salted Fish Factory", 90),
+			S("Factory_09", 2200, 0, 18, 1200, 600, 14, "Canned Octopus Factory", 100),
+			S("Factory_10", 2400, 0, 19, 1200, 650, 15, "Fish Sauce Factory", 110),
+			S("Factory_11", 2600, 0, 25, 1200, 700, 16, "Fertilizer Factory", 120),
+			S("Factory_13", 2800, 0, 27, 1500, 750, 17, "Frozen Food Factory", 130),
+			S("Factory_14", 3000, 0, 28, 1500, 800, 18, "Fish Oil Factory", 140),
+			S("Factory_15", 3200, 0, 29, 1500, 850, 19, "Pharmaceutical Factory", 150),
+			S("Factory_sea_02", 2000, 0, 18, 900, 300, 9, "Dolphin Park", 60),
 		};
 
 		public static readonly Spec[] Warehouses = {
 			S("Warehouse_01", 500, 0, 1, 5, 100, 5, "Small Storage"),
 			S("Warehouse_02", 1500, 0, 3, 5, 300, 10, "Large Storage"),
+			S("Warehouse_2x2_01", 3000, 0, 10, 5, 1000, 15, "Big Storage"),
+			S("Warehouse_cash_01", 0, 10, 5, 5, 2000, 10, "Cash Storage"),
 		};
 
 		public static readonly Spec[] Decos = {
@@ -57,6 +80,27 @@ namespace Host
 			S("Deco_02", 100, 0, 2, 0, 0, 1, "Fountain"),
 			S("Deco_cash_01", 0, 2, 1, 0, 0, 1, "Statue"),
 			S(GiftBox, 100, 0, 1, 0, 0, 1, "Gift Box"),
+			S("Deco_10", 100, 0, 4, 0, 0, 1, "Swing"),
+			S("Deco_11", 50, 0, 4, 0, 0, 1, "Pink Flowerbed"),
+			S("Deco_13_sea", 300, 0, 6, 0, 0, 1, "Sea Lighthouse"),
+			S("Deco_15", 100, 0, 7, 0, 0, 1, "No-Smoking Sign"),
+			S("Deco_16", 50, 0, 8, 0, 0, 1, "Trash Can"),
+			S("Deco_18", 100, 0, 9, 0, 0, 1, "Pipi Streetlight"),
+			S("Deco_22", 150, 0, 10, 0, 0, 1, "Hotdog Cart"),
+			S("Deco_24", 300, 0, 11, 0, 0, 1, "Observatory"),
+			S("Deco_26", 150, 0, 12, 0, 0, 1, "Modern Streetlight"),
+			S("Deco_27", 200, 0, 13, 0, 0, 1, "Tombstone"),
+			S("Deco_28", 250, 0, 14, 0, 0, 1, "Small Well"),
+			S("Deco_29", 400, 0, 15, 0, 0, 1, "Whale Statue"),
+			S("Deco_30_sea", 400, 0, 16, 0, 0, 1, "Die Out Ocean Billboard"),
+			S("Deco_31", 200, 0, 17, 0, 0, 1, "Beach Umbrella"),
+			S("Deco_32", 150, 0, 17, 0, 0, 1, "Banana Tree"),
+			S("Deco_36", 200, 0, 20, 0, 0, 1, "Beach Chair"),
+			S("Deco_37", 500, 0, 22, 0, 0, 1, "Medium Well"),
+			S("Deco_38", 800, 0, 23, 0, 0, 1, "Tennis Court"),
+			S("Deco_39", 300, 0, 24, 0, 0, 1, "Square Bench"),
+			S("Deco_40_sea", 600, 0, 26, 0, 0, 1, "Telco Billboard"),
+			S("Deco_Monument_01", 1000, 0, 28, 0, 0, 1, "Monument"),
 		};
 
 		public static readonly Spec Road = S("Road", 10, 0, 1, 0, 0, 0, "Stone Road 1");
@@ -64,9 +108,9 @@ namespace Host
 		static void RegisterBuildings()
 		{
 			foreach (Spec s in Houses) Preview("House", s, House(s), Sea(s));
-			foreach (Spec s in Factories) Preview("Factory", s, Factory(s), false);
+			foreach (Spec s in Factories) Preview("Factory", s, Factory(s), Sea(s));
 			foreach (Spec s in Warehouses) Preview("Warehouse", s, Warehouse(s), false);
-			foreach (Spec s in Decos) Preview("Deco", s, Deco(s), false);
+			foreach (Spec s in Decos) Preview("Deco", s, Deco(s), Sea(s));
 			Preview("Road", Road, RoadItem(), false);
 			Harbors();
 		}
@@ -132,7 +176,7 @@ namespace Host
 		{
 			BoxCollider box;
 			GameObject image;
-			GameObject root = Building("Prefab/Factory/Builded/" + s.Id, s, false, out box, out image);
+			GameObject root = Building("Prefab/Factory/Builded/" + s.Id, s, Sea(s), out box, out image);
 			root.tag = "Factory";
 			FactoryController factory = SceneKit.Serialized(root.AddComponent<FactoryController>());
 			root.AddComponent<CostBehaviour>().fish = s.Fish;
@@ -189,7 +233,7 @@ namespace Host
 		{
 			BoxCollider box;
 			GameObject image;
-			GameObject root = Building("Prefab/Deco/Builded/" + s.Id, s, false, out box, out image);
+			GameObject root = Building("Prefab/Deco/Builded/" + s.Id, s, Sea(s), out box, out image);
 			root.tag = "Deco";
 			DecoController deco = root.AddComponent<DecoController>();
 			deco.completeObject = image;

@@ -121,6 +121,7 @@ public class HarborController : MonoBehaviour {
 			// The new harbor exists from this point on, before the server replies. This object is
 			// removed only inside WaitRoutineOfAddAction.
 			GameObject nextObject = Instantiate( nextHarbor ) as GameObject;
+			nextObject.GetComponent<HarborController>().map_ID = map_ID;
 			
 			string item_name = transform.name;
 			// Unity appends "(Clone)" to instantiated objects, so it is stripped to recover the

@@ -217,9 +217,35 @@ namespace Tests
 				game.Do("tap SeaCollider0_m2_3");
 				Assert.Null(game.Find("Tutorial_reward(Clone)"));
 
-				foreach (string command in build.Split('|')) game.Do(command, "wait 1");
+				Play(game, build);
 				Assert.NotNull(game.Find("Tutorial_reward(Clone)"));
 				Assert.Equal(next, PlayerPrefs.GetString("currentTutorialId"));
+			}
+		}
+
+		// QuestManager.QuestScanner counts a main quest's items by their clones' names: the build menus' items under those
+		// names end the quest (its reward; quest_system.php moves on).
+		[Theory]
+		[InlineData(4, "MQ_009", "MQ_010", "click Button_Build|click UILeft04_Deco|wait 2|click Deco_10|drag PreviewDeco_10(Clone) Ground_2_1"
+			+ "|tap Icon_Confirm(Clone)|wait 2")]
+		[InlineData(7, "MQ_015", "MQ_016", "click Button_Build|click UILeft03_House|wait 2|click Facilities_sea_02|drag PreviewFacilities_sea_02(Clone) SeaCollider0_5_1"
+			+ "|tap Icon_Confirm(Clone)|click Button_Build|click UILeft03_House|wait 2|click Facilities_sea_02"
+			+ "|drag PreviewFacilities_sea_02(Clone) SeaCollider0_6_1|tap Icon_Confirm(Clone)|wait 2")]
+		[InlineData(8, "MQ_017", "MQ_018", "click Button_Build|click UILeft04_Deco|wait 2|click Deco_Road01|drag PreviewRoad(Clone) Ground_1_1"
+			+ "|tap Icon_Confirm(Clone)|click Button_Build|click UILeft02_Factory|wait 2|click Factory_04|drag PreviewFactory_04(Clone) Ground_1_2"
+			+ "|tap Icon_Confirm(Clone)|wait 2")]
+		public void J20_AMainQuestsItemBuiltEndsTheQuest(long level, string quest, string next, string build)
+		{
+			using (Harness game = new Harness())
+			{
+				Account player = Island(game, "questor", level, quest, (s, a) => a.Gold = 5000);
+				game.Do("click Button_Arrow", "click Button_Quest_On", "wait 1");
+				TouchUntil(game, "SeaCollider0_m2_3", "main_proceed(Clone)");
+				Press(game, "main_proceed(Clone)", "Button_Close");
+
+				Play(game, build);
+				Assert.NotNull(game.Find("main_reward(Clone)"));
+				Assert.Equal(next, Seed(game, s => player.CurrentQuest));
 			}
 		}
 
@@ -437,6 +463,12 @@ namespace Tests
 			Loaded(game);
 			CloseDailyBoard(game);
 			return account;
+		}
+
+		// Commands separated by "|", a second apart.
+		static void Play(Harness game, string commands)
+		{
+			foreach (string command in commands.Split('|')) game.Do(command, "wait 1");
 		}
 
 		// Today's two missions of the account, as given.

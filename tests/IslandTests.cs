@@ -681,6 +681,25 @@ namespace Tests
 			}
 		}
 
+		// HarborController.UpgradeButton hands its map id on to the harbor it places, so that one upgrades in turn.
+		[Fact]
+		public void J18_TheHarborIsUpgradedTwiceInOneSession()
+		{
+			using (Harness game = new Harness())
+			{
+				Account account = Island(game, a => a.Gold = 2000);
+
+				string output = game.Do("tap Harbor_01(Clone)", "wait 1", "click Button_Upgrade", "wait 2",
+					"tap Harbor_02(Clone)", "wait 1", "click Button_Upgrade", "wait 2", "tap Harbor_03(Clone)", "wait 1", "click Button_Close");
+
+				Assert.DoesNotContain("error", output);
+				Assert.NotNull(Item(game, account, "Harbor_03"));
+				Assert.Null(Item(game, account, "Harbor_02"));
+				Assert.Equal(500, Totals(game, account).Gold);
+				Assert.Null(game.Find("Harbor_02(Clone)"));
+			}
+		}
+
 		// Sub-mission "get help" (help2): a collection counts only when a friend helped the item (issue 7: friendID is
 		// "" for an item nobody helped).
 		[Theory]
