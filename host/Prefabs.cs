@@ -229,8 +229,9 @@ namespace Host
 			}
 		}
 
-		// Over each item (tag "Situation_Icon": a visitor's spent help hides them): its first child shows the state (sleeping, fish, coin, refresh, help); taps on it count as
-		// taps on the item, so the child is named "Sleep" and has a collider.
+		// Over each item (tag "Situation_Icon": a visitor's spent help hides them): its first child shows the state
+		// (sleeping, fish, coin, refresh, help); taps on it count as taps on the item, so the child is named "Sleep" and has
+		// a collider.
 		static void SituationIcon()
 		{
 			situationIcon = Asset("SituationIcon");

@@ -139,7 +139,8 @@ namespace Host
 		}
 
 		// A house or facility (tag "Factory", as QuestScanner and the previews find buildings): HouseController (built in
-		// buildTime, then produces coins over and over), its CostBehaviour, and FSMLoader with the house states (the first is the one a new house starts in).
+		// buildTime, then produces coins over and over), its CostBehaviour, and FSMLoader with the house states (the first
+		// is the one a new house starts in).
 		static GameObject House(Spec s)
 		{
 			BoxCollider box;

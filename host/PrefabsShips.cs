@@ -55,10 +55,10 @@ namespace Host
 		}
 
 		// A ship (tag "Ship", a cash ship "Ship_cash": the harbor's limit counts the coin ships): ShipController with its
-		// FSMLoader states; four direction pictures (North, South, West, East, as
-		// ShipDirection counts) and two waves; its root collider (the hull, and its "collider" field) is the tap target
-		// out of edit mode; the child "Collider" (tag ShipCollider, a trigger: it tells the sea refresh it passes) is its
-		// mast, standing out above the hull, the tap target of remove mode (ShipController.ControllerRemove).
+		// FSMLoader states; four direction pictures (North, South, West, East, as ShipDirection counts) and two waves; its
+		// root collider (the hull, and its "collider" field) is the tap target out of edit mode; the child "Collider" (tag
+		// ShipCollider, a trigger: it tells the sea refresh it passes) is its mast, standing out above the hull, the tap
+		// target of remove mode (ShipController.ControllerRemove).
 		static GameObject ShipItem(ShipSpec s, GameObject productGui, GameObject warehouseFull, GameObject next)
 		{
 			GameObject root = Registered("Prefab/Ship/" + s.Type);
