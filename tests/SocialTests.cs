@@ -51,10 +51,7 @@ namespace Tests
 		{
 			using (Harness game = new Harness())
 			{
-				Account bob = NewPlayer(game, game.OtherPrefsFile, "bob@example.com", "Bob");
-				Account alice = NewPlayer(game, game.PrefsFile, "alice@example.com", "Alice");
-				Seed(game, s => s.AddFriends(alice.DayId, bob.DayId));
-				Visit(game);
+				(Account alice, Account bob) = AliceVisitsBob(game);
 				OpenGuestbook(game);
 				Assert.True(game.Find("NoMessage").activeSelf);
 
@@ -266,10 +263,7 @@ namespace Tests
 		{
 			using (Harness game = new Harness())
 			{
-				Account bob = NewPlayer(game, game.OtherPrefsFile, "bob@example.com", "Bob");
-				Account alice = NewPlayer(game, game.PrefsFile, "alice@example.com", "Alice");
-				Seed(game, s => s.AddFriends(alice.DayId, bob.DayId));
-				Visit(game);
+				(Account alice, Account bob) = AliceVisitsBob(game);
 
 				game.Do("click ButtonLike", "wait 1");
 
@@ -361,10 +355,7 @@ namespace Tests
 		{
 			using (Harness game = new Harness())
 			{
-				Account bob = NewPlayer(game, game.OtherPrefsFile, "bob@example.com", "Bob");
-				Account alice = NewPlayer(game, game.PrefsFile, "alice@example.com", "Alice");
-				Seed(game, s => s.AddFriends(alice.DayId, bob.DayId));
-				Visit(game);
+				(Account alice, Account bob) = AliceVisitsBob(game);
 				game.Do("click ButtonYacht", "click Button_TabFish", "wait 1");
 				Assert.Contains("Button_FishingStart", game.Controls());
 				Assert.DoesNotContain("Button_YachtUpgrade", game.Controls());
@@ -477,6 +468,16 @@ namespace Tests
 			OpenFriendList(game);
 			game.Do("click FriendItem_1", "click ButtonVisit_1");
 			Loaded(game, "LevelFriend");
+		}
+
+		// Bob, then Alice, new players and friends: Alice on Bob's island.
+		static (Account Alice, Account Bob) AliceVisitsBob(Harness game)
+		{
+			Account bob = NewPlayer(game, game.OtherPrefsFile, "bob@example.com", "Bob");
+			Account alice = NewPlayer(game, game.PrefsFile, "alice@example.com", "Alice");
+			Seed(game, s => s.AddFriends(alice.DayId, bob.DayId));
+			Visit(game);
+			return (alice, bob);
 		}
 
 		// The texts of the live active objects so named, in creation order.
