@@ -129,7 +129,7 @@ namespace Host
 			return root;
 		}
 
-		// QuestManager.MAIN_QUEST_PROCEED_WINDOW: the running main quest's goal and reward. Its close button
+		// QuestManager.MAIN_QUEST_PROCEED_WINDOW: the running main quest's goal, hint and reward. Its close button
 		// (Button_Close_Quest) waits while the quest's talk window is up and marks the quest as being played.
 		public static GameObject MainQuestProceed()
 		{
@@ -138,6 +138,7 @@ namespace Host
 			Text("purpose_message", root.transform);
 			Text("exp_message", root.transform);
 			Text("coin_message", root.transform);
+			Text("quest_message", root.transform);
 			Button<Button_Close_Quest>("Button_Close", root.transform, "CloseButton");
 			GuiLayer(root);
 			return root;

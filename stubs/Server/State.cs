@@ -21,7 +21,7 @@ public static class StartValues {
 		("Tree02", 60, 40),
 		("Stone01", 40, 60),
 		("Tree03", 450, 100),		// on the locked land east of the open block (its cell Ground_4_1)
-		("SeaStone01", 0, -140),
+		("SeaStone01", -250, -200),	// on the open sea west of the harbor (the middle of its cell SeaCollider0_m3_2)
 	};
 }
 
