@@ -141,7 +141,7 @@ namespace Host
 				return;
 			}
 			AutoSpriteControlBase control = Pressable(name, output);
-			if (control != null) control.Tap();
+			if (control != null) Runtime.OnUpdate(control.Tap);
 		}
 
 		// A touch that goes down on the control and stays down (across `wait`) until `release NAME`.

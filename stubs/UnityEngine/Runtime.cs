@@ -18,6 +18,7 @@ namespace UnityEngine
 		static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
 		static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		static readonly List<Invocation> invokes = new List<Invocation>();
+		static readonly List<Action> inputs = new List<Action>();
 		static readonly List<KeyValuePair<Object, float>> doomed = new List<KeyValuePair<Object, float>>();
 		static List<MonoBehaviour> loading;		// while a scene builder runs: components whose Awake/OnEnable wait
 		static string pendingLoad;
@@ -79,10 +80,12 @@ namespace UnityEngine
 			RunStarts();
 			CallAll("FixedUpdate");
 			Physics.Simulate();
+			RunInputs();
 			CallAll("Update");
 			foreach (Coroutine c in coroutines.ToArray())
 				if (CanRun(c) && c.Ready) c.Step();
 			RunInvokes();
+			RunStarts();	// the scripts made during Update start before their first LateUpdate, in this frame
 			CallAll("LateUpdate");
 			foreach (Coroutine c in coroutines.ToArray())
 				if (CanRun(c) && c.AtEndOfFrame) c.Step();
@@ -96,6 +99,30 @@ namespace UnityEngine
 				pendingLoadOperation = null;
 				LoadScene(scene);
 				if (op != null) op.isDone = true;
+			}
+		}
+
+		// Host-facing: an input the next frame hands on as its Update pass begins, where the GUI kit's UIManager reads
+		// touches.
+		public static void OnUpdate(Action action)
+		{
+			inputs.Add(action);
+		}
+
+		static void RunInputs()
+		{
+			Action[] due = inputs.ToArray();
+			inputs.Clear();
+			foreach (Action action in due)
+			{
+				try
+				{
+					action();
+				}
+				catch (Exception e)
+				{
+					Debug.LogError((e is TargetInvocationException && e.InnerException != null ? e.InnerException : e).ToString());
+				}
 			}
 		}
 
@@ -118,6 +145,7 @@ namespace UnityEngine
 			behaviours.Clear();
 			coroutines.Clear();
 			invokes.Clear();
+			inputs.Clear();
 			doomed.Clear();
 			loading = null;
 			pendingLoad = null;
