@@ -121,7 +121,7 @@ namespace UnityEngine
 				}
 				catch (Exception e)
 				{
-					Debug.LogError((e is TargetInvocationException && e.InnerException != null ? e.InnerException : e).ToString());
+					Debug.LogError(e.ToString());	// the kit invokes its method without wrapping what it throws
 				}
 			}
 		}
