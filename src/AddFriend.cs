@@ -35,7 +35,7 @@ public class AddFriend : MonoBehaviour
 		string query = uidManager.url + "friend_add.php?day_id=" + friendId + "&friend_id=" + dayId + "&mode=add";
 		
 		WWW www = new WWW( query );
-		StartCoroutine( WaitingForAddFriend( www ) );
+		pmc.StartCoroutine( WaitingForAddFriend( www ) );
 			
 		this.gameObject.active = false;
 		activeButton = false;
