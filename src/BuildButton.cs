@@ -511,7 +511,7 @@ public class BuildButton : MonoBehaviour {
 	/// </summary>
 	void Update () 
 	{
-		if(gameObject.active)
+		if(gameObject.active && playerManager != null)
 		{
 			if(preLevel + 1 <= playerManager.level)
 			{
@@ -840,9 +840,9 @@ public class BuildButton : MonoBehaviour {
 					}
 					else
 					{
-						// Destroy takes effect at the end of the frame. The old preview still
-						// exists while the new one is spawned and the tutorial lookups below run.
-						Destroy(GameObject.FindWithTag("Preview"));
+						// The old preview is removed at once, so it no longer exists when the new
+						// one is spawned and the tutorial lookups below run.
+						DestroyImmediate(GameObject.FindWithTag("Preview"));
 					
 						GameObject a = (GameObject)Instantiate(previewPrefab);
 						

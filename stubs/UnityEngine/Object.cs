@@ -70,6 +70,12 @@ namespace UnityEngine
 			Runtime.ScheduleDestroy(obj, Time.time + t);
 		}
 
+		// Destroyed at once, with Destroy's steps.
+		public static void DestroyImmediate(Object obj)
+		{
+			if (obj != null) Runtime.DestroyNow(obj);
+		}
+
 		public static void DestroyObject(Object obj)
 		{
 			Destroy(obj);

@@ -342,7 +342,7 @@ namespace UnityEngine
 		}
 
 		// OnDisable then OnDestroy of the scripts, then the object is null to everyone.
-		static void DestroyNow(Object obj)
+		internal static void DestroyNow(Object obj)
 		{
 			if (obj.destroyed) return;
 			GameObject go = obj as GameObject;
