@@ -42,6 +42,7 @@ public class BuildCloseIconButton : MonoBehaviour {
 	
 	public void ActiveToolBox() {
 		Destroy(buildBaseObject3);
+		Destroy(buildBaseObject4);
 		toolBoxObject2.SendMessage("ActiveComponent");
 		this.SendMessage("ActiveComponent");
 	}
