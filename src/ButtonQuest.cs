@@ -187,10 +187,9 @@ public class ButtonQuest : MonoBehaviour {
 		yield return www;
 		if( www.error == null ) {
 			if( www.text != "1" ) {
-			} else {
-				www.Dispose();
 			}
 		}
+		www.Dispose();
 	}
 	
 	public void ButtonClick() {
