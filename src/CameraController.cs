@@ -26,6 +26,7 @@ public class CameraController : MonoBehaviour {
     AudioSource audioSource;
     
     bool mapScroll;
+    int lastScrollFrame = -1;
     Vector3 temp_right;
     Vector3 temp_up;
     
@@ -101,8 +102,11 @@ public class CameraController : MonoBehaviour {
 		if(Touch1.phase == TouchPhase.Ended || Touch2.phase == TouchPhase.Ended)
 		{			
 			_MouseAxis = new Vector2(0.0f, 0.0f);
-			Touch1 = Input.GetTouch(0);
-			Touch2 = Input.GetTouch(0);
+			if(Input.touchCount > 0)
+			{
+				Touch1 = Input.GetTouch(0);
+				Touch2 = Input.GetTouch(0);
+			}
 			
 		}
 		else{
@@ -274,6 +278,7 @@ public class CameraController : MonoBehaviour {
             }
 
             Camera.mainCamera.orthographicSize = zoomsize;
+            targetZoomFactor = zoomsize;
         }
 
 		if(mapScroll)
@@ -290,6 +295,12 @@ public class CameraController : MonoBehaviour {
     
     void AfterMapScroll()
 	{
+            if(lastScrollFrame == Time.frameCount)
+            {
+                return;
+            }
+            lastScrollFrame = Time.frameCount;
+
             if(temp_right.x > 0.1 || temp_right.x < -0.1){
                 temp_right -= (temp_right/ 3);
 

@@ -465,11 +465,12 @@ namespace Tests
 				Assert.True(camera.localPosition.x < start.x - 100f);
 				Assert.Equal(start.y, camera.localPosition.y, 1);
 
-				// A pinch: CameraController keeps the size within 100..300 while two fingers are down, then eases back.
+				// A pinch: CameraController keeps the size within 100..300, and the size stays when the fingers lift.
 				game.Do("pinch 100");
-				Assert.InRange(Camera.main.orthographicSize, 300f, 400f);
+				float pinched = Camera.main.orthographicSize;
+				Assert.InRange(pinched, 100f, 300f);
 				game.Do("wait 4");
-				Assert.Equal(550f, Camera.main.orthographicSize, 0);
+				Assert.Equal(pinched, Camera.main.orthographicSize, 0);
 
 				// Clouds come every 60-120 s; CharacterManager's figures every 1-30 s, each gone after its clips (20 s);
 				// PlayerManager's four citizens walk on.

@@ -6,5 +6,6 @@ namespace UnityEngine
 		public static float time { get; internal set; }
 		public static float deltaTime { get; internal set; }
 		public static float realtimeSinceStartup { get; internal set; }	// the loop's own clock too, so waits follow the frames
+		public static int frameCount { get { return Runtime.frameCount; } }
 	}
 }
