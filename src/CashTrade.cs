@@ -43,6 +43,12 @@ public class CashTrade : MonoBehaviour
 
         www.Dispose();                                  //리로드 방지
 
+        if (data == null)
+        {
+            Instantiate(Resources.Load("Ranking/Prefab/Ranking_Msg_ChangeError"));
+            yield break;
+        }
+
         MyLikeCount = data["like_count"] as string;
 
         if (MyLikeCount == null)
