@@ -24,8 +24,10 @@ public class ChildGUIAnimator : MonoBehaviour {
 		for (int i=0; i< transform.childCount; i++)
 		{
 			childGUITexture[i] = transform.GetChild(i).transform.guiTexture;
+			originalChildPixelInsets[i] = childGUITexture[i].pixelInset;
 		}
 		
+		originalPixelInset = guiTexture.pixelInset;
 	}
 	
 	public void StartGUIAnimation(string _animationName)
