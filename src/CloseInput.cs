@@ -60,6 +60,7 @@ public class CloseInput : MonoBehaviour {
 	IEnumerator chk_Register() {
 		WWW www = new WWW (url);
 		yield return www;
+		if (!string.IsNullOrEmpty (www.error)) yield break;
 		if( www.text == "N" ) {
 			url = getUID.url + "event.php?day_id=" + getUID.dayId + "&e_mail=" + WWW.EscapeURL(email.Text ?? "");
 			StartCoroutine (Register_User());
