@@ -4,6 +4,7 @@ public class CloseUI : MonoBehaviour {
 	
 	//-----------------------------------------------------------------------------------
 	private Rect btnRect;
+	private bool showExit;
 	public GameObject Warning_exit;
 
 	//-----------------------------------------------------------------------------------
@@ -16,13 +17,14 @@ public class CloseUI : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if (Input.GetKeyUp (KeyCode.Escape)) {
+			showExit = !showExit;
 			
 		}
 	}
 	
 	//-----------------------------------------------------------------------------------
 	void OnGUI() {
-		if (Input.GetKeyUp (KeyCode.Escape)) {
+		if (showExit) {
 			GUI.Window(1, new Rect(10, 10, 200, 100), WinProc, "종료하시겠습니까?");
 		
 			if (GUI.Button(btnRect, "X")) {
