@@ -26,13 +26,16 @@ public class CostBehaviour_Cash : MonoBehaviour {
     {
         if(requireLevel > 0)
         {
-            if (playerManager.level >= requireLevel)
-                return true;
-            else {
+            if (playerManager.level < requireLevel)
+            {
                 GameObject notEnough = (GameObject)Instantiate(notEnoughPrefab);
                 notEnough.SendMessage("StartNotEnoughAnimation", 3);
+                return false;
             }
         }
+
+        if ((playerManager.hasCoin >= coin) && (playerManager.hasCash >= cash) && (playerManager.hasFish >= fish))
+            return true;
 
 
 
