@@ -26,9 +26,8 @@ public class CostBehaviour_House : MonoBehaviour {
     {
         if(requireLevel > 0)
         {
-            if(playerManager.level >= requireLevel)
-                return true;
-            else{
+            if(playerManager.level < requireLevel)
+            {
                 GameObject notEnough = (GameObject)Instantiate(notEnoughPrefab);
                 notEnough.SendMessage("StartNotEnoughAnimation", 3);
                 return false;
@@ -55,7 +54,7 @@ public class CostBehaviour_House : MonoBehaviour {
 			}
 		}
 		
-		if(fish >= 0)
+		if(fish > 0 || (coin <= 0 && cash <= 0))
 		{
 			if(playerManager.hasFish >= fish)
 				return true;
