@@ -41,6 +41,7 @@ public class DecoController : MonoBehaviour {
 	private string transName;
 		
 	private Vector3 hitPosi ;
+	private bool isDeleting;
 	
 	public int rotate = 1;
 	public	GameObject WaveRotate;
@@ -329,12 +330,14 @@ public class DecoController : MonoBehaviour {
 							action ["map_id"] = map_ID ;
 							action ["gubun"] = "9" ;
 							
-							if(cashValue == 0){
-								DropCoinIcon(costValue/10);
+							if(isDeleting){
+							}
+							else if(cashValue == 0){
+								isDeleting = true;
 								AddActionDes(action,0,costValue/10 ,0 ,0, 0);
 							}
 							else{
-								DropCashIcon(cashValue);
+								isDeleting = true;
 								AddActionDes(action,0, 0 , cashValue, 0, 0);
 							}
 						}
@@ -721,9 +724,9 @@ public class DecoController : MonoBehaviour {
 		if (www.error == null)
 		{
 			if (www.text == "1"){
-				www.Dispose();
 			}
 		}
+		www.Dispose();
 	}
 	
 	private void AddActionDes(Hashtable action,  int levelUp, int getCoin, int getCash, int getFish, long getExp)
@@ -763,9 +766,18 @@ public class DecoController : MonoBehaviour {
 		if (www.error == null)
 		{
 			if (www.text == "1"){
+				if(cashValue == 0){
+					DropCoinIcon(costValue/10);
+				}
+				else{
+					DropCashIcon(cashValue);
+				}
 				www.Dispose();
 				Destroy(gameObject);
+				yield break;
 			}
 		}
+		isDeleting = false;
+		www.Dispose();
 	}	
 }
