@@ -379,6 +379,15 @@ public class DropOut : MonoBehaviour {
 				}
 			}
 		}
+		else{
+			//通信エラーのメッセージを表示
+			if( m_country == "ENG" ){
+				Text_InputGuide.Text = GuideServerError_ENG;
+			}
+			else{
+				Text_InputGuide.Text = GuideServerError;
+			}
+		}
 
 		www.Dispose();
 	}
@@ -421,6 +430,18 @@ public class DropOut : MonoBehaviour {
 			Button_Cancel.Hide(true);
 			//OKボタンを表示
 			Button_Ok.Hide(false);
+		}
+		else{
+			//退会確認へ戻す
+			m_state	= tagState.DropOut_Confirm;
+
+			//通信エラーのメッセージを表示
+			if( m_country == "ENG" ){
+				Text_Guide.Text = GuideServerError_ENG;
+			}
+			else{
+				Text_Guide.Text = GuideServerError;
+			}
 		}
 
 		www.Dispose();
