@@ -150,7 +150,8 @@ public class EventBoxController : MonoBehaviour {
 		{
 			if( www.text != "1" )
 			{
-
+				www.Dispose();
+				GameObject errorobj= Instantiate(Resources.Load("Trade/Warning_Error")) as GameObject;
 			}
 			else
 			{
@@ -161,6 +162,7 @@ public class EventBoxController : MonoBehaviour {
 		}
 		else
 		{
+			www.Dispose();
 			GameObject errorobj= Instantiate(Resources.Load("Trade/Warning_Error")) as GameObject;
 		}
 	}
@@ -180,6 +182,8 @@ public class EventBoxController : MonoBehaviour {
 		if( www.error != null )
 		{
 			GameObject errorobj= Instantiate(Resources.Load("Trade/Warning_Error")) as GameObject;
+			www.Dispose();
+			yield break;
 		}
 		else
 		{
