@@ -15,6 +15,8 @@ public class ExText : MonoBehaviour
 	public VAlign _vAlign = VAlign.Center;
 	public enum VAlign {Top = 0, Center, Bottom}
 
+	private Mesh _mesh;
+
 	public void SetText(string t)
 	{
 		_text = t;
@@ -46,7 +48,9 @@ public class ExText : MonoBehaviour
 	
 	private void RefreshMesh()
 	{
-		Mesh mesh = new Mesh();
+		if(_mesh == null) _mesh = new Mesh();
+		else _mesh.Clear();
+		Mesh mesh = _mesh;
 		
 		List<Vector3> vertices = new List<Vector3>();
 		List<Vector2> uvs = new List<Vector2>();

@@ -116,6 +116,14 @@ namespace UnityEngine
 		}
 
 		public void SetTriangles(int[] triangles, int submesh) { this.triangles[submesh] = triangles; }
+
+		public void Clear()
+		{
+			vertices = new Vector3[0];
+			uv = new Vector2[0];
+			colors = new Color[0];
+			triangles = new int[1][];
+		}
 	}
 
 	public class MeshFilter : Component
