@@ -896,12 +896,13 @@ public class FactoryController : MonoBehaviour
             }
             else
             {
+                www.Dispose();
                 
             }
         }
         else
         {
-            
+            www.Dispose();
         }
     }
 
@@ -959,12 +960,12 @@ public class FactoryController : MonoBehaviour
             }
             else
             {
-
+                www.Dispose();
             }
         }
         else
         {
-
+            www.Dispose();
         }
     }
 
@@ -1027,12 +1028,12 @@ public class FactoryController : MonoBehaviour
             }
             else
             {
-
+                www.Dispose();
             }
         }
         else
         {
-
+            www.Dispose();
         }
     }
 
