@@ -87,6 +87,8 @@ public class FishShip_sea_Controller : MonoBehaviour
 	
 	public GameObject Mode_Move_a;
 	
+	private bool isDeleting = false;
+	
 	void Update()
 	{
 		if (Application.loadedLevelName == "Level"){	
@@ -243,17 +245,16 @@ public class FishShip_sea_Controller : MonoBehaviour
 							iTween.ColorTo(completeObject, iTween.Hash("r", 0.9f, "g", 0.9f, "b", 0.9f, "time", 0.5f, "looptype", iTween.LoopType.pingPong));
 						}
 						
-						if (playerManager.raycastController.hit.collider.gameObject == IconConfirmPrefab) {
+						if (playerManager.raycastController.hit.collider.gameObject == IconConfirmPrefab && !isDeleting) {
+							isDeleting = true;
 							Hashtable action = new Hashtable();
 							action["command"] = "delete";
 							action["map_id"] = map_ID;
 							action["gubun"] = 9;
 
 							if (cashValue == 0) {
-								DropCoinIcon(costValue / 10);
 								AddActionDes(action, 0, costValue / 10, 0, 0, 0);
 							}else{
-								DropCashIcon(cashValue);
 								AddActionDes(action, 0, 0, cashValue, 0, 0);
 							}
 						}
@@ -589,9 +590,12 @@ public class FishShip_sea_Controller : MonoBehaviour
 		
 		if (www.error == null) {
 			if (www.text != "1") {
+				www.Dispose();
 			}else{
 				www.Dispose();
 			}
+		}else{
+			www.Dispose();
 		}
 	}
 
@@ -628,11 +632,22 @@ public class FishShip_sea_Controller : MonoBehaviour
 		
 		if (www.error == null) {
 			if (www.text != "1") {
+				www.Dispose();
+				isDeleting = false;
 			}else{
 				www.Dispose();
 				
+				if (cashValue == 0) {
+					DropCoinIcon(costValue / 10);
+				}else{
+					DropCashIcon(cashValue);
+				}
+				
 				Destroy(gameObject);
 			}
+		}else{
+			www.Dispose();
+			isDeleting = false;
 		}
 	}
 }
