@@ -606,7 +606,9 @@ public class FishingMiniGameManager : MonoBehaviour {
 	}
 	
 	private void initializeGame() {
+		ReelButton.RemoveInputDelegate(delegateReelButton);
 		ReelButton.AddInputDelegate(delegateReelButton);
+		this.CloseButton.RemoveInputDelegate(delegateCloseButton);
 		this.CloseButton.AddInputDelegate(delegateCloseButton);
 
 		m_lucyState = 1;

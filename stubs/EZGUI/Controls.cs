@@ -37,6 +37,10 @@ public class AutoSpriteControlBase : SpriteRoot, IUIObject {
 		m_inputDelegate += del;
 	}
 
+	public void RemoveInputDelegate(EZInputDelegate del) {
+		m_inputDelegate -= del;
+	}
+
 	// Host-facing: a tap on the control. The input delegates see PRESS (the touch going down) and TAP (its release
 	// over the control), as the kit reports a tap; then the method to invoke runs.
 	public void Tap() {
