@@ -26,11 +26,13 @@ public class FriendInfoDelete : MonoBehaviour {
 	public void ClickButtonDelete() {
 		string url = uidManager.url + "friend_add.php?day_id=" + dayId + "&friend_id=" + fid + "&mode=del";
 		WebRequest www = WebRequest.Create("" + url);
-		WebResponse rp = www.GetResponse();
-		StreamReader reader = new StreamReader(rp.GetResponseStream());
-		string ret = reader.ReadToEnd();
-		reader.Close();
-		rp.Close();
+		string ret;
+		using (WebResponse rp = www.GetResponse())
+		using (StreamReader reader = new StreamReader(rp.GetResponseStream())) {
+			ret = reader.ReadToEnd();
+			reader.Close();
+			rp.Close();
+		}
 		Debug.Log(ret);
 		Destroy(FriendInfo.gameObject);
 	}
