@@ -156,7 +156,7 @@ public class FriendManager : MonoBehaviour {
 	
 	public void FriendRight()
 	{
-		if(flCount > flIndex)
+		if(flCount >= flIndex)
 			FriendsListRight(flIndex);
 	}
 	
@@ -314,13 +314,13 @@ public class FriendManager : MonoBehaviour {
 			}
 			
 		}
-		if(flIndex < flCount)
+		if(flIndex <= flCount)
 			flIndex=flIndex+10;
 	}
 	
 	public void FriendsListLeft(int i)
 	{
-		if(count+10 != i)
+		if(i > 11)
 		{
 			i = i-10;
 			
