@@ -70,6 +70,9 @@ public class FriendMapManager : MonoBehaviour {
 		
 		if(www.error != null)
 		{
+			www.Dispose();
+			Destroy(panelLoading);
+			yield break;
 		}
 		else
 		{
