@@ -41,6 +41,7 @@ public class FriendPic : MonoBehaviour {
 			{
 				gtexture.renderer.material.mainTexture = www.texture;
 			}
+			www.Dispose();
 		
    }
 }
