@@ -29,6 +29,7 @@ public class FriendRequestConfirm : MonoBehaviour {
 		yield return www;
 		if(www.error != null)
 		{
+			Debug.LogError("Friend request confirm failed: " + www.error);
 			
 		}
 		else
