@@ -22,7 +22,8 @@ public class GUITextUpAndTransprentAnimator : MonoBehaviour {
 	{
 		Vector3 positionV = new Vector3(st.transform.position.x, st.transform.position.y, st.transform.position.z);
 		
-		positionV = Vector3.SmoothDamp( st.transform.position, new Vector3(st.transform.position.x, st.transform.position.y+60, st.transform.position.z), ref currentVelocity, 0.5f );
+		positionV = Vector3.SmoothDamp( st.transform.position, targetPosition, ref currentVelocity, 0.5f );
+		st.transform.position = positionV;
 		
 		Color c = st.color;
 		c.a = Mathf.SmoothDamp( c.a, 0, ref currentVelocityColor, 1f);
