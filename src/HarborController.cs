@@ -195,7 +195,7 @@ public class HarborController : MonoBehaviour {
 	
 	/// <summary>
 	/// Waits for the request to finish. The harbor is destroyed only when there is no error and the
-	/// body is exactly "1"; any other reply leaves this object in place and does not dispose of the
+	/// body is exactly "1"; any other reply leaves this object in place and still disposes of the
 	/// request.
 	/// </summary>
 	public IEnumerator WaitRoutineOfAddAction(WWW www) {
@@ -206,9 +206,11 @@ public class HarborController : MonoBehaviour {
 			if( www.text == "1" ) {
 				www.Dispose();
 				Destroy(gameObject);
+				yield break;
 			}
 			
 		}
+		www.Dispose();
 	}	
 	
 	/// <summary>
@@ -245,7 +247,7 @@ public class HarborController : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Never removes anything; it only disposes of the request when the reply is "1".
+	/// Never removes anything; it only disposes of the request.
 	/// </summary>
 	public IEnumerator WaitRoutineOfAddAction2(WWW www) {
 		
@@ -253,10 +255,10 @@ public class HarborController : MonoBehaviour {
 		if(www.error == null) {
 			
 			if( www.text == "1" ) {
-				www.Dispose();
 			}
 			
 		}
+		www.Dispose();
 	}		
 	
 	void Update() {
