@@ -85,7 +85,7 @@ public class HarborTileChecker : MonoBehaviour {
 
 		Vector3 v = transform.position;
 		v.z -= 999.0f;
-		Ray r = new Ray(v, Vector3.up);
+		Ray r = new Ray(v, Vector3.forward);
 
 		RaycastHit[] hitList = Physics.RaycastAll(r);
 
