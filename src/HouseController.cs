@@ -333,7 +333,7 @@ public class HouseController : MonoBehaviour
 		iconCancel.y += 205;
 		iconCancel.z += 160;
 		
-		IconConfirmPrefab.transform.position = iconConfirm_de;
+		IconConfirmPrefab.transform.position = iconConfirm;
 		IconConfirmPrefab.transform.parent = transform;
 		
 		IconConfirmDePrefab.transform.position = iconConfirm_de;
@@ -379,7 +379,9 @@ public class HouseController : MonoBehaviour
 							if(IconRotatePrefab) {
 								IconRotatePrefab.active = false;
 							}
-							MoveItemPrefab.SetActiveRecursively(false);
+							if(MoveItemPrefab) {
+								MoveItemPrefab.SetActiveRecursively(false);
+							}
 							gameObject.transform.position = goPosition;
 							GameObject.Find("UI_Down").SendMessage("ActiveBackAll");
 							myCollider.enabled = true;
@@ -573,8 +575,6 @@ public class HouseController : MonoBehaviour
 				}
 				
 				if(playerManager.raycastController.hit.collider.gameObject == IconConfirmPrefab)	{
-					GameObject destroy =  Instantiate(destroySound) as GameObject;
-					Destroy(destroy, 2f);
 
 					Hashtable ta1 = new Hashtable();
 					ta1["command"] = "delete";
@@ -585,8 +585,6 @@ public class HouseController : MonoBehaviour
 					}else{
 						AddActionDes(ta1, 0, 0, cashValue, 0, 0);
 					}
-
-					Destroy(citizenPrefab);
 				} 
 				
 				if(playerManager.raycastController.hit.collider.gameObject == IconCancelPrefab){
@@ -863,9 +861,9 @@ public class HouseController : MonoBehaviour
 			if(www.text != "1") {
 			
 			} else {
-				www.Dispose();
 			}
 		}
+		www.Dispose();
 	}
 
 	private void AddActionDes(Hashtable action, int levelUp, int getCoin, int getCash, int getFish, long getExp){
@@ -909,17 +907,20 @@ public class HouseController : MonoBehaviour
 				
 			} else {
 				
+				GameObject destroy =  Instantiate(destroySound) as GameObject;
+				Destroy(destroy, 2f);
+				Destroy(citizenPrefab);
+
 				if(cashValue == 0){
 					DropCoinIcon(costValue/10);
 				}else{
 					DropCashIcon(cashValue);
 				}
 				
-				www.Dispose();
-				
 				Destroy(this.gameObject);
 			}
 		}
+		www.Dispose();
 	}
 
 	private void AddAction2(Hashtable action, Hashtable action2, int levelUp, int getCoin, int getCash, int getFish, long getExp){
@@ -962,9 +963,9 @@ public class HouseController : MonoBehaviour
 				
 			} else {
 				AddAction(action, 0, 0,0,0,0);
-				www.Dispose();
 			}
 		}
+		www.Dispose();
 	}
 
 	public void SelectedColor() {
