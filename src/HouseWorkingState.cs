@@ -194,18 +194,16 @@ public class HouseWorkingState : State {
 	}
 	
 	/// <summary>
-	/// Waits until the WWW request finishes; the request is disposed only when it had no error and
-	/// the server answered exactly "1".
+	/// Waits until the WWW request finishes, then disposes the request whatever the outcome.
 	/// </summary>
 	public IEnumerator WaitRoutineOfAddAction(WWW www){
 		yield return www;
     	
 		if(www.error == null){
 			if(www.text != "1"){
-			}else{
-				www.Dispose();
 			}
     	}
+		www.Dispose();
 	}
 	
 	/// <summary>
@@ -416,7 +414,7 @@ public class HouseWorkingState : State {
 				else if(MyCountry == "ENG")
 					myName.Text = "Ocean Hospital";
 				else if(MyCountry == "CHN")					
-					myName.Text = "海上别墅";
+					myName.Text = "海上医院";
 				break;
 			case "Facilitiesseacash01(Clone)" :
 				if(MyCountry == "KOR")
