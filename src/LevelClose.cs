@@ -10,6 +10,7 @@ public class LevelClose : MonoBehaviour {
 	private int levelUpFish = 0;
 	private int levelUpCash = 0;
 	private int level;
+	private bool rewardClaimed = false;
 	
 	void Start(){
 		GameObject ObjectPM = GameObject.FindGameObjectWithTag("PlayerManager");
@@ -99,12 +100,16 @@ public class LevelClose : MonoBehaviour {
 	}
 	
 	void ClickButtonCoin(){
+		if(rewardClaimed) return;
+		rewardClaimed = true;
 		playerManager.AddCoin(levelUpCoin);
 		Hashtable hashaction = new Hashtable();
 		AddAction(hashaction, 1, levelUpCoin, 0, 0, 0);
 	}
 	
 	void ClickButtonFish(){
+		if(rewardClaimed) return;
+		rewardClaimed = true;
 		playerManager.AddFishBG(levelUpFish);
 		playerManager.AddFish(levelUpFish);
 		Hashtable hashaction = new Hashtable();
@@ -112,6 +117,8 @@ public class LevelClose : MonoBehaviour {
 	}
 	
 	void ClickButtonCash(){
+		if(rewardClaimed) return;
+		rewardClaimed = true;
 		playerManager.AddCash(levelUpCash);
 		Hashtable hashaction = new Hashtable();
 		AddAction(hashaction, 1, 0, levelUpCash, 0, 0);
@@ -172,11 +179,15 @@ public class LevelClose : MonoBehaviour {
 		// エラーチェック
 		if (www.error == null) {
 			if(www.text != "1") {
-				
+				www.Dispose();
+				Destroy(this.transform.parent.gameObject);
 			} else {
 				www.Dispose();
 				Destroy(this.transform.parent.gameObject);
 			}
+		} else {
+			www.Dispose();
+			Destroy(this.transform.parent.gameObject);
 		}
 	}
 }
