@@ -41,7 +41,9 @@ public class LikeFriend : MonoBehaviour
     {
         WWW www = new WWW(uinfo.url + "friend_use_like.php?day_id=" + uinfo.dayId + "&like_friend_id=" + uinfo.fid);
         yield return www;
-        if (www.text == "N")
+        bool denied = www.text == "N";
+        www.Dispose();
+        if (denied)
         {
             GameObject like_error = Instantiate(Resources.Load("LikeMessage/Like_error")) as GameObject;
         }
@@ -54,8 +56,10 @@ public class LikeFriend : MonoBehaviour
     {
         WWW www = new WWW(uinfo.url + "friend_reg_like.php?day_id=" + uinfo.dayId + "&like_friend_id=" + uinfo.fid);
         yield return www;
+        string result = www.text;
+        www.Dispose();
 
-        if (www.text == "Y")
+        if (result == "Y")
         {
             GameObject like_success = Instantiate(Resources.Load("LikeMessage/Like_success")) as GameObject;
 
