@@ -357,7 +357,11 @@ public class LockTile : MonoBehaviour {
 			if (www.text == "1") {
 				www.Dispose();
                 Destroy(gameObject.transform.FindChild("Warning_Expand(Clone)").gameObject);
+			} else {
+				www.Dispose();
 			}
+		} else {
+			www.Dispose();
 		}
 	}
 }
