@@ -358,9 +358,9 @@ public class LogoMain__ : MonoBehaviour
 				 else
 				{
 					// 네트워크 에러
-					_Waring_Network.active = false;
-					_Warning_OK.active = false;
-					trans_Panel_Warn.active = false;
+					_Waring_Network.active = true;
+					_Warning_OK.active = true;
+					trans_Panel_Warn.active = true;
 				}
 			}
 		}
@@ -373,8 +373,6 @@ public class LogoMain__ : MonoBehaviour
 		onMeSucceed(uid);
 
 		// 이메일 체크
-		while (exist_id == string.Empty)
-		{}
 		
 		if (exist_id == "1" && nickname != string.Empty)
 		{
@@ -406,7 +404,8 @@ public class LogoMain__ : MonoBehaviour
 	{
 		_TextField.transform.position = new Vector3(0, 10000, -6);
 		_ID_Input_OK.active = false;
-		mText.active = false;
+		if (mText != null)
+			mText.active = false;
 		trans_Panel_Input.active = false;
 	}
 
@@ -496,6 +495,12 @@ public class LogoMain__ : MonoBehaviour
 		// Wait for download to complete
 		yield return www;
 
+		if (www.error != null)
+		{
+			www.Dispose();
+			yield break;
+		}
+
 		byte[] byteBuff = www.bytes;
 		Encoding enKr = Encoding.GetEncoding(51949);
 		byte[] utfBytes = Encoding.Convert(enKr, Encoding.UTF8, byteBuff);
@@ -504,7 +509,7 @@ public class LogoMain__ : MonoBehaviour
 		
 		Hashtable noticeData = MiniJSON.jsonDecode(strUTF8) as Hashtable;
 
-		ArrayList nociceInfo = noticeData["notice"] as ArrayList;
+		ArrayList nociceInfo = noticeData != null ? noticeData["notice"] as ArrayList : null;
 
 		if (nociceInfo != null)
 		{
@@ -559,6 +564,8 @@ public class LogoMain__ : MonoBehaviour
 		
 		if (www.error != null)
 		{
+			www.Dispose();
+			yield break;
 		}
 		else
 		{
@@ -569,7 +576,7 @@ public class LogoMain__ : MonoBehaviour
 		
 		Hashtable data = MiniJSON.jsonDecode(json) as Hashtable;
 		
-		if (data["email"].ToString () != string.Empty)
+		if (data != null && data["email"] != null && data["email"].ToString () != string.Empty)
 		{
 			string email = data["email"].ToString();
 			string emailCopy = email.Replace("&#x0040;", "@");
@@ -644,6 +651,8 @@ public class LogoMain__ : MonoBehaviour
 
 		string userUrl = Uid_Info.url + "user_add.php?uid=" + Uri.EscapeDataString(uid ?? string.Empty);
 
+		try
+		{
 		WebRequest req = WebRequest.Create(userUrl);
 		WebResponse res = req.GetResponse();
 		using (StreamReader sr = new StreamReader(res.GetResponseStream()))
@@ -659,6 +668,11 @@ public class LogoMain__ : MonoBehaviour
 		using (StreamReader sr = new StreamReader(resId.GetResponseStream()))
 		{
 			exist_id = sr.ReadToEnd();
+		}
+		}
+		catch (WebException)
+		{
+			exist_id = null;
 		}
 	}
 
