@@ -84,6 +84,7 @@ public class Message : MonoBehaviour {
 		uidManager.fNickname = name;
 		
 		if(m_Play == true) {
+			m_Play = false;
 			UID_Info _UID = (UID_Info)GameObject.Find("UID").GetComponent("UID_Info");
 			_UID.gameObject.tag = "UID00";
 			DontDestroyOnLoad(GameObject.Find("UID"));
@@ -140,17 +141,18 @@ public class Message : MonoBehaviour {
  
         if( www.error != null ) {
             Debug.Log("Add Action error : " + www.error);
+            www.Dispose();
         }
         else {
          
 			string result = www.text;
+			www.Dispose();
 			
             
             if(result == "1") {
 				msgInquire = GameObject.Find("Message(Clone)").GetComponent("MessageInquire") as MessageInquire;
 				msgInquire.Init();
 				
-				www.Dispose();
 			}
        }
     } 
