@@ -41,6 +41,9 @@ public class MessageInquire : MonoBehaviour {
 	
 	public void Init() {
 		DeleteMessage();
+		if(uisl != null) {
+			Destroy(uisl.gameObject);
+		}
 		uisl = Instantiate(uiScrollList) as UIScrollList;
 		
 		if(Application.loadedLevelName == "Level") {
@@ -135,9 +138,11 @@ public class MessageInquire : MonoBehaviour {
 				    TimeSpan span = timeNowC.Subtract(now);
 				     
 				    int timeSpanSeconds = int.Parse(span.TotalSeconds.ToString());
-				    int y = int.Parse(yearC.ToString()) - int.Parse(year.ToString());
-				    int m = int.Parse(monthC.ToString()) - int.Parse(month.ToString());
-				    int d = int.Parse(dayC.ToString()) - int.Parse(day.ToString());
+				    int months = (timeNowC.Year - now.Year) * 12 + timeNowC.Month - now.Month;
+				    if(timeNowC.Day < now.Day) months--;
+				    int y = months / 12;
+				    int m = months % 12;
+				    int d = timeNowC.Date.Subtract(now.Date.AddMonths(months)).Days;
 				    
 				    string text2 = string.Empty;
 				    
@@ -145,7 +150,7 @@ public class MessageInquire : MonoBehaviour {
 				    	text2 = y.ToString() + " year ago"; 
 				    } else if(m > 0) {
 				    	text2 = m.ToString() + " month ago"; 
-				    } else if(d > 7) {
+				    } else if(d >= 7) {
 				    	int week = d / 7;
 				    	text2 = week.ToString() + " week ago";
 				    } else if(d < 7 && d > 1) {
@@ -240,9 +245,6 @@ public class MessageInquire : MonoBehaviour {
 			StartCoroutine(WaitRoutineOfAddAction(www));
 		}
 
-		uiTextField.Text = string.Empty;
-		msgText.Text = string.Empty;
-		
 	}
 	
 	public IEnumerator WaitRoutineOfAddAction(WWW www)
@@ -255,11 +257,12 @@ public class MessageInquire : MonoBehaviour {
          	
 			string result = www.text;
             if(result == "1") {
+				uiTextField.Text = string.Empty;
+				msgText.Text = string.Empty;
 				Init();
-				
-				www.Dispose();
 			}
        }
+       www.Dispose();
     }
 	
 	 IEnumerator Post(WebRequest webRequest)
@@ -285,7 +288,7 @@ public class MessageInquire : MonoBehaviour {
 		GameObject[] postedObjs = GameObject.FindGameObjectsWithTag("MessageLIC");
 		
 		for(int i=0; i<postedObjs.Length; i++) {
-			uisl.RemoveItem(i, true);
+			uisl.RemoveItem(0, true);
 			Destroy(postedObjs[i]);
 		}
 	}
