@@ -269,6 +269,9 @@ public class MiniGameManager : MonoBehaviour
 			m_gameState = GameState.Restart;
 			m_restartTimePerSec = Mathf.Floor(Time.time);
 			m_readyCount = RestartedTimePerSec;
+			m_barState = BarState.ToRight;
+			m_velocity = 0.0f;
+			Bar.transform.position = new Vector3(SliderLeftPosX, Bar.transform.position.y, Bar.transform.position.z);
 
 			if(MyCountry == "KOR")
 				st.Text = "게임이 곧 다시 시작됩니다!";
