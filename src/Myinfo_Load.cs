@@ -106,6 +106,7 @@ public class Myinfo_Load : MonoBehaviour
         if (data != null)
         {
             Hashtable test = data["my_rank"] as Hashtable;
+            if (test == null) yield break;
             string m_my_rank = test["ranking"] as string;
             string m_user_id = test["user_id"] as string;
             string m_picture = test["picture"] as string;
@@ -138,6 +139,7 @@ public class Myinfo_Load : MonoBehaviour
         if (data != null)
         {
             Hashtable test = data["my_rank"] as Hashtable;
+            if (test == null) yield break;
             string m_like_count = test["like_count"] as string;
 
             favcount.Text = m_like_count;
