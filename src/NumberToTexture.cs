@@ -39,7 +39,7 @@ public class NumberToTexture : MonoBehaviour {
 
 		clone.guiTexture.pixelInset = rect;
 		clone.transform.parent = transform;
-		clone.transform.localPosition = transform.position;
+		clone.transform.position = transform.position;
 		clone.name = _textureIndex.ToString();
 
 		if(charSpace == 0) {
