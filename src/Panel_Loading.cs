@@ -120,6 +120,7 @@ public class Panel_Loading : MonoBehaviour {
 	private void changeMent() {
 		int rand;
 		if(MyCountry == "KOR"){
+			if(m_showedMentIndex.Count >= LoadingMents.Length) m_showedMentIndex.Clear();
 			if(m_showedMentIndex.Count > 0) {
 				do {
 					rand = Random.Range(0, LoadingMents.Length);
@@ -136,6 +137,7 @@ public class Panel_Loading : MonoBehaviour {
 			m_mentCount++;
 		}
 		else if(MyCountry == "CHN"){
+			if(m_showedMentIndex.Count >= LoadingMents_CHN.Length) m_showedMentIndex.Clear();
 			if(m_showedMentIndex.Count > 0) {
 				do {
 					rand = Random.Range(0, LoadingMents_CHN.Length);
@@ -152,6 +154,7 @@ public class Panel_Loading : MonoBehaviour {
 			m_mentCount++;
 		}
 		else if(MyCountry == "ENG"){
+			if(m_showedMentIndex.Count >= LoadingMents_ENG.Length) m_showedMentIndex.Clear();
 			if(m_showedMentIndex.Count > 0) {
 				do {
 					rand = Random.Range(0, LoadingMents_ENG.Length);
