@@ -139,7 +139,7 @@ public class PlayerManager : MonoBehaviour
 		if(GameObject.Find("PlayerManagerC")) {
 			pmc = (PlayerManagerC)GameObject.Find("PlayerManagerC").GetComponent("PlayerManagerC");
 		} else {
-			pmc = GameObject.Instantiate(playerManagerC) as PlayerManagerC;
+			pmc = (GameObject.Instantiate(playerManagerC) as GameObject).GetComponent<PlayerManagerC>();
 		}
 		
 		// 타일 스태틱 배치
@@ -220,7 +220,9 @@ public class PlayerManager : MonoBehaviour
 		
 		www.Dispose();
 		
-		StartCoroutine(StartFn3(this.json));
+		if(json != null){
+			StartCoroutine(StartFn3(this.json));
+		}
 	}
 	
 	IEnumerator StartFn3(string js){
@@ -563,7 +565,7 @@ public class PlayerManager : MonoBehaviour
 		}
 		else if(currentExperience > experienceTable[experienceTable.Length - 1]) {
 			currentExperience = experienceTable[experienceTable.Length - 1];
-		} else { 
+		} else if(level < experienceTable.Length) { 
 			ratioText = (float)(currentExperience - experienceTable[preLevelText]) / (float)((long)experienceTable[level] - (long)experienceTable[preLevelText]) ;
 		}
 		
@@ -758,7 +760,7 @@ public class PlayerManager : MonoBehaviour
 		if(_exp > experienceTable[ex] - currentExperience) {
 			_exp = experienceTable[ex] - currentExperience;
 			
-			if(currentExperience + _exp <= experienceTable[ex]){
+			if(currentExperience + _exp <= experienceTable[ex] && level < experienceTable.Length){
 				currentExperience += _exp;
 			
 				int preLevelAdd = Mathf.Max(level-1,0);
@@ -911,11 +913,7 @@ public class PlayerManager : MonoBehaviour
 		
 		yield return www;
 		
-		if(www.error == null){
-			if(www.text == "1"){
-				www.Dispose();
-			}
-		}
+		www.Dispose();
 	}
 	
 	public IEnumerator WaitRoutineOfAddAction2(WWW www, Hashtable action){
@@ -925,10 +923,10 @@ public class PlayerManager : MonoBehaviour
 		if(www.error == null){
 			if(www.text == "1"){
 				AddAction(action, 0, 0, 0, 0, 0);
-				
-				www.Dispose();
 			}
 		}
+		
+		www.Dispose();
 	}
 	
 	public IEnumerator WaitRoutineOfAddAction3(WWW www, Hashtable action2, Hashtable action){
@@ -938,10 +936,10 @@ public class PlayerManager : MonoBehaviour
 		if(www.error == null){
 			if(www.text == "1"){
 				AddAction2(action, action2, 0, 0, 0, 0, 0);
-				
-				www.Dispose();
 			}
 		}
+		
+		www.Dispose();
 	}
 	
 	private IEnumerator WaitingForRequest(string dData){
