@@ -63,7 +63,7 @@ public class PreviewDecoController : MonoBehaviour {
 				foreach(RaycastHit hit in hits){
 					
 					if(hit.collider.tag=="GroundTile"){
-						if(Input.GetTouch(0).phase == TouchPhase.Moved){
+						if(Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Moved){
 							
 							
 							hitInfo = hit;
@@ -74,7 +74,7 @@ public class PreviewDecoController : MonoBehaviour {
 						
 					}
 					
-					if(Input.GetTouch(0).phase == TouchPhase.Ended){
+					if(Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Ended){
 
 						Vector3 iconPos = transform.position;
 						iconPos.x += 160;
@@ -94,7 +94,7 @@ public class PreviewDecoController : MonoBehaviour {
 						
 						
 						
-						if(hit.collider.tag=="Icon_Confirm"){
+						if(hit.collider.tag=="Icon_Confirm" && isPossibleBuild){
 							
 							
 							Vector3 buildPosi = hitInfo.collider.transform.position;
@@ -123,6 +123,7 @@ public class PreviewDecoController : MonoBehaviour {
 			tmpIsPossibleBuild &= tileChecker.CheckTile();
 			tmpIsNearRoad |= tileChecker.CheckNearRoad();
 		}
+		isPossibleBuild = tmpIsPossibleBuild && tmpIsNearRoad;
 		if( tmpIsPossibleBuild &&  tmpIsNearRoad)
 		{
 			imageObject.renderer.material.color = originalColor;
