@@ -140,7 +140,9 @@ public class PreviewDecoController3D_1x1 : MonoBehaviour {
                         GameObject buildObject = (GameObject)Instantiate(buildDecoPrefab, position, transform.rotation);
 
                         WarehouseController wc = buildObject.GetComponent<WarehouseController>();
-                        wc.rotate = rotate;
+                        if (wc != null) {
+                            wc.rotate = rotate;
+                        }
 
                         cost = GetComponent<CostBehaviour>();
                         cost.Buy();
