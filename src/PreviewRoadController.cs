@@ -65,7 +65,7 @@ public class PreviewRoadController : MonoBehaviour {
 			}
 			i = 2;
 		}
-		if (i == 2) {
+		if (i == 2 && Input.touchCount > 0) {
 			ray = Camera.main.ScreenPointToRay (Input.mousePosition);
 			RaycastHit[] hits = Physics.RaycastAll (ray);
 			if (hits.Length > 0) {
@@ -195,6 +195,8 @@ public class PreviewRoadController : MonoBehaviour {
 	}
 	
 	void BuildIcon () {
+		if (IconConfirmDe) Destroy (IconConfirmDe);
+		if (IconCancel) Destroy (IconCancel);
 		IconConfirmDe = Instantiate (IconConfirmDePrefab) as GameObject;
 		IconCancel = Instantiate (IconCancelPrefab) as GameObject;
 		Vector3 iconConfirmDe = transform.position;
