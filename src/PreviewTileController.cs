@@ -204,12 +204,14 @@ public class PreviewTileController : MonoBehaviour {
 			
 			// A reply other than "1", or a network error, leaves the tile in place.
 			if(www.text != "1"){
-			
+				www.Dispose ();
 			}else {
 				www.Dispose ();
 
 				Destroy(this.gameObject);
 			}
+		} else {
+			www.Dispose ();
 		}
 	}
 }
