@@ -7,6 +7,7 @@ public class ProgressBarController : MonoBehaviour {
 	
 	float targetScale = 1.0f;
 	float targetTime = 1.0f;
+	float startScale = 0.0f;
 
 	public void StartGageBar( float _startScale, float _endScale, float _targetTime)
 	{
@@ -16,6 +17,7 @@ public class ProgressBarController : MonoBehaviour {
 		
 		targetScale = _endScale;
 		targetTime = _targetTime;
+		startScale = _startScale;
 		
 		isStarted = true;
 	}
@@ -32,7 +34,8 @@ public class ProgressBarController : MonoBehaviour {
 			targetTime = 1000.0f;
 	
 		Vector3 newScale = gageBarObject.transform.localScale;
-		newScale.x += Time.deltaTime / targetTime * targetScale;
+		newScale.x += Time.deltaTime / targetTime * (targetScale - startScale);
+		newScale.x = Mathf.Min(newScale.x, targetScale);
 		gageBarObject.transform.localScale = newScale;
 		
 		if (targetScale <= newScale.x )
