@@ -301,7 +301,7 @@ public class QuestManager : MonoBehaviour
 			{
 				pc1 = GameObject.FindGameObjectWithTag("PlayerManagerC");
 			}
-			if (pmc1 == null)
+			if (pmc1 == null && pc1 != null)
 			{
 				pmc1 = pc1.GetComponent<PlayerManagerC>();
 			}
@@ -384,6 +384,7 @@ public class QuestManager : MonoBehaviour
 		}
 		else
 		{
+			yield return new WaitForSeconds(1f);
 			QuestComplete();
 		}
 		www.Dispose();
@@ -420,11 +421,8 @@ public class QuestManager : MonoBehaviour
 			if (www.text != "1")
 			{
 			}
-			else
-			{
-				www.Dispose();
-			}
 		}
+		www.Dispose();
 		yield break;
 	}
 
@@ -2843,7 +2841,7 @@ public class QuestManager : MonoBehaviour
 				}
 				else if (currentQuestId == "MQ_025")
 				{
-					st.Text = QuestM(questNumber) + "\n(" + (double)playerManager.hasWarehouse * 0.7 + " / " + playerManager.hasFish + ")";
+					st.Text = QuestM(questNumber) + "\n(" + playerManager.hasFish + " / " + (double)playerManager.hasWarehouse * 0.7 + ")";
 				}
 				else if (currentQuestId == "MQ_026")
 				{
@@ -4200,19 +4198,19 @@ public class QuestManager : MonoBehaviour
 				case 1:
 					return "You can keep 5 ships until level 10. Check your ship at the port!";
 				case 2:
-					return "선박 어획량이 많아지면 다음 레벨의 선박으로 '업그레이드'가 가능 하다네";
+					return "When your ship catches more fish, you can 'upgrade' it to the next level ship.";
 				case 3:
-					return "창고가 많이 건설될수록 더 많은 물고기를 저장\n할 수 있어요.";
+					return "The more storage you build, the more fish you can\nstore.";
 				case 4:
-					return "명심 하세요~ 모든 생산시설과 부대시설은 '길' 주변에만 설치할 수 있어요, 모든 공장과 해상 건물은 Factory 메뉴에서 건설 가능합니다.";
+					return "Remember~ All production facilities and amenities can only be placed next to a 'road'. All factories and ocean buildings can be built from the Factory menu.";
 				case 5:
-					return "생산시설은 수확한 물고기를 소모하여 코인을 획득 할 수 있어요.\n물고기를 모두 소모하면 공장을 가동 시킬 수 없는거 주의하세요!";
+					return "Production facilities consume the fish you caught to earn coins.\nCareful: factories can't run once all your fish are used up!";
 				case 6:
-					return "주택/부대시설은 물고기 소모 없이 코인을 획득할 수 있어요. 하지만 생산시설보다 효율이 낮습니다.";
+					return "Houses/facilities earn coins without consuming fish, but they are less efficient than production facilities.";
 				case 7:
-					return "육상 타일을 확장해~ 너무 좁아!";
+					return "Expand the land tiles~ It's too cramped!";
 				case 8:
-					return "Di zona kelautan bisa dibangun fasilitas produksi, taman laut, dan turbin pada saat yang sama.";
+					return "In the ocean zone, ships go fishing, and you can also build production facilities such as ocean parks and wind turbines.";
 				case 9:
 					return "Please build a 'wooden swing' for me! Or make me a playground!";
 				case 10:
