@@ -66,7 +66,7 @@ public class Ranking_Check : MonoBehaviour {
         }
         else
         {
-            data = MiniJSON.jsonDecode(www.text) as Hashtable;
+            data = MiniJSON.jsonDecode(www.text) as Hashtable ?? new Hashtable();
 
             string m_my_rank = data["my_rank"] as string;
             string m_user_id = data["user_id"] as string;
@@ -135,7 +135,6 @@ public class Ranking_Check : MonoBehaviour {
         {
             WWW www = new WWW("https://graph.facebook.com/" + url + "/picture");
             yield return www;
-            www.Dispose();
             if (www.text.Length > 3)
             {
                 if (www.text.Substring(0, 3) == "GIF")
@@ -151,6 +150,7 @@ public class Ranking_Check : MonoBehaviour {
             {
                 gtexture.renderer.material.mainTexture = www.texture;
             }
+            www.Dispose();
         }
     }
 
