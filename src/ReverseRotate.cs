@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class ReverseRotate : MonoBehaviour {	
 	void Start () {
-		gameObject.transform.rotation = new Quaternion(0,0,0,0);
+		gameObject.transform.rotation = Quaternion.identity;
 	}
 	
 	void FixedUpdate()
