@@ -157,9 +157,14 @@ public class RoadController : MonoBehaviour
 	{
 		yield return www;
 		// エラーチェック
-		if (www.error == null)
+		if (www.error != null)
+		{
+			www.Dispose();
+		}
+		else
 		{
 			if(www.text != "1"){
+				www.Dispose();
 			}else{
 				
 				www.Dispose();		
@@ -208,11 +213,11 @@ public class RoadController : MonoBehaviour
 		{
 			if(www.text != "1"){
 			}else{
-				www.Dispose();	
-						
+				DropCoinIcon(costValue/10);
 				Destroy(this.gameObject);
 			}
 		}
+		www.Dispose();
 	}
 	
 	
@@ -252,6 +257,7 @@ public class RoadController : MonoBehaviour
                         MoveItem.SetActiveRecursively(false);
 			
 						
+						IconRotatePrefab.active = false;
 						this.gameObject.transform.position = goPosition;
 						
 						GameObject.Find("UI_Down").SendMessage("ActiveBackAll");
@@ -311,7 +317,6 @@ public class RoadController : MonoBehaviour
 		if(Application.loadedLevelName == "Level"){
 			if(Input.GetMouseButtonDown(0))
 			{
-				panelEnable = true;
 				if(panelEnable){
 					
 					if(playerManager.modeRemove){
@@ -336,8 +341,8 @@ public class RoadController : MonoBehaviour
 							dict1["command"] = "delete";
 							dict1["map_id"] = map_ID;
 							dict1["item_gubun"] = 9;
+							IconConfirmPrefab.active = false;
 							AddActionDes(dict1, 0, costValue/10, 0, 0, 0);
-							DropCoinIcon(costValue/10);
 						}
 						if(playerManager.raycastController.hit.collider.gameObject == IconCancelPrefab)
 						{
