@@ -237,12 +237,15 @@ public class SeaRefreshController : MonoBehaviour {
 		
 		yield return www;
 		if (www.error == null) {
-			if (www.text != "1")
+			if (www.text != "1") {
+				www.Dispose();
 				yield break;
+			}
 			else
 				www.Dispose();
 		}
 		else {
+			www.Dispose();
 		}
 	}
 
@@ -287,8 +290,10 @@ public class SeaRefreshController : MonoBehaviour {
 		
 		yield return www;
 		if (www.error == null) {
-			if (www.text != "1")
+			if (www.text != "1") {
+				www.Dispose();
 				yield break;
+			}
 			else{
 				AddAction(action, 0, 0, 0, 0, 0);
 				www.Dispose();
@@ -296,6 +301,7 @@ public class SeaRefreshController : MonoBehaviour {
 				
 		}
 		else {
+			www.Dispose();
 		}
 	}
 	
@@ -340,8 +346,10 @@ public class SeaRefreshController : MonoBehaviour {
 		
 		yield return www;
 		if (www.error == null) {
-			if (www.text != "1")
+			if (www.text != "1") {
+				www.Dispose();
 				yield break;
+			}
 			else{
 				AddAction2(action, action2, 0, 0, 0, 0, 0);
 				www.Dispose();
@@ -349,6 +357,7 @@ public class SeaRefreshController : MonoBehaviour {
 				
 		}
 		else {
+			www.Dispose();
 		}
 	}
 	#endregion
