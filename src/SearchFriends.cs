@@ -47,28 +47,30 @@ public class SearchFriends : MonoBehaviour {
     GameObject gm = GameObject.Find ("UID");
     uidManager = gm.GetComponent<UID_Info>();
 	friendID = sFriendID.Text;
-	string url = uidManager.url + "search_friend.php?keyword="+friendID+"&day_id="+uidManager.dayId ;
+	string url = uidManager.url + "search_friend.php?keyword="+WWW.EscapeURL(friendID)+"&day_id="+uidManager.dayId ;
 	WebRequest req = WebRequest.Create (url);
 	StartCoroutine (StartSearch (req));
   }
 
   private IEnumerator StartSearch(WebRequest webRequest)
   {
-    yield return webRequest;
+    System.IAsyncResult asyncResult = webRequest.BeginGetResponse(null, null);
+    while (!asyncResult.IsCompleted)
+      yield return null;
 
-    WebResponse response = webRequest.GetResponse();
+    WebResponse response = webRequest.EndGetResponse(asyncResult);
 	
 	using (StreamReader reader = new StreamReader(response.GetResponseStream()))
     {
 		string json = reader.ReadToEnd();
 		
-		if(json.Substring(0,3)=="ORA"){
+		if(json.StartsWith("ORA")){
 			CellPicDelete();
 			noFriendText.active = true;
 		}
 		else{
 		Hashtable data = MiniJSON.jsonDecode(json) as Hashtable;
-  		friendList = data["friend"] as ArrayList;
+  		friendList = data != null ? data["friend"] as ArrayList : null;
   		
    		string returnData = reader.ReadToEnd();
       	reader.Close();
