@@ -57,7 +57,8 @@ public class SetTrade : MonoBehaviour {
 
         if (www.error != null)
         {
-
+            Debug.Log("Trade Request Error : " + www.error);
+            GameObject fail = Instantiate(Resources.Load("Trade/Warning_Error")) as GameObject;
         }
         else if (www.text == "Y")
         {
@@ -219,11 +220,16 @@ public class SetTrade : MonoBehaviour {
             Debug.Log("Add Action Response : " + www.text);
             if (www.text != "1")
             {
+                www.Dispose();
             }
             else
             {
                 www.Dispose();
             }
+        }
+        else
+        {
+            www.Dispose();
         }
     }
 
