@@ -430,6 +430,7 @@ public class ShipController : MonoBehaviour
                     
                 if (playerManager.raycastController.hit.collider.gameObject == IconConfirmPrefab)
                 {
+                    IconConfirmPrefab.SetActive(false);
                     
 
                     Hashtable action = new Hashtable();
@@ -648,8 +649,8 @@ public class ShipController : MonoBehaviour
         if (www.error == null)
         {
             Destroy (this.gameObject);
-            www.Dispose();
         }
+        www.Dispose();
 
     }
 
@@ -695,10 +696,7 @@ public class ShipController : MonoBehaviour
     {
         yield return www;
 
-        if (www.error == null)
-        {
-            www.Dispose();
-        }
+        www.Dispose();
     }
 
     //With Server
@@ -749,11 +747,8 @@ public class ShipController : MonoBehaviour
             {
 
             }
-            else
-            {
-                www.Dispose();
-            }
         }
+        www.Dispose();
     }
 
 
