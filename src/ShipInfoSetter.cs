@@ -63,9 +63,9 @@ public class ShipInfoSetter : State {
 			if(GameObject.Find("UID").GetComponent<UID_Info>().Country=="ENG"){
 				ShipName.Text = "Flatfish Boat";
 			}else if(GameObject.Find("UID").GetComponent<UID_Info>().Country=="CHN"){
-				ShipName.Text = "Flatfish Boat";
-			}else{
 				ShipName.Text = "跌渔船";
+			}else{
+				ShipName.Text = "가자미잡이 배";
 			}
 			break;
 		case "Ship_06(Clone)":
