@@ -37,6 +37,7 @@ public class Tap_Fish : MonoBehaviour
 	private float m_fishLength;
 	private float m_remainTime;
     private int m_frameTimePerSec;
+    private float m_elapsedTime;
 	
 	private GameObject m_loadingIcon;
 	private GameObject m_panel;
@@ -88,18 +89,20 @@ public class Tap_Fish : MonoBehaviour
 		if(m_remainTime > 0.0f)
 		{
             m_frameTimePerSec++;
+            m_elapsedTime += Time.deltaTime;
 
             if (isHomeTown())
             {
-                m_frameNextTime = 60;
+                m_frameNextTime = 1;
             }
             else
             {
-                m_frameNextTime = 216000;
+                m_frameNextTime = 3600;
             }
 
-            if (m_frameTimePerSec != 0 && m_frameTimePerSec % m_frameNextTime == 0)
+            if (m_elapsedTime >= m_frameNextTime)
             {
+                m_elapsedTime -= m_frameNextTime;
                 m_remainTime -= 1;
                 updateRamainTime();
             }
@@ -384,6 +387,8 @@ public class Tap_Fish : MonoBehaviour
                 RemainChargeTime.Hide(true);
             }
         }
+
+        www.Dispose();
     }
 	
 	private IEnumerator waitRoutineFishedInfo(WWW www)
@@ -426,6 +431,10 @@ public class Tap_Fish : MonoBehaviour
 			m_fishID = 0;
 			m_fishName = string.Empty;
 			m_fishLength = 0.0f;
+			m_isActiveMinigame = false;
+			Destroy(m_loadingIcon);
+			Destroy(m_panel);
+			getYachtInfo();
 		}
 		
 		www.Dispose();
@@ -482,6 +491,9 @@ public class Tap_Fish : MonoBehaviour
         else
         {
             m_isActiveMinigame = false;
+            Destroy(m_loadingIcon);
+            Destroy(m_panel);
+            getYachtInfo();
         }
 
         www.Dispose();
@@ -529,6 +541,13 @@ public class Tap_Fish : MonoBehaviour
             if (ret == "1")
             {
                 getFishedInfo();
+            }
+            else
+            {
+                m_isActiveMinigame = false;
+                Destroy(m_loadingIcon);
+                Destroy(m_panel);
+                getYachtInfo();
             }
         }
         else
