@@ -39,10 +39,16 @@ public class Tap_Rank : MonoBehaviour
 		if (www.error != null)
 		{
 			GameObject messagelistempty = GameObject.Instantiate(Resources.Load("Ranking/Prefab/Ranking_ConnError"))	as GameObject;
+			www.Dispose();
 			yield break;
 		}
 		
 		data = MiniJSON.jsonDecode(www.text) as Hashtable;	
+		if (data == null)
+		{
+			www.Dispose();
+			yield break;
+		}
 		Hashtable data2 = data["My_Rank"] as Hashtable;
 		
 		if (data["My_Rank"] as string == "null")
