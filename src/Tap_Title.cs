@@ -34,6 +34,7 @@ public class Tap_Title : MonoBehaviour
             {
                 Destroy(go);
             }
+            m_itemList.Clear();
         }
         
         ScrollList.ClearList(true);
