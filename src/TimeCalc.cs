@@ -110,6 +110,8 @@ public class TimeCalc : MonoBehaviour {
         {
             //서버에서 가져오다 실패한 경우 1
             GameObject errorobj = Instantiate(Resources.Load("Trade/Warning_Error")) as GameObject;
+            www.Dispose();
+            yield break;
         }
         else
         {
@@ -185,7 +187,7 @@ public class TimeCalc : MonoBehaviour {
     public int ImmediatelyCash()
     {
         //Mathf.FloorToInt 내림
-        int t = Mathf.FloorToInt((float)remainTime);
+        int t = Mathf.FloorToInt((float)(remainTime - (Time.realtimeSinceStartup - startTime)));
 
         if (t < 3600 * 1)
         {
