@@ -37,16 +37,18 @@ public class Timer : MonoBehaviour {
 		}
 		
 		float diffTime = Time.realtimeSinceStartup - startTime;
-		currentTime = time - diffTime;
+		currentTime = Mathf.Max(0f, time - diffTime);
 	
 		hour = (int)(currentTime / 3600);
 		minute = (int) ((currentTime % 3600) / 60);
 		second = (int) ((currentTime % 60));
 
 		
+		sb.Append(prefixString);
 		sb.AppendFormat("{0:D2}:{1:D2}:{2:D2}", hour, minute, second);
 
-		textMesh.Text = sb.ToString();
+		if(textMesh)
+			textMesh.Text = sb.ToString();
 	}
 
 	public void SetTime(float _time) 

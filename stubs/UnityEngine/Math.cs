@@ -204,6 +204,7 @@ namespace UnityEngine
 		public static int FloorToInt(float f) { return (int)Math.Floor(f); }
 		public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
 		public static int Max(int a, int b) { return Math.Max(a, b); }
+		public static float Max(float a, float b) { return Math.Max(a, b); }
 		public static float Min(float a, float b) { return Math.Min(a, b); }
 
 		// A critically damped spring towards target over about smoothTime seconds, stepped by Time.deltaTime.
