@@ -30,7 +30,7 @@ public class TimerText : MonoBehaviour
 		}
 		
 		float diffTime = Time.realtimeSinceStartup - startTime;
-		currentTime = time - diffTime;
+		currentTime = Mathf.Max(0f, time - diffTime);
 		
 		hour = (int)(currentTime / 3600);
 		minute = (int) ((currentTime % 3600) / 60);
