@@ -40,6 +40,7 @@ using System.Collections.Generic;
 			if (www.error != null)
 			{
 				GameObject messagelistempty = Instantiate(Resources.Load("FishGame/Warning_FishGame_TitleSetError")) as GameObject;
+				www.Dispose();
 				yield break;	//	데이터 에러
 			}
 			else {
