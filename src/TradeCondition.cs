@@ -99,6 +99,8 @@ public class TradeCondition : MonoBehaviour {
 		Hashtable data = new Hashtable();
 		if (www.error != null) {
 			GameObject errorobj = Instantiate(Resources.Load("Trade/Warning_Error")) as GameObject;
+			www.Dispose();
+			yield break;
 		} else { 
 			data = MiniJSON.jsonDecode(www.text) as Hashtable;
 			export_type = data["export_type"] as string;
@@ -108,6 +110,7 @@ public class TradeCondition : MonoBehaviour {
 			is_possible_finish = data["is_possible_finish"] as string;
 			remain_time = data["remain_time"] as string;
 		}
+		www.Dispose();
 		if(export_type == null || export_type == "null")
 		{
 			// 거래할 수 있는 조건
@@ -171,6 +174,8 @@ public class TradeCondition : MonoBehaviour {
 		Hashtable data = new Hashtable();
 		if (www.error != null) {
 			GameObject errorobj = Instantiate(Resources.Load("Trade/Warning_Error")) as GameObject;
+			www.Dispose();
+			yield break;
 		} else { 
 			data = MiniJSON.jsonDecode(www.text) as Hashtable;
 			is_finish1 = data["is_finish"].ToString();
