@@ -73,8 +73,8 @@ public class Trade_immediately : MonoBehaviour {
 			} else {
 
 				GameObject tradeobj = GameObject.Find ("TradeButtonWindow(Clone)");
-				TradeCondition tcon = tradeobj.GetComponent<TradeCondition>();
-				if (GameObject.Find ("TradeButtonWindow(Clone)")) {
+				if (tradeobj) {
+					TradeCondition tcon = tradeobj.GetComponent<TradeCondition>();
 					tcon.ShowTradeButton();
 				} 
 			
@@ -154,10 +154,13 @@ public class Trade_immediately : MonoBehaviour {
 	public IEnumerator WaitRoutineOfAddAction( WWW www) {
 		yield return www;
 	
-		if (www.error == null) {
+		if (www.error != null) {
+			www.Dispose();
+		} else {
 			Debug.Log("Add Action Response : "+www.text);
 			if(www.text != "1")
 			{
+				www.Dispose();
 
 			}
 			else
