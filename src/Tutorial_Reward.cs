@@ -56,7 +56,8 @@ public class Tutorial_Reward : MonoBehaviour
 			Invoke("waitme", 0.5f);
 			isExit = false;
 		}
-		isExit = false;
+		else
+			isExit = true;
 		
 		if(GameObject.FindGameObjectWithTag("ShipInfo"))
 		{
@@ -68,7 +69,7 @@ public class Tutorial_Reward : MonoBehaviour
 	
 	void Update () 
 	{
-		if(isExit = Input.GetMouseButtonUp(0) && touch >= 2)
+		if(isExit && Input.GetMouseButtonUp(0) && touch >= 2)
 		{
 
 			TutorialManager tm = GameObject.FindGameObjectWithTag("QuestManager").GetComponent<TutorialManager>();
