@@ -91,7 +91,7 @@ public class UIRightScrollList : MonoBehaviour
             // Each tutorial block needs its step id, the Level scene and a running quest. It calls
             // CircleOff, then sets the tooltip text. Country ENG and CHN get their own text; any
             // other value gets the Korean text.
-            if (manager.TutorialReturn() == "TQ_001" && Application.loadedLevelName == "Level" && questManager.isQuesting)
+            if (manager.TutorialReturn() == "TQ_001" && this.name == "UILeft01_Ship" && Application.loadedLevelName == "Level" && questManager.isQuesting)
             {
                 manager.CircleOff();
                 Tutorial_ToolTipController text = GameObject.Find("Tutorial_Message(Clone)").GetComponent<Tutorial_ToolTipController>();
