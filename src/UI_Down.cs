@@ -23,6 +23,8 @@ public class UI_Down : MonoBehaviour {
 	public GameObject Panel_Mode_Move_a;
 	public GameObject Panel_Mode_Remove;
 	
+	private bool uiHidden = false;
+	
 	
     void Start() {
 		Button_Back.active = false;
@@ -37,8 +39,8 @@ public class UI_Down : MonoBehaviour {
 	
 	void LateUpdate() {
 		// While no mode panel is active and the tool panel is hidden, Build is switched on every
-		// frame. After HideAllUI, Build therefore reappears on the next frame.
-		if(Panel_Mode_Move.active || Panel_Mode_Move_a.active || Panel_Mode_Remove.active) {
+		// frame, except between HideAllUI and ShowAllUI.
+		if(uiHidden || Panel_Mode_Move.active || Panel_Mode_Move_a.active || Panel_Mode_Remove.active) {
 			return;
 		}
 		
@@ -52,12 +54,14 @@ public class UI_Down : MonoBehaviour {
 	}
 	
 	public void HideAllUI() {
+		uiHidden = true;
 		Panel_Tool.State = UIBistateInteractivePanel.STATE.HIDDEN;
 		Button_Build.active = false;
 		Button_Tool_Edit.active = false;
 	}
 	
 	public void ShowAllUI() {
+		uiHidden = false;
 		Button_Build.active = true;
 		Button_Tool_Edit.active = true;
 	}
