@@ -58,6 +58,7 @@ public class UI_Friend_List : MonoBehaviour {
 	private GameObject m_loadingIcon;
 	private GameObject m_loadingPanel;
 	private UID_Info m_uid_Info;
+	private WWW m_pictureRequest;
 
 	//===================================================
 	//
@@ -213,6 +214,16 @@ public class UI_Friend_List : MonoBehaviour {
 	{
 		FriendItemList[index].SetPicture(picture);
 	}
+
+	private void stopPictureChain()
+	{
+		StopAllCoroutines();
+		if (m_pictureRequest != null)
+		{
+			m_pictureRequest.Dispose();
+			m_pictureRequest = null;
+		}
+	}
 	
 	/// <summary>
 	/// One step of the picture chain. It moves on to index+1 at once when there is no Facebook ID,
@@ -234,6 +245,7 @@ public class UI_Friend_List : MonoBehaviour {
 		{
 			string url = "https://graph.facebook.com/" + facebookID + "/picture";
 			WWW www = new WWW(url);
+			m_pictureRequest = www;
 
 			StartCoroutine(waitRoutineGetFacebookPicture(www, index, maxIndex));
 		}
@@ -280,6 +292,10 @@ public class UI_Friend_List : MonoBehaviour {
 		// The chain also continues after an error, so one failed picture does not stop the rest.
 		getFacebookPicture(index + 1, maxIndex);
 		
+		if (m_pictureRequest == www)
+		{
+			m_pictureRequest = null;
+		}
 		www.Dispose();
 	}
 
@@ -346,7 +362,7 @@ public class UI_Friend_List : MonoBehaviour {
 		{
 			// Ends the old page's picture chain, so its downloads cannot write into slots the new
 			// page reuses.
-			StopAllCoroutines();
+			stopPictureChain();
 
 			m_currentPage--;
 			applyCurrentFriends();
@@ -357,7 +373,7 @@ public class UI_Friend_List : MonoBehaviour {
 	{
 		if (m_currentPage != m_maxPage)
 		{
-			StopAllCoroutines();		
+			stopPictureChain();
 			
 			m_currentPage++;
 			applyCurrentFriends();
@@ -371,6 +387,7 @@ public class UI_Friend_List : MonoBehaviour {
 	/// </summary>
 	public void SetFriendListInfoData(ArrayList dataList)
 	{
+		stopPictureChain();
 		m_friendListInfo = new ArrayList();
 		
 		for (int i = 0; i < dataList.Count; i++)
