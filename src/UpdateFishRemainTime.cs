@@ -30,7 +30,7 @@ using System.Collections.Generic;
 			Hashtable data = new Hashtable();
 			
 			//			www.data리스트가 NULL일때에 대한 처리
-			if (www.error != null || www.text == "0") yield break;
+			if (www.error != null || www.text == "0") { www.Dispose(); yield break; }
 			
 			Debug.Log(www.text);
 			data = MiniJSON.jsonDecode(www.text) as Hashtable;
