@@ -182,9 +182,9 @@ public class WarehouseController : MonoBehaviour
 		if(www.error == null) {
 			if(www.text == "1") 
 			{
-				www.Dispose();
 			} 
 		}
+		www.Dispose();
 	}
 
 	void AddActionDes( Hashtable action, int levelUp, int getCoin, int getCash, int getFish, long getExp)
@@ -235,11 +235,17 @@ public class WarehouseController : MonoBehaviour
 		if(www.error == null) {
 			if(www.text == "1") 
 			{
-				www.Dispose();
+				playerManager.DeleteWarehouse(addWarehouse);
+				if(cashValue == 0) {
+					DropCoinIcon((int)(costValue/10));
+				} else {
+					DropCashIcon(cashValue);
+				}
 				
 				Destroy(gameObject);
 			} 
 		}
+		www.Dispose();
 	}
 
 
@@ -480,13 +486,11 @@ public class WarehouseController : MonoBehaviour
 							
 							requestData["before"] = 1;
 							
-							playerManager.DeleteWarehouse(addWarehouse);
+							IconConfirmPrefab.active = false;
 							
 							if(cashValue == 0) {
-							DropCoinIcon((int)(costValue/10));
 							AddActionDes( requestData, 0, (int)(costValue/10), 0, 0, 0);
 							} else {
-							DropCashIcon(cashValue);
 							AddActionDes( requestData, 0, 0, cashValue, 0, 0);
 							}
 
