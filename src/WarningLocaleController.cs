@@ -683,7 +683,7 @@ public class WarningLocaleController : MonoBehaviour {
 			{
 				Text01.Text = "已发邀请";
 			}
-			if( this.gameObject.name == "Warning_FriendDelete(Clone)" )
+			if( this.gameObject.name == "Warning_FriendDelete(Clone)" || this.gameObject.name == "Warning_FriendDeleteFriend(Clone)")
 			{
 				Text01.Text = "删除好友？";
 				Text02.Text = "";
