@@ -11,11 +11,17 @@ public class Warning_Exit : MonoBehaviour
 		{
 			if(Input.GetTouch(0).phase==TouchPhase.Ended)
 			{
-				if(Input.GetTouch(0).Equals("Warning_Button_Confirm"))
+				RaycastHit hit;
+				string touched = "";
+				if(Camera.main != null && Physics.Raycast(Camera.main.ScreenPointToRay(Input.GetTouch(0).position), out hit))
+				{
+					touched = hit.collider.gameObject.name;
+				}
+				if(touched.Equals("Warning_Button_Confirm"))
 				{
 					Application.Quit();
 				}
-				if(Input.GetTouch(0).Equals("Warning_Button_Cancel"))
+				if(touched.Equals("Warning_Button_Cancel"))
 				{
 					Destroy (gameObject);
 				}
