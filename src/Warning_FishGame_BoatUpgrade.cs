@@ -67,6 +67,7 @@ public class Warning_FishGame_BoatUpgrade : MonoBehaviour
         else
             requestURL += "lvl_up_g";
 
+        m_enableCashButton = m_enableCoinButton = false;
         WWW	req = new WWW(requestURL);
         StartCoroutine(waitRoutineUpgradeBoat(req, isCash));
     }
@@ -85,6 +86,10 @@ public class Warning_FishGame_BoatUpgrade : MonoBehaviour
                 updateUserData(isCash);
             }
             ClosePopup();
+        }
+        else
+        {
+            m_enableCashButton = m_enableCoinButton = true;
         }
         www.Dispose();
     }
