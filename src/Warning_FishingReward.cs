@@ -65,10 +65,10 @@ public class Warning_FishingReward : MonoBehaviour
         POINTER_INFO.INPUT_EVENT evt = ptr.evt;
 
         // Acts on PRESS, not on the release events the other popups use. The popup is destroyed
-        // without a request only when the list is empty and no reward id has been read yet.
+        // without a request when the list is empty.
         if (evt == POINTER_INFO.INPUT_EVENT.PRESS)
         {
-            if (m_rewardInfoList.Count > 0 || m_currentRewardID > -1)
+            if (m_rewardInfoList.Count > 0)
             {
                 doRewarding();
             }
@@ -225,8 +225,8 @@ public class Warning_FishingReward : MonoBehaviour
             }
             else
             {
-                // The list is emptied but m_currentRewardID keeps its last value, so a further
-                // press sends the same reward_id again.
+                // The list is emptied, so a further press closes the popup.
+                www.Dispose();
                 m_rewardInfoList = new ArrayList();
                 Text_Title.Text = string.Empty;
                 Text_Reward.Text = string.Empty;
@@ -239,6 +239,10 @@ public class Warning_FishingReward : MonoBehaviour
                     Text_Guide.Text = StringWarning;
                 }
             }
+        }
+        else
+        {
+            www.Dispose();
         }
     }
     /// <summary>
