@@ -16,6 +16,7 @@ public class reward_main : MonoBehaviour {
 			Invoke ("WindowWait", 0.3f);
 		}else{
 			if(qm.currentQuestId == string.Empty){
+				gameObject.transform.position = new Vector3(-589.3617f,-82.64362f,-134.0244f);
 				Invoke ("WaitMe", 0.5f);
 			}else{
 				ViewMe();
