@@ -330,7 +330,7 @@ public partial class talk_window : MonoBehaviour {
 			else if (GameObject.Find("UID").GetComponent<UID_Info>().Country == "CHN")
 			{
 				chaSetter(3);
-				talk_text.Text = MQ_015_1_CHN;
+				talk_text.Text = MQ_015_2_CHN;
 			}
 			else
 			{
@@ -558,7 +558,7 @@ public partial class talk_window : MonoBehaviour {
 			}
 			else if (GameObject.Find("UID").GetComponent<UID_Info>().Country == "CHN")
 			{
-				chaSetter(3);
+				chaSetter(2);
 				talk_text.Text = MQ_026_2_CHN;
 			}
 			else
@@ -1334,7 +1334,7 @@ public partial class talk_window : MonoBehaviour {
 			if (GameObject.Find("UID").GetComponent<UID_Info>().Country == "ENG")
 			{
 				chaSetter(1);
-				talk_text.Text = "이보시게 시장, 이제 기본적인 건 잘 알겠나?";
+				talk_text.Text = MQ_1000_3_ENG;
 			}
 			else if (GameObject.Find("UID").GetComponent<UID_Info>().Country == "CHN")
 			{
