@@ -1060,7 +1060,6 @@ public partial class talk_window : MonoBehaviour
 					{
 						chaSetter(7);
 						TALK_TEXT_REVERSE.Text = MQ_019_4;
-						talk_text.Text = MQ_019_4;
 					}
 					talk_pos--;
 				}
@@ -3055,7 +3054,7 @@ public partial class talk_window : MonoBehaviour
 					}
 					else
 					{
-						chaSetter(3);
+						chaSetter(2);
 						talk_text.Text = MQ_051_1;
 					}
 					talk_pos--;
@@ -3776,9 +3775,7 @@ public partial class talk_window : MonoBehaviour
 					if (GameObject.Find("UID").GetComponent<UID_Info>().Country == "ENG")
 					{
 						chaSetter(1);
-						// The "ENG" branch and the else branch assign the same literal, so this
-						// line reads the same for every Country.
-						talk_text.Text = "이보시게 시장, 이제 기본적인 건 잘 알겠나?";
+						talk_text.Text = MQ_1000_3_ENG;
 					}
 					else
 					{
@@ -3792,7 +3789,7 @@ public partial class talk_window : MonoBehaviour
 					if (GameObject.Find("UID").GetComponent<UID_Info>().Country == "ENG")
 					{
 						chaSetter(1);
-						talk_text.Text = "아참! 게임 중 폰을 흔들면 떨어진 경험치와 물고기, 코인을 편하게 획득할 수 있다네";
+						talk_text.Text = MQ_1000_2_ENG;
 					}
 					else
 					{
@@ -3806,7 +3803,7 @@ public partial class talk_window : MonoBehaviour
 					if (GameObject.Find("UID").GetComponent<UID_Info>().Country == "ENG")
 					{
 						chaSetter(1);
-						talk_text.Text = "캐시를 사용하면 작업 중인 배나 공장의 생산 등을 즉시 끝낼 수 있다네 나처럼 성격이 급하면 끝내 버리게나";
+						talk_text.Text = MQ_1000_1_ENG;
 					}
 					else
 					{
