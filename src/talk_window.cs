@@ -1984,11 +1984,11 @@ public partial class talk_window : MonoBehaviour
     private const string MQ_1000_1 = "캐시를 사용하면 작업 중인 배나 공장의 생산 등을 즉시 끝낼 수 있다네 나처럼 성격이 급하면 끝내 버리게나";
     private const int MQ1000_1 = 1;
 
-    private const string MQ_1000_3_ENG  = "이보시게 시장, 이제 기본적인 건 잘 알겠나?";
+    private const string MQ_1000_3_ENG  = "Hey mayor, do you get the hang of the basics now?";
     private const int MQ1000_3_ENG  = 1;
-    private const string MQ_1000_2_ENG  = "아참! 게임 중 폰을 흔들면 떨어진 경험치와 물고기, 코인을 편하게 획득할 수 있다네";
+    private const string MQ_1000_2_ENG  = "Oh, right! If you shake your phone during the game, you can easily collect dropped experience, fish and coins";
     private const int MQ1000_2_ENG  = 1;
-    private const string MQ_1000_1_ENG  = "캐시를 사용하면 작업 중인 배나 공장의 생산 등을 즉시 끝낼 수 있다네 나처럼 성격이 급하면 끝내 버리게나";
+    private const string MQ_1000_1_ENG  = "With cash, you can instantly finish the work of boats or factory production. If you're as impatient as me, just finish it right away";
     private const int MQ1000_1_ENG = 1;
 
     public int talk_pos;
