@@ -47,6 +47,8 @@ public class BuildIconButton : MonoBehaviour {
 
 	public void ActiveToolBox() {
 		Destroy(buildBaseObject);
+		Destroy(buildBaseObject2);
+		Destroy(buildBaseObject3);
 		toolBoxObject.SendMessage("ActiveComponent");
 		this.SendMessage("ActiveComponent");
 	}
