@@ -7,6 +7,7 @@ public class GageBarController : MonoBehaviour {
 	
 	float targetScale = 1.0f;
 	float targetTime = 1.0f;
+	float startScale = 0.0f;
 
 	public Renderer render;
 	public void StartGageBar( float _startScale, float _endScale, float _targetTime)
@@ -17,6 +18,7 @@ public class GageBarController : MonoBehaviour {
 		
 		targetScale = _endScale;
 		targetTime = _targetTime;
+		startScale = _startScale;
 		
 		isStarted = true;
 	}
@@ -33,7 +35,8 @@ public class GageBarController : MonoBehaviour {
 			targetTime = 1000.0f;
 	
 		Vector3 newScale = gageBarObject.transform.localScale;
-		newScale.x += Time.deltaTime / targetTime * targetScale;
+		newScale.x += Time.deltaTime / targetTime * (targetScale - startScale);
+		newScale.x = Mathf.Min(newScale.x, targetScale);
 		gageBarObject.transform.localScale = newScale;
 		
 		if (targetScale <= newScale.x )
