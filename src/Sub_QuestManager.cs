@@ -264,6 +264,7 @@ public class Sub_QuestManager : MonoBehaviour {
 
 		//에러 발생 이후 카운트 재시도
 		if(www.error != null){
+			yield return new WaitForSeconds(1f);
 			StartCoroutine(MissionCountUp(isMission1, count));
 		}
 		//성공하면 반환 쿼리 입력
