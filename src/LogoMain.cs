@@ -1563,7 +1563,7 @@ public class LogoMain : MonoBehaviour {
 				
 		Hashtable noticeData = MiniJSON.jsonDecode(www.text) as Hashtable;
 
-		ArrayList nociceInfo = noticeData["notice"] as ArrayList;
+		ArrayList nociceInfo = noticeData != null ? noticeData["notice"] as ArrayList : null;
 		
 		if(nociceInfo != null)
 		{
