@@ -324,9 +324,9 @@ public class Liner : MonoBehaviour
             {
 			}
 			else{
-				www.Dispose();
 			}
          }
+        www.Dispose();
 	}
 	public IEnumerator LikeUp(bool isPerfect) {
         GameObject ouid = GameObject.Find("UID");
