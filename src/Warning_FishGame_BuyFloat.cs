@@ -37,7 +37,7 @@ public class Warning_FishGame_BuyFloat : MonoBehaviour
 
     private void delegateUIButton(ref POINTER_INFO ptr)
     {
-        if (isButtonRelease(ptr.evt))
+        if (m_enableCashButton && isButtonRelease(ptr.evt))
         {
             tabButton();
         }
@@ -90,6 +90,7 @@ public class Warning_FishGame_BuyFloat : MonoBehaviour
         string requestURL = m_playerManager.dioUrl + "yacht_update.php?day_id=" + m_playerManager.dayId
                                                     + "&mode=full_charge";
 
+        m_enableCashButton = false;
         WWW req = new WWW(requestURL);
         StartCoroutine(waitRoutineFullCharge(req));
     }
@@ -108,6 +109,10 @@ public class Warning_FishGame_BuyFloat : MonoBehaviour
 
             closePopup();
 
+        }
+        else
+        {
+            m_enableCashButton = true;
         }
         www.Dispose();
     }
