@@ -425,10 +425,13 @@ namespace Tests
 					Text(game, "Level_2(Clone)", "CashText")));
 				Assert.Equal("2", Hud(game).levelText.Text);
 
-				game.Do("click Button_LevelCoin", "wait 1");
+				// Coins chosen, then fish before the server's reply: the second choice gives nothing.
+				foreach (string button in new[] { "Button_LevelCoin", "Button_LevelFish" })
+					game.Find(button).GetComponent<AutoSpriteControlBase>().Tap();
+				game.Do("wait 1");
 				Assert.Null(game.Find("Level_2(Clone)"));
-				Assert.Equal("3500", Hud(game).coinText.Text);
-				Assert.Equal((2L, 3500L, 20L), Seed(game, s => (player.Level, player.Gold, player.Exp)));
+				Assert.Equal(("3500", 100), (Hud(game).coinText.Text, Hud(game).hasFish));
+				Assert.Equal((2L, 3500L, 20L, 100L), Seed(game, s => (player.Level, player.Gold, player.Exp, player.Fish)));
 			}
 		}
 

@@ -229,6 +229,25 @@ namespace Tests
 			}
 		}
 
+		// The top level is the table's length (31): the island loads and shows it, and more exp raises nothing.
+		[Fact]
+		public void J12_ThePlayerAtTheTopLevelLoadsAndCollectsExp()
+		{
+			using (Harness game = new Harness())
+			{
+				Island(game, a =>
+				{
+					(a.Exp, a.Level) = (9300, 31);
+					Working(game, Put(a, "House_01", 150, 0), 60, 1);
+				});
+				string output = game.Do("wait 2", "tap House_01(Clone)", "wait 1", "tap ExpIcon(Clone)", "wait 1");
+
+				Assert.DoesNotContain("error", output);
+				Assert.Equal("31", Player(game).levelText.Text);
+				Assert.Equal(9300, Player(game).currentExperience);
+			}
+		}
+
 		// HouseController.ProcessEnd: a house built in this run has no system_id, so its finish-now and its collection go
 		// with a new "start"; their cash and coins go to the server with it.
 		[Fact]
