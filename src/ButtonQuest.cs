@@ -185,10 +185,6 @@ public class ButtonQuest : MonoBehaviour {
 	
 	public IEnumerator WaitRoutineOfAddAction(WWW www) {
 		yield return www;
-		if( www.error == null ) {
-			if( www.text != "1" ) {
-			}
-		}
 		www.Dispose();
 	}
 	

@@ -721,11 +721,6 @@ public class DecoController : MonoBehaviour {
 	{
 		yield return www;
 		
-		if (www.error == null)
-		{
-			if (www.text == "1"){
-			}
-		}
 		www.Dispose();
 	}
 	

@@ -252,12 +252,6 @@ public class HarborController : MonoBehaviour {
 	public IEnumerator WaitRoutineOfAddAction2(WWW www) {
 		
 		yield return www;
-		if(www.error == null) {
-			
-			if( www.text == "1" ) {
-			}
-			
-		}
 		www.Dispose();
 	}		
 	

@@ -857,12 +857,6 @@ public class HouseController : MonoBehaviour
 	public IEnumerator WaitRoutineOfAddAction(WWW www) {
 		yield return www;
 		
-		if (www.error == null) {
-			if(www.text != "1") {
-			
-			} else {
-			}
-		}
 		www.Dispose();
 	}
 

@@ -199,10 +199,6 @@ public class HouseWorkingState : State {
 	public IEnumerator WaitRoutineOfAddAction(WWW www){
 		yield return www;
     	
-		if(www.error == null){
-			if(www.text != "1"){
-			}
-    	}
 		www.Dispose();
 	}
 	

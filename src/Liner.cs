@@ -316,16 +316,6 @@ public class Liner : MonoBehaviour
 	public IEnumerator WaitRoutineOfAddAction(WWW www) {
         // 通信が終わるまで待つ
         yield return www;
- 
-        // エラーチェック
-        if (www.error == null)
-        {
-            if (www.text != "1")
-            {
-			}
-			else{
-			}
-         }
         www.Dispose();
 	}
 	public IEnumerator LikeUp(bool isPerfect) {

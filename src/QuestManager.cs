@@ -416,12 +416,6 @@ public class QuestManager : MonoBehaviour
 	public IEnumerator WaitRoutineOfAddAction(WWW www)
 	{
 		yield return www;
-		if (www.error == null)
-		{
-			if (www.text != "1")
-			{
-			}
-		}
 		www.Dispose();
 		yield break;
 	}

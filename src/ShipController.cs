@@ -741,13 +741,6 @@ public class ShipController : MonoBehaviour
     {
         yield return www;
 
-        if (www.error == null)
-        {
-            if (www.text != "1")
-            {
-
-            }
-        }
         www.Dispose();
     }
 

@@ -179,11 +179,6 @@ public class WarehouseController : MonoBehaviour
 		yield return www;
 
 		
-		if(www.error == null) {
-			if(www.text == "1") 
-			{
-			} 
-		}
 		www.Dispose();
 	}
 
