@@ -19,12 +19,12 @@ public class DecoBoxController : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if(Input.GetMouseButtonDown(0) && guiTexture.HitTest(Input.mousePosition)) {
+			if(previewDecoObject)
+				return;
 			if(!cost.IsPossibleBuy())
 				return;
 			cost.Buy();
 
-			if(previewDecoObject)
-				return;
 			previewDecoObject = Instantiate(previewDecoPrefab) as GameObject;
 			
 			transform.parent.SendMessage("CloseBuildUI");

@@ -20,12 +20,12 @@ public class FactoryBoxController : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if(Input.GetMouseButtonDown(0) && guiTexture.HitTest(Input.mousePosition)) {
+			if(previewFactoryObject)
+				return;
 			if(!cost.IsPossibleBuy())
 				return;
 			cost.Buy();
 
-			if(previewFactoryObject)
-				return;
 			if(infoObject) {
 				Destroy(infoObject);
 			}

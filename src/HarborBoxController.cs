@@ -21,12 +21,12 @@ public class HarborBoxController : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if(Input.GetMouseButtonDown(0) && guiTexture.HitTest(Input.mousePosition)) {
+			if(previewHarborObject)
+				return;
 			if(!cost.IsPossibleBuy())
 				return;
 			cost.Buy();
 
-			if(previewHarborObject)
-				return;
 			if(infoObject) {
 				Destroy(infoObject);
 			}

@@ -16,13 +16,13 @@ public class RoadBoxController : MonoBehaviour {
   void Update() {
     if (Input.GetMouseButtonDown(0) 
         && guiTexture.HitTest(Input.mousePosition)) {
+      if (previewRoadObject) {
+        return;
+      }
       if (!cost.IsPossibleBuy()) {
         return;
       }
       cost.Buy();
-      if (previewRoadObject) {
-        return;
-      }
       if (infoObject) {
         Destroy(infoObject);
       }

@@ -19,12 +19,11 @@ public class TileBoxController : MonoBehaviour {
 			
 			if (guiTexture.HitTest(Input.mousePosition)) {
 				
+				if (previewTileObject)
+					return;
 				if (!cost.IsPossibleBuy())
 					return;
 				cost.Buy();
-				
-				if (previewTileObject)
-					return;
 				
 				previewTileObject = Instantiate(previewTilePrefab) as GameObject;
 				transform.parent.SendMessage("CloseBuildUI");
