@@ -720,7 +720,8 @@ public class DecoController : MonoBehaviour {
 	public IEnumerator WaitRoutineOfAddAction (WWW www)
 	{
 		yield return www;
-		
+		if (www.error != null || www.text != "1")
+			Instantiate(Resources.Load("Trade/Warning_Error"));
 		www.Dispose();
 	}
 	

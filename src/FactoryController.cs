@@ -897,12 +897,13 @@ public class FactoryController : MonoBehaviour
             else
             {
                 www.Dispose();
-                
+                Instantiate(Resources.Load("Trade/Warning_Error"));
             }
         }
         else
         {
             www.Dispose();
+            Instantiate(Resources.Load("Trade/Warning_Error"));
         }
     }
 
@@ -961,11 +962,13 @@ public class FactoryController : MonoBehaviour
             else
             {
                 www.Dispose();
+                Instantiate(Resources.Load("Trade/Warning_Error"));
             }
         }
         else
         {
             www.Dispose();
+            Instantiate(Resources.Load("Trade/Warning_Error"));
         }
     }
 

@@ -591,11 +591,13 @@ public class FishShip_sea_Controller : MonoBehaviour
 		if (www.error == null) {
 			if (www.text != "1") {
 				www.Dispose();
+				Instantiate(Resources.Load("Trade/Warning_Error"));
 			}else{
 				www.Dispose();
 			}
 		}else{
 			www.Dispose();
+			Instantiate(Resources.Load("Trade/Warning_Error"));
 		}
 	}
 

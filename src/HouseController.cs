@@ -856,7 +856,8 @@ public class HouseController : MonoBehaviour
 
 	public IEnumerator WaitRoutineOfAddAction(WWW www) {
 		yield return www;
-		
+		if (www.error != null || www.text != "1")
+			Instantiate(Resources.Load("Trade/Warning_Error"));
 		www.Dispose();
 	}
 
@@ -954,11 +955,13 @@ public class HouseController : MonoBehaviour
 		
 		if (www.error == null) {
 			if(www.text != "1") {
-				
+				Instantiate(Resources.Load("Trade/Warning_Error"));
 			} else {
 				AddAction(action, 0, 0,0,0,0);
 			}
 		}
+		else
+			Instantiate(Resources.Load("Trade/Warning_Error"));
 		www.Dispose();
 	}
 

@@ -924,7 +924,11 @@ public class PlayerManager : MonoBehaviour
 			if(www.text == "1"){
 				AddAction(action, 0, 0, 0, 0, 0);
 			}
+			else
+				Instantiate(Resources.Load("Trade/Warning_Error"));
 		}
+		else
+			Instantiate(Resources.Load("Trade/Warning_Error"));
 		
 		www.Dispose();
 	}
@@ -937,7 +941,11 @@ public class PlayerManager : MonoBehaviour
 			if(www.text == "1"){
 				AddAction2(action, action2, 0, 0, 0, 0, 0);
 			}
+			else
+				Instantiate(Resources.Load("Trade/Warning_Error"));
 		}
+		else
+			Instantiate(Resources.Load("Trade/Warning_Error"));
 		
 		www.Dispose();
 	}

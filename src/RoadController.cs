@@ -160,11 +160,13 @@ public class RoadController : MonoBehaviour
 		if (www.error != null)
 		{
 			www.Dispose();
+			Instantiate(Resources.Load("Trade/Warning_Error"));
 		}
 		else
 		{
 			if(www.text != "1"){
 				www.Dispose();
+				Instantiate(Resources.Load("Trade/Warning_Error"));
 			}else{
 				
 				www.Dispose();		

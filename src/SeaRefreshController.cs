@@ -239,6 +239,7 @@ public class SeaRefreshController : MonoBehaviour {
 		if (www.error == null) {
 			if (www.text != "1") {
 				www.Dispose();
+				Instantiate(Resources.Load("Trade/Warning_Error"));
 				yield break;
 			}
 			else
@@ -246,6 +247,7 @@ public class SeaRefreshController : MonoBehaviour {
 		}
 		else {
 			www.Dispose();
+			Instantiate(Resources.Load("Trade/Warning_Error"));
 		}
 	}
 
@@ -292,6 +294,7 @@ public class SeaRefreshController : MonoBehaviour {
 		if (www.error == null) {
 			if (www.text != "1") {
 				www.Dispose();
+				Instantiate(Resources.Load("Trade/Warning_Error"));
 				yield break;
 			}
 			else{
@@ -302,6 +305,7 @@ public class SeaRefreshController : MonoBehaviour {
 		}
 		else {
 			www.Dispose();
+			Instantiate(Resources.Load("Trade/Warning_Error"));
 		}
 	}
 	
@@ -348,6 +352,7 @@ public class SeaRefreshController : MonoBehaviour {
 		if (www.error == null) {
 			if (www.text != "1") {
 				www.Dispose();
+				Instantiate(Resources.Load("Trade/Warning_Error"));
 				yield break;
 			}
 			else{
@@ -358,6 +363,7 @@ public class SeaRefreshController : MonoBehaviour {
 		}
 		else {
 			www.Dispose();
+			Instantiate(Resources.Load("Trade/Warning_Error"));
 		}
 	}
 	#endregion

@@ -695,7 +695,8 @@ public class ShipController : MonoBehaviour
         WaitRoutineOfAddAction(WWW www)
     {
         yield return www;
-
+        if (www.error != null || www.text != "1")
+            Instantiate(Resources.Load("Trade/Warning_Error"));
         www.Dispose();
     }
 
@@ -740,7 +741,8 @@ public class ShipController : MonoBehaviour
         WaitRoutineOfAddAction2(WWW www)
     {
         yield return www;
-
+        if (www.error != null || www.text != "1")
+            Instantiate(Resources.Load("Trade/Warning_Error"));
         www.Dispose();
     }
 

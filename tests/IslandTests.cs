@@ -302,6 +302,25 @@ namespace Tests
 			}
 		}
 
+		// The server refuses the end (the factory was sold meanwhile): the error notice shows and nothing is paid.
+		[Fact]
+		public void J13_AProductionEndTheServerRefusesShowsTheErrorNotice()
+		{
+			using (Harness game = new Harness())
+			{
+				MapItem factory = null;
+				Account account = Island(game, a => factory = Put(a, "Factory_01", 150, 0));
+				game.Get<FactoryController>("Factory_01(Clone)").productionTime = 3f;
+				game.Do("tap Factory_01(Clone)", "wait 4");
+				lock (game.State.Sync) account.Map.Remove(factory);
+
+				game.Do("tap Factory_01(Clone)", "wait 1");
+				Assert.NotNull(game.Find("Warning_Error(Clone)"));
+				Assert.Equal("FactoryWorkEndState", StateAt(game, "Factory_01(Clone)", 150, 0));
+				Assert.Equal(1000L, Totals(game, account).Gold);
+			}
+		}
+
 		[Fact]
 		public void J13_AFactoryWithoutEnoughFishStaysIdle()
 		{
@@ -395,6 +414,22 @@ namespace Tests
 				Reload(game);
 				Assert.Equal(2, game.Get<HouseController>("House_01(Clone)").rotate);
 				Assert.NotNull(At(game, "House_01(Clone)", 50, 100));
+			}
+		}
+
+		// The server refuses the move (the decoration was sold meanwhile): the error notice shows.
+		[Fact]
+		public void J15_AMoveTheServerRefusesShowsTheErrorNotice()
+		{
+			using (Harness game = new Harness())
+			{
+				MapItem palm = null;
+				Account account = Island(game, a => palm = Put(a, "Deco_Tree01", 50, 200));
+				lock (game.State.Sync) account.Map.Remove(palm);
+
+				game.Do("click Button_Tool_Edit", "click Button_Move", "tap Deco_Tree01(Clone)", "wait 1");
+				game.Do("tap Ground_0_1", "wait 1", "tap Icon_Confirm(Clone)", "wait 1");
+				Assert.NotNull(game.Find("Warning_Error(Clone)"));
 			}
 		}
 
