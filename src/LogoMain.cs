@@ -1180,6 +1180,7 @@ public class LogoMain : MonoBehaviour {
 	private IEnumerator waitRoutineSendMail(WWW www)
 	{
 		yield return www;
+		disableLoading();
 		
 		if (www.error == null)
 		{
@@ -1187,8 +1188,6 @@ public class LogoMain : MonoBehaviour {
 			
 			if (message == "Y")
 			{
-				disableLoading();
-
 				m_panelTransparency.active = true;
 				if(Country == "ENG"){
 					showWarningMessage(GuideSuccessPassword_ENG, 35f, 4f);
