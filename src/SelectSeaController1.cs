@@ -39,8 +39,8 @@ public class SelectSeaController1 : MonoBehaviour {
 			transform.position = position;
 		}
 		
-		RaycastHit[] hits = Physics.RaycastAll(ray);
 		ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+		RaycastHit[] hits = Physics.RaycastAll(ray);
 		RaycastHit hit;
 		
 		if (Input.GetMouseButtonDown(0)) {
